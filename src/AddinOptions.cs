@@ -16,36 +16,36 @@ namespace OutlookAddinFromAPI
 
             // A server value of 0 means no server rule; any other value is used directly as the
             // combo index and locks the choice.
-            if (BlueFilesContext.MainContext.AutoSetBlueFilesFromServer == 0)
+            if (BlueFilesContext.MainContext.AutoSetLorvoNoFromServer == 0)
             {
-                this.AutoSetBlueFiles.SelectedIndex = BlueFilesSettings.GetIntSetting("autoSetBlueFiles");
+                this.AutoSetBlueFiles.SelectedIndex = LorvoNoSettings.GetIntSetting("autoSetBlueFiles");
             } else
             {
-                this.AutoSetBlueFiles.SelectedIndex = BlueFilesContext.MainContext.AutoSetBlueFilesFromServer;
+                this.AutoSetBlueFiles.SelectedIndex = BlueFilesContext.MainContext.AutoSetLorvoNoFromServer;
                 this.AutoSetBlueFiles.Enabled = false;
                 this.WarningAutoSet.Visible = true;
             }
 
-            if (BlueFilesContext.MainContext.ConfirmAutoSetBlueFilesFromServer == 0)
+            if (BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 0)
             {
-                this.ConfirmAutoSet.Checked = BlueFilesSettings.GetBoolSetting("confirmAutoSetBlueFiles", false);
+                this.ConfirmAutoSet.Checked = LorvoNoSettings.GetBoolSetting("confirmAutoSetBlueFiles", false);
             }
             else
             {
                 // A nonzero server value locks the box: 1 checks it, any other value leaves it
                 // unchecked.
-                this.ConfirmAutoSet.Checked = BlueFilesContext.MainContext.ConfirmAutoSetBlueFilesFromServer == 1;
+                this.ConfirmAutoSet.Checked = BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 1;
                 this.ConfirmAutoSet.Enabled = false;
                 this.WarningConfirmAutoSet.Visible = true;
             }
 
-            if (BlueFilesContext.MainContext.DisplayForceBlueFilesBannerFromServer == 0)
+            if (BlueFilesContext.MainContext.DisplayForceLorvoNoBannerFromServer == 0)
             {
-                this.DisplayForceBFBanner.Checked = BlueFilesSettings.GetBoolSetting("displayForceBlueFilesBanner", false);
+                this.DisplayForceBFBanner.Checked = LorvoNoSettings.GetBoolSetting("displayForceBlueFilesBanner", false);
             }
             else
             {
-                this.DisplayForceBFBanner.Checked = BlueFilesContext.MainContext.DisplayForceBlueFilesBannerFromServer == 1;
+                this.DisplayForceBFBanner.Checked = BlueFilesContext.MainContext.DisplayForceLorvoNoBannerFromServer == 1;
                 this.DisplayForceBFBanner.Enabled = false;
                 this.WarningDisplayForceBFBanner.Visible = true;
             }
@@ -60,15 +60,15 @@ namespace OutlookAddinFromAPI
                 ContentStoreDelay.Maximum = 365;
             }
 
-            AllowReply.Checked = BlueFilesSettings.GetBoolSetting("allowReply", false);
+            AllowReply.Checked = LorvoNoSettings.GetBoolSetting("allowReply", false);
 
-            if (BlueFilesSettings.GetIntSetting("contentStoreDelay") > 0)
+            if (LorvoNoSettings.GetIntSetting("contentStoreDelay") > 0)
             {
                 EnableContentStoreDelay.Checked = true;
                 ContentStoreDelay.Enabled = true;
                 // The stored delay is raised to at least 1 to match Minimum and must not exceed
                 // the Maximum set above.
-                ContentStoreDelay.Value = Math.Max(BlueFilesSettings.GetIntSetting("contentStoreDelay"), 1);
+                ContentStoreDelay.Value = Math.Max(LorvoNoSettings.GetIntSetting("contentStoreDelay"), 1);
             } else
             {
                 EnableContentStoreDelay.Checked = false;
@@ -76,17 +76,17 @@ namespace OutlookAddinFromAPI
                 ContentStoreDelay.Value = 1;
             }
 
-            ZipContent.Checked = BlueFilesSettings.GetBoolSetting("zipContent", false);
+            ZipContent.Checked = LorvoNoSettings.GetBoolSetting("zipContent", false);
 
-            if (BlueFilesSettings.GetIntSetting("expireAlertDelay") > 0)
+            if (LorvoNoSettings.GetIntSetting("expireAlertDelay") > 0)
             {
                 EnableAckAlertDays.Checked = true;
                 AckAlertDays.Enabled = true;
                 // AckAlertDays has a Minimum of 2 and AckReminderDays a Minimum of 1, so stored
                 // values must respect those bounds.
-                AckAlertDays.Value = BlueFilesSettings.GetIntSetting("expireAlertDelay");
+                AckAlertDays.Value = LorvoNoSettings.GetIntSetting("expireAlertDelay");
                 AckReminderDays.Enabled = true;
-                AckReminderDays.Value = BlueFilesSettings.GetIntSetting("expireReminderDelay");
+                AckReminderDays.Value = LorvoNoSettings.GetIntSetting("expireReminderDelay");
             }
             else
             {
@@ -98,10 +98,10 @@ namespace OutlookAddinFromAPI
                 AckReminderDays.Value = 1;
             }
 
-            createBPCB.Checked = BlueFilesSettings.GetBoolSetting("mustCreateBP", false);
-            setPwdCB.Checked = BlueFilesSettings.GetBoolSetting("askPwdForNonBP", false);
-            forbidDownloadPDF.Checked = BlueFilesSettings.GetBoolSetting("forbidDownloadPDF", false);
-            forbidPrintPDF.Checked = BlueFilesSettings.GetBoolSetting("forbidPrintPDF", false);
+            createBPCB.Checked = LorvoNoSettings.GetBoolSetting("mustCreateBP", false);
+            setPwdCB.Checked = LorvoNoSettings.GetBoolSetting("askPwdForNonBP", false);
+            forbidDownloadPDF.Checked = LorvoNoSettings.GetBoolSetting("forbidDownloadPDF", false);
+            forbidPrintPDF.Checked = LorvoNoSettings.GetBoolSetting("forbidPrintPDF", false);
 
             // Runs after the local values are loaded so a server protection level overrides them;
             // level 1 forces document creation without a password, levels 2 and 3 force both. Any
@@ -140,7 +140,7 @@ namespace OutlookAddinFromAPI
                 StorageLocked.Visible = true;
             } else
             {
-                StorageMode.SelectedIndex = BlueFilesSettings.GetIntSetting("storageMode");
+                StorageMode.SelectedIndex = LorvoNoSettings.GetIntSetting("storageMode");
             }
 
             // Setting Checked to false when it is already false raises no CheckedChanged, so the
@@ -150,14 +150,14 @@ namespace OutlookAddinFromAPI
                 forbidPrintPDF.Enabled = false;
             }
 
-            serverTxt.Text = BlueFilesSettings.GetStringSetting("server");
-            portTxt.Value = BlueFilesSettings.GetIntSetting("port");
+            serverTxt.Text = LorvoNoSettings.GetStringSetting("server");
+            portTxt.Value = LorvoNoSettings.GetIntSetting("port");
 
 
-            timeoutCheckbox.Checked = BlueFilesSettings.GetBoolSetting("timeoutEnable", false);
+            timeoutCheckbox.Checked = LorvoNoSettings.GetBoolSetting("timeoutEnable", false);
             // Raised to at least 1 to match the timeoutDelay Minimum.
-            timeoutDelay.Value = Math.Max(BlueFilesSettings.GetIntSetting("timeoutDelay"), 1);
-            autoConnect.Checked = BlueFilesSettings.GetBoolSetting("authOnStartup", false);
+            timeoutDelay.Value = Math.Max(LorvoNoSettings.GetIntSetting("timeoutDelay"), 1);
+            autoConnect.Checked = LorvoNoSettings.GetBoolSetting("authOnStartup", false);
             Version.Text = Resources.Version + ThisAddIn.Version;
         }
 
@@ -221,66 +221,66 @@ namespace OutlookAddinFromAPI
             }
             // All writes and the Save happen under the shared lock, so other code taking the same
             // lock never sees a partly updated set.
-            lock (BlueFilesSettings.SettingsPublicLock)
+            lock (LorvoNoSettings.SettingsPublicLock)
             {
                 if (EnableContentStoreDelay.Checked == true)
                 {
-                    BlueFilesSettings.SetIntSetting("contentStoreDelay", (int)ContentStoreDelay.Value);
+                    LorvoNoSettings.SetIntSetting("contentStoreDelay", (int)ContentStoreDelay.Value);
                 } else
                 {
-                    BlueFilesSettings.SetIntSetting("contentStoreDelay", 0);
+                    LorvoNoSettings.SetIntSetting("contentStoreDelay", 0);
                 }
                 if (EnableAckAlertDays.Checked == true)
                 {
-                    BlueFilesSettings.SetIntSetting("expireAlertDelay", (int)AckAlertDays.Value);
-                    BlueFilesSettings.SetIntSetting("expireReminderDelay", (int)AckReminderDays.Value);
+                    LorvoNoSettings.SetIntSetting("expireAlertDelay", (int)AckAlertDays.Value);
+                    LorvoNoSettings.SetIntSetting("expireReminderDelay", (int)AckReminderDays.Value);
                 } else
                 {
-                    BlueFilesSettings.SetIntSetting("expireAlertDelay", 0);
-                    BlueFilesSettings.SetIntSetting("expireReminderDelay", 0);
+                    LorvoNoSettings.SetIntSetting("expireAlertDelay", 0);
+                    LorvoNoSettings.SetIntSetting("expireReminderDelay", 0);
                 }
                 // Protection flags are persisted only when the server imposes no level, so forced
                 // values never reach local settings.
                 if (BlueFilesContext.MainContext.ContentProtection == 0)
                 {
-                    BlueFilesSettings.SetBoolSetting("mustCreateBP", createBPCB.Checked);
-                    BlueFilesSettings.SetBoolSetting("askPwdForNonBP", setPwdCB.Checked);
+                    LorvoNoSettings.SetBoolSetting("mustCreateBP", createBPCB.Checked);
+                    LorvoNoSettings.SetBoolSetting("askPwdForNonBP", setPwdCB.Checked);
                 }
-                BlueFilesSettings.SetBoolSetting("forbidDownloadPDF", forbidDownloadPDF.Checked);
-                BlueFilesSettings.SetBoolSetting("forbidPrintPDF", forbidPrintPDF.Checked);
+                LorvoNoSettings.SetBoolSetting("forbidDownloadPDF", forbidDownloadPDF.Checked);
+                LorvoNoSettings.SetBoolSetting("forbidPrintPDF", forbidPrintPDF.Checked);
                 if (!BlueFilesContext.MainContext.LockServerStorageRule)
                 {
-                    BlueFilesSettings.SetIntSetting("storageMode", StorageMode.SelectedIndex);
+                    LorvoNoSettings.SetIntSetting("storageMode", StorageMode.SelectedIndex);
                 }
-                BlueFilesSettings.SetBoolSetting("allowReply", AllowReply.Checked);
-                BlueFilesSettings.SetBoolSetting("zipContent", ZipContent.Checked);
-                if (BlueFilesContext.MainContext.AutoSetBlueFilesFromServer == 0)
+                LorvoNoSettings.SetBoolSetting("allowReply", AllowReply.Checked);
+                LorvoNoSettings.SetBoolSetting("zipContent", ZipContent.Checked);
+                if (BlueFilesContext.MainContext.AutoSetLorvoNoFromServer == 0)
                 {
-                    BlueFilesSettings.SetIntSetting("autoSetBlueFiles", AutoSetBlueFiles.SelectedIndex);
+                    LorvoNoSettings.SetIntSetting("autoSetBlueFiles", AutoSetBlueFiles.SelectedIndex);
                 }
-                BlueFilesSettings.SetBoolSetting("confirmAutoSetBlueFiles", ConfirmAutoSet.Checked);
-                BlueFilesSettings.SetBoolSetting("displayForceBlueFilesBanner", DisplayForceBFBanner.Checked);
+                LorvoNoSettings.SetBoolSetting("confirmAutoSetBlueFiles", ConfirmAutoSet.Checked);
+                LorvoNoSettings.SetBoolSetting("displayForceBlueFilesBanner", DisplayForceBFBanner.Checked);
                 // Compared against the stored values before they are overwritten, so the session
                 // is dropped only when server or port actually change.
-                if (BlueFilesSettings.GetStringSetting("server") != serverTxt.Text || BlueFilesSettings.GetIntSetting("port") != portTxt.Value)
+                if (LorvoNoSettings.GetStringSetting("server") != serverTxt.Text || LorvoNoSettings.GetIntSetting("port") != portTxt.Value)
                 {
                     BlueFilesContext.MainContext.Disconnect();
                 }
-                BlueFilesSettings.SetStringSetting("server", serverTxt.Text);
-                BlueFilesSettings.SetIntSetting("port", (int)portTxt.Value);
-                BlueFilesSettings.SetBoolSetting("timeoutEnable", timeoutCheckbox.Checked);
-                BlueFilesSettings.SetIntSetting("timeoutDelay", (int)timeoutDelay.Value);
-                BlueFilesSettings.SetBoolSetting("authOnStartup", autoConnect.Checked);
-                BlueFilesSettings.SetBoolSetting("activateLog", EnableLog.Checked);
+                LorvoNoSettings.SetStringSetting("server", serverTxt.Text);
+                LorvoNoSettings.SetIntSetting("port", (int)portTxt.Value);
+                LorvoNoSettings.SetBoolSetting("timeoutEnable", timeoutCheckbox.Checked);
+                LorvoNoSettings.SetIntSetting("timeoutDelay", (int)timeoutDelay.Value);
+                LorvoNoSettings.SetBoolSetting("authOnStartup", autoConnect.Checked);
+                LorvoNoSettings.SetBoolSetting("activateLog", EnableLog.Checked);
                 if (EnableLog.Checked)
                 {
-                    BlueFilesSettings.SetStringSetting("logPath", LogPath.Text);
+                    LorvoNoSettings.SetStringSetting("logPath", LogPath.Text);
                 }
                 else
                 {
-                    BlueFilesSettings.SetStringSetting("logPath", "");
+                    LorvoNoSettings.SetStringSetting("logPath", "");
                 }
-                BlueFilesSettings.Save();
+                LorvoNoSettings.Save();
             }
             // Cleared before notifying the site so Outlook reads Dirty as false and updates its
             // Apply state.

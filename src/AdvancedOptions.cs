@@ -6,12 +6,12 @@ namespace OutlookAddinFromAPI
 {
     partial class AdvancedOptions : Form
     {
-        private LorvoNoContext context;
+        private BlueFilesContext context;
 
         /// <summary>
         /// context may be null. Settings are still saved, but nothing is pushed back to a context.
         /// </summary>
-        public AdvancedOptions(LorvoNoContext context = null)
+        public AdvancedOptions(BlueFilesContext context = null)
         {
             this.InitializeComponent();
             this.context = context;
@@ -24,42 +24,42 @@ namespace OutlookAddinFromAPI
 
             // A server value of 0 means the server does not force this option, so the user's
             // stored index is used.
-            if (LorvoNoContext.MainContext.AutoSetLorvoNoFromServer == 0)
+            if (BlueFilesContext.MainContext.AutoSetLorvoNoFromServer == 0)
             {
-                AutoSetLorvoNo.SelectedIndex = LorvoNoSettings.GetIntSetting("autoSetLorvoNo");
+                AutoSetLorvoNo.SelectedIndex = LorvoNoSettings.GetIntSetting("autoSetBlueFiles");
             } else
             {
-                this.AutoSetLorvoNo.SelectedIndex = LorvoNoContext.MainContext.AutoSetLorvoNoFromServer;
+                this.AutoSetLorvoNo.SelectedIndex = BlueFilesContext.MainContext.AutoSetLorvoNoFromServer;
                 this.AutoSetLorvoNo.Enabled = false;
                 this.WarningAutoSet.Visible = true;
             }
 
-            if (LorvoNoContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 0)
+            if (BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 0)
             {
-                this.ConfirmAutoSet.Checked = LorvoNoSettings.GetBoolSetting("confirmAutoSetLorvoNo");
+                this.ConfirmAutoSet.Checked = LorvoNoSettings.GetBoolSetting("confirmAutoSetBlueFiles");
             }
 
-            if (LorvoNoContext.MainContext.DisplayForceLorvoNoBannerFromServer == 0)
+            if (BlueFilesContext.MainContext.DisplayForceLorvoNoBannerFromServer == 0)
             {
-                this.DisplayForceBFBanner.Checked = LorvoNoSettings.GetBoolSetting("displayForceLorvoNoBanner");
+                this.DisplayForceBFBanner.Checked = LorvoNoSettings.GetBoolSetting("displayForceBlueFilesBanner");
             } else
             {
                 // Only 1 means checked; any other non-zero server value shows the option unchecked
                 // but still locked.
-                this.DisplayForceBFBanner.Checked = LorvoNoContext.MainContext.DisplayForceLorvoNoBannerFromServer == 1;
+                this.DisplayForceBFBanner.Checked = BlueFilesContext.MainContext.DisplayForceLorvoNoBannerFromServer == 1;
                 this.DisplayForceBFBanner.Enabled = false;
                 this.WarningDisplayForceBFBanner.Visible = true;
 
                 // force confirm banner preference from server
-                this.ConfirmAutoSet.Checked = LorvoNoContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 1;
+                this.ConfirmAutoSet.Checked = BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 1;
                 this.ConfirmAutoSet.Enabled = false;
                 this.WarningConfirmAutoSet.Visible = true;
             }
 
 
-            if (LorvoNoContext.MainContext.MaxStorageDelay > 0)
+            if (BlueFilesContext.MainContext.MaxStorageDelay > 0)
             {
-                this.ContentStoreDelay.Maximum = LorvoNoContext.MainContext.MaxStorageDelay;
+                this.ContentStoreDelay.Maximum = BlueFilesContext.MainContext.MaxStorageDelay;
             }
             else
             {
@@ -111,7 +111,7 @@ namespace OutlookAddinFromAPI
 
             // Values 2 and 3 force the same state. 0 and any unlisted value keep the user's stored
             // choices editable.
-            switch (LorvoNoContext.MainContext.ContentProtection)
+            switch (BlueFilesContext.MainContext.ContentProtection)
             {
                 case 1:
                     this.setPwdCB.Checked = false;
@@ -137,12 +137,12 @@ namespace OutlookAddinFromAPI
                 case 0 : break;
             }
 
-            if (LorvoNoContext.MainContext.LockServerStorageRule)
+            if (BlueFilesContext.MainContext.LockServerStorageRule)
             {
                 // The combo box index is the server rule plus one, so server rule 0 shows item 1.
                 // For the same reason, the index is written back on save only when the rule is not
                 // locked.
-                StorageMode.SelectedIndex = LorvoNoContext.MainContext.ServerStorageRule + 1;
+                StorageMode.SelectedIndex = BlueFilesContext.MainContext.ServerStorageRule + 1;
                 StorageMode.Enabled = false;
 
                 StorageLocked.Visible = true;
@@ -280,7 +280,7 @@ namespace OutlookAddinFromAPI
                 }
 
                 // Server-forced checkbox states are not saved as the user's own preference.
-                if (LorvoNoContext.MainContext.ContentProtection == 0)
+                if (BlueFilesContext.MainContext.ContentProtection == 0)
                 {
                     LorvoNoSettings.SetBoolSetting("mustCreateBP", this.createBPCB.Checked);
                     LorvoNoSettings.SetBoolSetting("askPwdForNonBP", this.setPwdCB.Checked);
@@ -294,7 +294,7 @@ namespace OutlookAddinFromAPI
                 LorvoNoSettings.SetBoolSetting("forbidDownloadPDF", this.forbidDownloadPDF.Checked);
                 LorvoNoSettings.SetBoolSetting("forbidPrintPDF", this.forbidPrintPDF.Checked);
 
-                if (!LorvoNoContext.MainContext.LockServerStorageRule)
+                if (!BlueFilesContext.MainContext.LockServerStorageRule)
                     LorvoNoSettings.SetIntSetting("storageMode", StorageMode.SelectedIndex);
 
                 LorvoNoSettings.SetBoolSetting("allowReply", AllowReply.Checked);
@@ -304,17 +304,17 @@ namespace OutlookAddinFromAPI
 
                 LorvoNoSettings.SetBoolSetting("zipContent", this.ZipContent.Checked);
 
-                if (LorvoNoContext.MainContext.AutoSetLorvoNoFromServer == 0)
-                    LorvoNoSettings.SetIntSetting("autoSetLorvoNo", this.AutoSetLorvoNo.SelectedIndex);
+                if (BlueFilesContext.MainContext.AutoSetLorvoNoFromServer == 0)
+                    LorvoNoSettings.SetIntSetting("autoSetBlueFiles", this.AutoSetLorvoNo.SelectedIndex);
 
-                LorvoNoSettings.SetBoolSetting("confirmAutoSetLorvoNo", this.ConfirmAutoSet.Checked);
-                LorvoNoSettings.SetBoolSetting("displayForceLorvoNoBanner", this.DisplayForceBFBanner.Checked);
+                LorvoNoSettings.SetBoolSetting("confirmAutoSetBlueFiles", this.ConfirmAutoSet.Checked);
+                LorvoNoSettings.SetBoolSetting("displayForceBlueFilesBanner", this.DisplayForceBFBanner.Checked);
 
                 // If server or port change, the current connection is closed
                 if (LorvoNoSettings.GetStringSetting("server") != this.serverTxt.Text ||
                     LorvoNoSettings.GetIntSetting("port") != (int)this.portTxt.Value)
                 {
-                    LorvoNoContext.MainContext.Disconnect();
+                    BlueFilesContext.MainContext.Disconnect();
                 }
                 LorvoNoSettings.SetStringSetting("server", this.serverTxt.Text);
                 LorvoNoSettings.SetIntSetting("port", (int)this.portTxt.Value);

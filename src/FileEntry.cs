@@ -68,9 +68,9 @@ namespace OutlookAddinFromAPI
         /// downloadID from the current time, so the entry no longer carries the ID of the download
         /// it was in.
         /// </summary>
-        public void SetCancel(int c)
+        public void SetCancel(bool c)
         {
-            cancel = c;
+            cancel = c ? 1 : 0;
             downloadID = DateTime.Now.ToFileTime();
             downloading = false;
             downloadPath = null;

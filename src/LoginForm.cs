@@ -612,7 +612,7 @@ namespace OutlookAddinFromAPI
             Thread t = new Thread(() =>
             {
                 // The call fills the Certificates and Details fields through ref.
-                bool res = LorvoNoContext.GetEligibleCertificates(ref Certificates, ref Details);
+                bool res = BlueFilesContext.GetEligibleCertificates(ref Certificates, ref Details);
                 Invoke(new MethodInvoker(delegate
                 {
                     if (res)

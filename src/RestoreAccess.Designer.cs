@@ -295,6 +295,6 @@ namespace OutlookAddinFromAPI
         private Label SingleRestorer;
         private ComboBox UserList;
         private RoundedButton CloseBtn;
-        private ProgressBar ProgressBar;
+        private System.Windows.Forms.ProgressBar ProgressBar;
     }
 }

@@ -14,7 +14,7 @@ namespace OutlookAddinFromAPI
 {
     public partial class Ribbon : IRibbonExtensibility
     {
-        private void AddSpecialAttachment(MailItem Item, BlueFilesContext CurrentContext, FileEntry.FileSource source, string path, bool isDir, long size, object attachment)
+        private void AddSpecialAttachment(MailItem Item, BlueFilesContext CurrentContext, FileEntry.FileSource source, string path, bool isDir, long size, object attachment = null)
         {
             // Files that come from the mail itself need no attachment pane; any other source
             // creates one the first time this context gets a special attachment.

@@ -29,7 +29,7 @@ namespace OutlookAddinFromAPI
         public void openBFAttachments(IRibbonControl control)
         {
             bool inspectorMode = false;
-            MailItem CurrentMailItem = GetMailItem(control.Context, out inspectorMode);
+            MailItem CurrentMailItem = GetMailItem(control.Context, ref inspectorMode);
             // The control context is passed only in inspector mode, so explorer and inspector
             // windows for the same item can resolve to different contexts.
             BlueFilesContext CurrentContext = GetBlueFilesContext(CurrentMailItem, inspectorMode ? control.Context : null);
@@ -46,7 +46,7 @@ namespace OutlookAddinFromAPI
         public void openNextcloud(IRibbonControl control)
         {
             bool inspectorMode = false;
-            MailItem Item = GetMailItem(control.Context, out inspectorMode);
+            MailItem Item = GetMailItem(control.Context, ref inspectorMode);
             // The inspector is read before the context lookup, and the pane is only created when
             // it is non-null. A null inspector means the click does nothing at all.
             Inspector i = Item.GetInspector;            
@@ -123,9 +123,9 @@ namespace OutlookAddinFromAPI
                 // The server setting takes priority: 1 forces the banner on, 0 defers to the local
                 // boolean setting, and any other value suppresses it. The banner is never added
                 // twice for the same context.
-                if (((BlueFilesSettings.GetIntSetting("displayForceBlueFilesBannerServer") == 1) ||
-                    ((BlueFilesSettings.GetIntSetting("displayForceBlueFilesBannerServer") == 0) &&
-                    BlueFilesSettings.GetBoolSetting("displayForceBlueFilesBanner")))
+                if (((LorvoNoSettings.GetIntSetting("displayForceBlueFilesBannerServer") == 1) ||
+                    ((LorvoNoSettings.GetIntSetting("displayForceBlueFilesBannerServer") == 0) &&
+                    LorvoNoSettings.GetBoolSetting("displayForceBlueFilesBanner")))
                         && (!ExcludeDomainPanes.ContainsKey(Context)))
                 {
                     ExcludedDomainsAlertPane edap = new ExcludedDomainsAlertPane(mailItem, Context);
@@ -187,7 +187,7 @@ namespace OutlookAddinFromAPI
             else
             {
                 bool inspectorMode = false;
-                item = GetMailItem(control.Context, out inspectorMode);
+                item = GetMailItem(control.Context, ref inspectorMode);
             }
             if (item != null && item.HTMLBody!=null && item.HTMLBody.Length > 0)
             {
@@ -195,7 +195,7 @@ namespace OutlookAddinFromAPI
                 hd.LoadHtml(item.HTMLBody);
                 HtmlAgilityPack.HtmlNode bluefiles = hd.DocumentNode.SelectSingleNode("//bluefiles");
                 // Transfers from a server other than the configured one are ignored.
-                if (bluefiles.GetAttributeValue("server", "") != BlueFilesSettings.GetStringSetting("server"))
+                if (bluefiles.GetAttributeValue("server", "") != LorvoNoSettings.GetStringSetting("server"))
                 {
                     return;
                 }
@@ -311,7 +311,7 @@ namespace OutlookAddinFromAPI
         public void SecureSending(IRibbonControl control, bool isPressed)
         {
             bool inspectorMode = false;
-            MailItem curMail = GetMailItem(control.Context, out inspectorMode);
+            MailItem curMail = GetMailItem(control.Context, ref inspectorMode);
             BlueFilesContext CurrentContext = GetBlueFilesContext(curMail, inspectorMode ? control.Context : null);
 
             if (CurrentContext.AutoSecuredSending)
@@ -340,8 +340,8 @@ namespace OutlookAddinFromAPI
             }
             if (CurrentContext.ExcludedDomains != null && CurrentContext.ExcludedDomains.Length > 0 && CurrentContext.ManualSecuredSending)
             {
-                bool displayForce, allrecipientsInExclusions;
-                CurrentContext.CheckExcludedRecipients(curMail, out displayForce, out allrecipientsInExclusions);
+                bool displayForce = false, allrecipientsInExclusions = false;
+                CurrentContext.CheckExcludedRecipients(curMail, ref displayForce, ref allrecipientsInExclusions);
                 // InhibitRefresh is set because the ribbon is invalidated once at the end of this
                 // method.
                 DisplayExcludeDomainsAlert(allrecipientsInExclusions, CurrentContext, curMail, true);

@@ -16,7 +16,7 @@ namespace OutlookAddinFromAPI
             Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
             // The ribbon context is passed only when GetMailItem set the flag; otherwise the
             // lookup relies on the mail item alone.
-            LorvoNoContext bfContext = GetLorvoNoContext(mailItem, unused ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, unused ? control.Context : null);
             // No context for the item means the button stays disabled.
             return bfContext != null && bfContext.PDFPrintable;
 
@@ -26,7 +26,7 @@ namespace OutlookAddinFromAPI
             dynamic Context = control.Context;
             bool unused = false;
             Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            LorvoNoContext bfContext = GetLorvoNoContext(mailItem, unused ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, unused ? control.Context : null);
             if (bfContext != null && bfContext.Authenticated && bfContext.HasNextcloudAccount)
                 return true;
             return false;
@@ -36,7 +36,7 @@ namespace OutlookAddinFromAPI
             dynamic Context = control.Context;
             bool unused = false;
             Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            LorvoNoContext bfContext = GetLorvoNoContext(mailItem, unused ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, unused ? control.Context : null);
             if (bfContext == null)
                 return false;
             // Only entries whose source is not SRC_MAIL count, so a message whose special
@@ -63,7 +63,7 @@ namespace OutlookAddinFromAPI
                 {
                     var doc = new HtmlAgilityPack.HtmlDocument();
                     doc.LoadHtml(mailItem.HTMLBody);
-                    var node = doc.DocumentNode.SelectSingleNode("//lorvono");
+                    var node = doc.DocumentNode.SelectSingleNode("//bluefiles");
                     // The button shows only when the body has a lorvono element whose server
                     // attribute equals the configured server; a missing attribute compares as an
                     // empty string.
@@ -80,10 +80,10 @@ namespace OutlookAddinFromAPI
             bool unused = false;
             dynamic Context = control.Context;
             Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            LorvoNoContext context = GetLorvoNoContext(mailItem, unused ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mailItem, unused ? control.Context : null);
             // Without an item-specific context the main context decides.
             if (context == null)
-                context = LorvoNoContext.MainContext;
+                context = BlueFilesContext.MainContext;
             // Connecting is hidden while the context has a parent content name or a forward
             // transfer handle; CurrentUserVisibility returns the opposite, so only one of the two
             // shows.
@@ -96,9 +96,9 @@ namespace OutlookAddinFromAPI
             bool unused = false;
             dynamic Context = control.Context;
             Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            LorvoNoContext context = GetLorvoNoContext(mailItem, unused ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mailItem, unused ? control.Context : null);
             if (context == null)
-                context = LorvoNoContext.MainContext;
+                context = BlueFilesContext.MainContext;
             if (context.ParentContentName != null || context.ForwardTransferHandle != IntPtr.Zero)
                 return true;
             return false;

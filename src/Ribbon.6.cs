@@ -17,10 +17,10 @@ namespace OutlookAddinFromAPI
         public bool AssociatedAccountsVisibility(IRibbonControl control)
         {
             string ctrlId = control.Id;
-            bool isContextEmpty;
-            MailItem item = GetMailItem(control.Context, out isContextEmpty);
+            bool isContextEmpty = false;
+            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
             // With no context for this item or window, the main context is used.
-            LorvoNoContext bfContext = GetLorvoNoContext(item, isContextEmpty ? control.Context : null) ?? LorvoNoContext.MainContext;
+            BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null) ?? BlueFilesContext.MainContext;
             if (ctrlId == "AssociatedAccountsCompose")
             {
                 // The compose menu stays hidden when the context has a ParentContentName or a
@@ -44,7 +44,7 @@ namespace OutlookAddinFromAPI
 
             // A dynamic menu's XML must use the 2009/07 customui namespace to be accepted.
             builder.Append("<menu xmlns=\"http://schemas.microsoft.com/office/2009/07/customui\">");
-            foreach (AssociatedAccount account in LorvoNoContext.MainContext.AssociatedAccounts)
+            foreach (AssociatedAccount account in BlueFilesContext.MainContext.AssociatedAccounts)
             {
                 builder.Append("<button id=\"UserAccount_");
                 builder.Append(account.account_id);
@@ -73,7 +73,7 @@ namespace OutlookAddinFromAPI
         {
             // Switching is refused while any reply, transfer or reader window is still open, so
             // none of them is left bound to the previous account.
-            if (LorvoNoContext.Replies.Count > 0 || LorvoNoContext.Transfers.Count > 0 || LorvoNoContext.Readers.Count > 0)
+            if (BlueFilesContext.Replies.Count > 0 || BlueFilesContext.Transfers.Count > 0 || BlueFilesContext.Readers.Count > 0)
             {
                 MessageBox.Show(Properties.Resources.CloseBFWindows);
                 return;
@@ -94,18 +94,18 @@ namespace OutlookAddinFromAPI
 
         public bool IsForceExcluded(IRibbonControl control)
         {
-            bool isContextEmpty;
-            MailItem item = GetMailItem(control.Context, out isContextEmpty);
+            bool isContextEmpty = false;
+            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
 
-            return GetLorvoNoContext(item, isContextEmpty ? control.Context : null).ForceExcludedDomains;
+            return GetBlueFilesContext(item, isContextEmpty ? control.Context : null).ForceExcludedDomains;
         }
 
         public void ForceExcluded(IRibbonControl control, bool pressed)
         {
-            bool isContextEmpty;
-            MailItem item = GetMailItem(control.Context, out isContextEmpty);
+            bool isContextEmpty = false;
+            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
 
-            LorvoNoContext bfContext = GetLorvoNoContext(item, isContextEmpty ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null);
             bfContext.ForceExcludedDomains = pressed;
             if (pressed)
             {
@@ -139,10 +139,10 @@ namespace OutlookAddinFromAPI
 
         public bool HasExcluded(IRibbonControl control)
         {
-            bool isContextEmpty;
-            MailItem item = GetMailItem(control.Context, out isContextEmpty);
+            bool isContextEmpty = false;
+            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
 
-            LorvoNoContext bfContext = GetLorvoNoContext(item, isContextEmpty ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null);
             if (bfContext == null)
             {
                 return false;

@@ -24,7 +24,7 @@ namespace OutlookAddinFromAPI
             Outlook.MailItem Item = GetMailItem(control.Context, ref ControlHasContext);
             var inspector = Item.GetInspector;
 
-            LorvoNoContext CurrentContext = GetLorvoNoContext(Item, ControlHasContext ? control.Context : null);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, ControlHasContext ? control.Context : null);
 
             // The context is registered before the pane is shown, so repeated clicks while the
             // pane opens are ignored.
@@ -131,7 +131,7 @@ namespace OutlookAddinFromAPI
         /// </summary>
         public bool EnabledTransferLink(Office.IRibbonControl control)
         {
-            return LorvoNoContext.MainContext.AllowCommonLink;
+            return BlueFilesContext.MainContext.AllowCommonLink;
         }
 
         /// <summary>
@@ -157,16 +157,16 @@ namespace OutlookAddinFromAPI
         /// Falls back to the main context when the control's item has none, so callers always get a
         /// context.
         /// </summary>
-        private LorvoNoContext GetContextFromControl(Office.IRibbonControl control)
+        private BlueFilesContext GetContextFromControl(Office.IRibbonControl control)
         {
             bool ControlHasContext = false;
 
             Outlook.MailItem Item = GetMailItem(control.Context, ref ControlHasContext);
-            LorvoNoContext CurrentContext = GetLorvoNoContext(Item, ControlHasContext ? control.Context : null);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, ControlHasContext ? control.Context : null);
 
             if (CurrentContext == null)
             {
-                CurrentContext = LorvoNoContext.MainContext;
+                CurrentContext = BlueFilesContext.MainContext;
             }
 
             return CurrentContext;
@@ -185,7 +185,7 @@ namespace OutlookAddinFromAPI
                 // Shows "shared (user)" when acting for a shared account, for example "team
                 // (alice)"; otherwise just the user.
                 case "CurrentUser":
-                    LorvoNoContext currentContext = GetContextFromControl(control);
+                    BlueFilesContext currentContext = GetContextFromControl(control);
                     if (currentContext != null && currentContext.ContextUser != null)
                     {
                         if (currentContext.ContextSharedUser == null)
@@ -209,7 +209,7 @@ namespace OutlookAddinFromAPI
                 case "LorvoNoMenuHome":
                     // The home-tab menu follows the main context's sign-in state, not the context
                     // of the current item.
-                    if (LorvoNoContext.MainContext.Authenticated)
+                    if (BlueFilesContext.MainContext.Authenticated)
                     {
                         label = Properties.Resources.Disconnect;
                     }
@@ -224,7 +224,7 @@ namespace OutlookAddinFromAPI
                 case "Nextcloud":
                     label = "Nextcloud";
                     break;
-                case "LorvoNoAttachments":
+                case "BlueFilesAttachments":
                     label = Properties.Resources.TransferAttachments;
                     break;
                 case "TransferLink":
@@ -249,7 +249,7 @@ namespace OutlookAddinFromAPI
 
             if (label == null)
             {
-                LorvoNoContext CurrentContext = GetContextFromControl(control);
+                BlueFilesContext CurrentContext = GetContextFromControl(control);
 
                 // Always true because GetContextFromControl falls back to the main context.
                 if (CurrentContext != null)
@@ -304,7 +304,7 @@ namespace OutlookAddinFromAPI
                             break;
                         case "AuthOptions":
                         case "AuthOptionsCT":
-                            label = Properties.Resources.LorvoNoSettings;
+                            label = Properties.Resources.BlueFilesSettings;
                             break;
                         case "AdvancedOptionsCT":
                         case "AdvancedOptions":
@@ -357,7 +357,7 @@ namespace OutlookAddinFromAPI
                 case "AddBigFile":
                     return Properties.Resources.big_attachment;
                 case "LorvoNoGroup":
-                    return Properties.Resources.ico_lorvono;
+                    return Properties.Resources.ico_bluefiles;
                 case "ConnectHome":
                 case "Connect":
                     // The connect icon switches to disconnect once the control's context is
@@ -374,30 +374,30 @@ namespace OutlookAddinFromAPI
                     return Properties.Resources.nextcloud_icon;
                 case "SendWithLorvoNo":
 
-                    LorvoNoContext ctx = GetContextFromControl(control);
+                    BlueFilesContext ctx = GetContextFromControl(control);
                     // The send icon is shown as enabled when secure sending is either automatic or
                     // manual for this context.
                     if (ctx != null && (ctx.AutoSecuredSending || ctx.ManualSecuredSending))
                     {
-                        return Properties.Resources.ico_lorvono;
+                        return Properties.Resources.ico_bluefiles;
                     }
                     else
                     {
-                        return Properties.Resources.ico_lorvono_disabled;
+                        return Properties.Resources.ico_bluefiles_disabled;
                     }
 
                 case "LorvoNoMenuHome":
-                    if (LorvoNoContext.MainContext.Authenticated)
+                    if (BlueFilesContext.MainContext.Authenticated)
                     {
-                        return Properties.Resources.ico_lorvono;
+                        return Properties.Resources.ico_bluefiles;
                     }
                     else
                     {
-                        return Properties.Resources.ico_lorvono_disabled;
+                        return Properties.Resources.ico_bluefiles_disabled;
                     }
 
                 case "LorvoNoGroupHome":
-                    return Properties.Resources.ico_lorvono;
+                    return Properties.Resources.ico_bluefiles;
 
                 case "TransferLink":
                     return Properties.Resources.link;

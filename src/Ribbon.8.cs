@@ -11,6 +11,10 @@ namespace OutlookAddinFromAPI
     {
         private sealed partial class au
         {
+            public Outlook.Inspector inspector;
+            public Ribbon kt;
+            public BlueFilesContext CurrentContext;
+
             /// <summary>
             /// Inserts HTML at the cursor by rendering it in a temporary mail item and copying that
             /// item's Word content as WordOpenXML, then puts the cursor back where the selection
@@ -43,6 +47,7 @@ namespace OutlookAddinFromAPI
         {
             public TransferLinkPane transferLinkCmp;
             public Ribbon.au parent;
+            public Microsoft.Office.Tools.CustomTaskPane transferLinkPane;
 
             internal void ReleasePane()
             {

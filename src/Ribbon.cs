@@ -9,7 +9,6 @@ using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Tools;
 using OutlookAddinFromAPI.Properties;
 using Keyboard = System.Windows.Input.Keyboard;
-using Start = BlueFiles_Administration_Center;
 using System.IO;
 using OutlookAddinFromAPI;
 using Newtonsoft.Json.Linq;
@@ -99,7 +98,7 @@ namespace OutlookAddinFromAPI
                         // An AutoSetBlueFilesFromServer value of 0 defers to the local
                         // autoSetBlueFiles setting. With value 2, any recipient change triggers
                         // auto activation.
-                        if (Context.AutoSetBlueFilesFromServer == 2 || (Context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 2))
+                        if (Context.AutoSetLorvoNoFromServer == 2 || (Context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 2))
                         {
                             bool unselectable = false;
                             Context.ActivateAutoSecuredSending(Item as MailItem, ref unselectable);
@@ -108,7 +107,7 @@ namespace OutlookAddinFromAPI
 
                         // With value 1, a recipient change activates only when the context already
                         // holds attachments.
-                        if (Context.AutoSetBlueFilesFromServer == 1 || (Context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 1))
+                        if (Context.AutoSetLorvoNoFromServer == 1 || (Context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 1))
                         {
                             if (Context.Attachments.Count() > 0)
                             {
@@ -160,6 +159,20 @@ namespace OutlookAddinFromAPI
             }
         }
 
+        /// <summary>
+        /// The context kept for the mail, or null. For an inline response the explorer is
+        /// remembered in the context.
+        /// </summary>
+        public BlueFilesContext GetBlueFilesContext(MailItem Item, Object explorer = null)
+        {
+            BlueFilesContext Context;
+            if (Item == null || !Contextes.TryGetValue(Item, out Context))
+                return null;
+            if (explorer is Explorer)
+                Context.Explorer = explorer as Explorer;
+            return Context;
+        }
+
         public void CheckContext(Object Item, bool CopyMail)
         {
             BlueFilesContext Context = null;
@@ -173,7 +186,7 @@ namespace OutlookAddinFromAPI
 
                 Context.DefaultAck = (Item as MailItem).OriginatorDeliveryReportRequested;
 
-                if (Context.AutoSetBlueFilesFromServer == 2 || (Context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 2))
+                if (Context.AutoSetLorvoNoFromServer == 2 || (Context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 2))
                 {
                     bool unselectable = false;
                     Context.ActivateAutoSecuredSending(Item as MailItem, ref unselectable);
@@ -194,7 +207,7 @@ namespace OutlookAddinFromAPI
 
             // Logging only describes which kind of context is closing; it has no effect on
             // cleanup.
-            if (BlueFilesSettings.GetBoolSetting("activateLog",false))
+            if (LorvoNoSettings.GetBoolSetting("activateLog",false))
             {
                 if (Context == null)
                     Utils.Log("Close context : null");
@@ -326,7 +339,7 @@ namespace OutlookAddinFromAPI
 
             if (context.ManualSecuredSending == false)
             {
-                if (context.AutoSetBlueFilesFromServer == 1 || (context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 1))
+                if (context.AutoSetLorvoNoFromServer == 1 || (context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 1))
                 {
                     // This counts the mail's own Attachments, not context.Attachments. Reaching
                     // zero turns auto secured sending back off.
@@ -377,7 +390,7 @@ namespace OutlookAddinFromAPI
                 }
             }
 
-            ribbon.InvalidateControl("BlueFilesOpen");
+            ribbon.InvalidateControl("LorvoNoOpen");
         }
 
         public void ItemSend(object Item, ref bool Cancel)
@@ -438,9 +451,9 @@ namespace OutlookAddinFromAPI
             catch (System.Exception exc)
             {
                 MessageBox.Show(exc.Message);
-                if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+                if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                 {
-                    var LogDir = BlueFilesSettings.GetStringSetting("logPath");
+                    var LogDir = LorvoNoSettings.GetStringSetting("logPath");
                     if (Directory.Exists(LogDir) == false)
                         MessageBox.Show(Resources.DirLogNotExists);
                     else if ((File.GetAttributes(LogDir) & FileAttributes.Directory) != FileAttributes.Directory)

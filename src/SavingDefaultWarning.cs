@@ -13,10 +13,10 @@ namespace OutlookAddinFromAPI
         private void button1_Click(object sender, EventArgs e)
         {
             // Setting and saving happen together under the shared settings lock.
-            lock (BlueFilesSettings.SettingsPublicLock)
+            lock (LorvoNoSettings.SettingsPublicLock)
             {
-                BlueFilesSettings.SetBoolSetting("displaySaveDefaultWarning", this.displayNoMore.Checked);
-                BlueFilesSettings.Save();
+                LorvoNoSettings.SetBoolSetting("displaySaveDefaultWarning", this.displayNoMore.Checked);
+                LorvoNoSettings.Save();
             }
             this.Close();
         }

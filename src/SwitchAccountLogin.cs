@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Threading;
-using static OutlookAddinFromAPI.BlueFilesAddIn;
 
 namespace OutlookAddinFromAPI
 {
@@ -86,7 +85,7 @@ namespace OutlookAddinFromAPI
                 }
                 else
                 {
-                    if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+                    if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                         Utils.Log("Autoswitch but no account found, so close the popup");
                     // close if not found
                     autoClose = true;
@@ -229,7 +228,7 @@ namespace OutlookAddinFromAPI
             {
                 // Certificates and Details are parallel arrays filled on the worker thread. They
                 // are read only inside the Invoke below, on the UI thread.
-                var ret = BlueFilesContext.GetEligibleCertificates(out Certificates, out Details);
+                var ret = BlueFilesContext.GetEligibleCertificates(ref Certificates, ref Details);
 
                 this.Invoke((MethodInvoker)delegate
                 {
@@ -266,7 +265,7 @@ namespace OutlookAddinFromAPI
         /// </summary>
         private void CancelBtn_Click(object sender, EventArgs e)
         {
-            if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+            if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                 Utils.Log("Switching cancelled");
             Close();
         }
@@ -317,7 +316,7 @@ namespace OutlookAddinFromAPI
                 var account = switchAccount.First();
 
                 IntPtr SwitchSession = IntPtr.Zero;
-                if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+                if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                     Utils.Log("Switch account from popup (after clicking validate, or simulating a click on validate for autoswitch");
 
                 // password authentication
@@ -494,7 +493,7 @@ namespace OutlookAddinFromAPI
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
-                            if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+                            if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                                 Utils.Log("Close invoked!");
                             Close();
                         });
@@ -504,7 +503,7 @@ namespace OutlookAddinFromAPI
                 }
                 else
                 {
-                    if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+                    if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                         Utils.Log("Close on main thread!");
                     Close();
                 }

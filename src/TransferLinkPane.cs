@@ -16,7 +16,7 @@ namespace OutlookAddinFromAPI
         /// CloseBtn_Click and ReleaseBFContext both test for it.
         /// </summary>
         private IntPtr[] BFDllHandle = new IntPtr[] { IntPtr.Zero };
-        private BlueFilesPassword bluefilesPassword = new BlueFilesPassword();
+        private LorvoNoPassword bluefilesPassword = new LorvoNoPassword();
         private System.Collections.Generic.List<TransferLinkFile> TransferFiles = new System.Collections.Generic.List<TransferLinkFile>();
         private System.Timers.Timer UpdateTimer = new System.Timers.Timer(250);
         private int _sendProgress;

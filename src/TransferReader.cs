@@ -58,11 +58,11 @@ namespace OutlookAddinFromAPI
         private bool ShowAllCci;
         private NextcloudBrowser nextcloudBrowser;
         private Thread prepareThread;
-        private LorvoNoContext ReaderContext;
+        private BlueFilesContext ReaderContext;
 
-        public Action<LorvoNoContext, Outlook.Inspector> OpenReplyPanel;
-        public Action<LorvoNoContext, Outlook.MailItem> OpenAttachmentPanel;
-        public Action<LorvoNoContext, Outlook.MailItem, bool> CheckReplyRecipients;
+        public Action<BlueFilesContext, Outlook.Inspector> OpenReplyPanel;
+        public Action<BlueFilesContext, Outlook.MailItem> OpenAttachmentPanel;
+        public Action<BlueFilesContext, Outlook.MailItem, bool> CheckReplyRecipients;
 
         private IContainer components;
         private FlowLayoutPanel MessageHeader;
@@ -179,25 +179,25 @@ namespace OutlookAddinFromAPI
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            if (!LorvoNoContext.MainContext.CheckSession())
+            if (!BlueFilesContext.MainContext.CheckSession())
             {
-                LorvoNoContext.setAPIName();
-                LorvoNoContext.MainContext.Authenticate();
+                BlueFilesContext.setAPIName();
+                BlueFilesContext.MainContext.Authenticate();
 
             }
-            if (!LorvoNoContext.MainContext.Authenticated)
+            if (!BlueFilesContext.MainContext.Authenticated)
             {
                 Close();
                 return;
             } 
   
-            ReaderContext = LorvoNoContext.MainContext.Duplicate();
+            ReaderContext = BlueFilesContext.MainContext.Duplicate();
             ReaderContext.IsTranferReader = true;
 
             if (targetUser.Length > 0 && targetUser != ThisAddIn.Login &&
-                LorvoNoContext.MainContext.AssociatedAccounts != null)
+                BlueFilesContext.MainContext.AssociatedAccounts != null)
             {
-                var accs = LorvoNoContext.MainContext.AssociatedAccounts.Where(acc => acc.identifier == targetUser).ToList();
+                var accs = BlueFilesContext.MainContext.AssociatedAccounts.Where(acc => acc.identifier == targetUser).ToList();
                 if(accs.Count() == 1) {
                     ReaderContext.BFDllHandleSession[0] = IntPtr.Zero;
 
@@ -208,7 +208,7 @@ namespace OutlookAddinFromAPI
                         ReaderContext.ContextUser = accs[0].identifier;
                         ReaderContext.ContextSharedUser = null;
                     }
-                    LorvoNoContext.MainContext.GetSessionForAssociatedAccount(ReaderContext, this);
+                    BlueFilesContext.MainContext.GetSessionForAssociatedAccount(ReaderContext, this);
                     return;
                 }
             }
@@ -285,7 +285,7 @@ namespace OutlookAddinFromAPI
                 if (res == 1)
                 {
                     int code = 0;
-                    res = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], out code);
+                    res = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], ref code);
                     if (res == 140 && code == 2102)
                     {
                         this.Invoke((MethodInvoker)delegate ()
@@ -325,7 +325,7 @@ namespace OutlookAddinFromAPI
                 {
                     string restorersJSON = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetPotentialRestorers(ReaderContext.BFDllHandleSession[0], token, 1));
                     int code = 0;
-                    if (LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], out code) != 0)
+                    if (LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], ref code) != 0)
                     {
                         ShowLastBFError(true, true);
                         return;
@@ -904,15 +904,15 @@ namespace OutlookAddinFromAPI
                 fullPath,
                 password,
                 1,
-                out entry.progress,
-                out entry.cancel); 
+                ref entry.progress,
+                ref entry.cancel); 
 
             if(res != 0)
             {
                 entry.downloading = false;
                 entry.downloadPath = null;
                 int code = 0;
-                int codeRes = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], out code);
+                int codeRes = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], ref code);
                 IntPtr errorPtr = LorvoNoAPI.BF_GetLastErrorUNI(
                     ReaderContext.BFDllHandleSession[0],
                     System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
@@ -1231,7 +1231,7 @@ namespace OutlookAddinFromAPI
                     ReaderContext.BFDllHandleSession[0] = IntPtr.Zero;
                 }
             }
-            LorvoNoContext.UnregisterReader(this);
+            BlueFilesContext.UnregisterReader(this);
         }
 
         public void InvokeClose(bool success)

@@ -40,9 +40,9 @@ namespace OutlookAddinFromAPI
         /// </summary>
         public static void Log(string s)
         {
-            if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+            if (LorvoNoSettings.GetBoolSetting("activateLog", false))
             {
-                string logPath = BlueFilesSettings.GetStringSetting("logPath");
+                string logPath = LorvoNoSettings.GetStringSetting("logPath");
                 if (!System.IO.Directory.Exists(logPath) || ((System.IO.File.GetAttributes(logPath) & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory))
                     return; // path is an incorrect folder
                 // One file per local day, opened in append mode so earlier lines from the same day

@@ -37,10 +37,10 @@ namespace OutlookAddinFromAPI
             {
                 // The shared lock keeps this set and the save together against other settings
                 // writers.
-                lock (BlueFilesSettings.SettingsPublicLock)
+                lock (LorvoNoSettings.SettingsPublicLock)
                 {
-                    BlueFilesSettings.SetStringSetting("lastUpdateWarn", this.serverVersion);
-                    BlueFilesSettings.Save();
+                    LorvoNoSettings.SetStringSetting("lastUpdateWarn", this.serverVersion);
+                    LorvoNoSettings.Save();
                 }
             }
 

@@ -7,7 +7,7 @@ namespace OutlookAddinFromAPI
     /// <summary>
     /// Cette classe regroupe les méthodes exportées par la DLL de l'API
     /// </summary>
-    class BlueFilesAPI
+    class LorvoNoAPI
     {
         #region Fonctions exportées
 

@@ -15,15 +15,13 @@ using Microsoft.Office.Core;
 using Microsoft.WindowsAPICodePack.Shell;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using Newtonsoft.Json;
-using Formsff;
 using System.Xml.Linq;
 using System.Security;
-using OutlookAddinFromAPI.News;
 using Microsoft.Web.WebView2.WinForms;
 
 namespace OutlookAddinFromAPI
 {
-    public class LorvoNoContext
+    public class BlueFilesContext
     {
 
 
@@ -31,11 +29,11 @@ namespace OutlookAddinFromAPI
 
         static bool FirstLoad = true;
 
-        static List<LorvoNoContext> Contextes = null;
+        static List<BlueFilesContext> Contextes = null;
         public static List<TransferReader> Readers = null;
         public static List<Microsoft.Office.Interop.Outlook.MailItem> Replies = null;
         public static List<Microsoft.Office.Interop.Outlook.MailItem> Transfers = null;
-        public static LorvoNoContext MainContext = null;
+        public static BlueFilesContext MainContext = null;
 
 
         public int CurrentCount = 0;
@@ -115,9 +113,9 @@ namespace OutlookAddinFromAPI
         public ulong MaxFileSize = LorvoNoSettings.GetUInt64Setting("maxFileSize");
         public int ContentProtection = LorvoNoSettings.GetIntSetting("contentProtection");
         public int MaxStorageDelay = LorvoNoSettings.GetIntSetting("maxStorageDelay");
-        public int AutoSetLorvoNoFromServer = LorvoNoSettings.GetIntSetting("autoSetLorvoNoServer");
-        public int ConfirmAutoSetLorvoNoFromServer = LorvoNoSettings.GetIntSetting("confirmAutoSetLorvoNoServer");
-        public int DisplayForceLorvoNoBannerFromServer = LorvoNoSettings.GetIntSetting("displayForceLorvoNoBannerServer");
+        public int AutoSetLorvoNoFromServer = LorvoNoSettings.GetIntSetting("autoSetBlueFilesServer");
+        public int ConfirmAutoSetLorvoNoFromServer = LorvoNoSettings.GetIntSetting("confirmAutoSetBlueFilesServer");
+        public int DisplayForceLorvoNoBannerFromServer = LorvoNoSettings.GetIntSetting("displayForceBlueFilesBannerServer");
         public bool BluePassNeeded = true;
         public bool AllowReply = true;
         public bool PDFDownloadable = true;
@@ -128,17 +126,17 @@ namespace OutlookAddinFromAPI
         public IntPtr[] BFDllHandleSession = { IntPtr.Zero };
         private IntPtr[] SwitchSSOSessionHandle = { IntPtr.Zero };
 
-        static LorvoNoContext()
+        static BlueFilesContext()
         {
             ContextCount = 0;
             FirstLoad = true;
-            Contextes = new List<LorvoNoContext>();
+            Contextes = new List<BlueFilesContext>();
             Readers = new List<TransferReader>();
             Replies = new List<Microsoft.Office.Interop.Outlook.MailItem>();
             Transfers = new List<Microsoft.Office.Interop.Outlook.MailItem>();
             sessionTimer = null;
             SessionStateUpdate = null;
-            MainContext = new LorvoNoContext(IntPtr.Zero);
+            MainContext = new BlueFilesContext(IntPtr.Zero);
         }
 
         public static void setAPIName()
@@ -168,7 +166,7 @@ namespace OutlookAddinFromAPI
             }
         }
 
-        public LorvoNoContext(IntPtr Session)
+        public BlueFilesContext(IntPtr Session)
         {
             ContextCount++;
             CurrentCount = ContextCount;
@@ -234,9 +232,9 @@ namespace OutlookAddinFromAPI
             MaxFileSize = LorvoNoAPI.BF_GetMaxFileSize(BFDllHandleSession[0]);
             ContentProtection = LorvoNoAPI.BF_GetContentProtection(BFDllHandleSession[0]);
             LorvoNoAPI.BF_GetMaxContentStorageDelay(BFDllHandleSession[0], ref MaxStorageDelay);
-            AutoSetLorvoNoFromServer = LorvoNoAPI.BF_AutoSetLorvoNo(BFDllHandleSession[0]);
-            ConfirmAutoSetLorvoNoFromServer = LorvoNoAPI.BF_ConfirmAutoSetLorvoNo(BFDllHandleSession[0]);
-            DisplayForceLorvoNoBannerFromServer = LorvoNoAPI.BF_DisplayForceLorvoNoBanner(BFDllHandleSession[0]);
+            AutoSetLorvoNoFromServer = LorvoNoAPI.BF_AutoSetBlueFiles(BFDllHandleSession[0]);
+            ConfirmAutoSetLorvoNoFromServer = LorvoNoAPI.BF_ConfirmAutoSetBlueFiles(BFDllHandleSession[0]);
+            DisplayForceLorvoNoBannerFromServer = LorvoNoAPI.BF_DisplayForceBlueFilesBanner(BFDllHandleSession[0]);
             HasNextcloudAccount = LorvoNoAPI.BF_HasNextcloudAccount(BFDllHandleSession[0]) == 1;
 
             string associatedJson = LorvoNoAPI.BF_GetAssociatedAccountsJSON(BFDllHandleSession[0], 1);
@@ -258,9 +256,9 @@ namespace OutlookAddinFromAPI
                 {
                     LorvoNoSettings.SetStringSetting("excludedDomains", "");
                 }
-                LorvoNoSettings.SetIntSetting("autoSetLorvoNoServer", AutoSetLorvoNoFromServer);
-                LorvoNoSettings.SetIntSetting("confirmAutoSetLorvoNoServer", ConfirmAutoSetLorvoNoFromServer);
-                LorvoNoSettings.SetIntSetting("displayForceLorvoNoBannerServer", DisplayForceLorvoNoBannerFromServer);
+                LorvoNoSettings.SetIntSetting("autoSetBlueFilesServer", AutoSetLorvoNoFromServer);
+                LorvoNoSettings.SetIntSetting("confirmAutoSetBlueFilesServer", ConfirmAutoSetLorvoNoFromServer);
+                LorvoNoSettings.SetIntSetting("displayForceBlueFilesBannerServer", DisplayForceLorvoNoBannerFromServer);
                 LorvoNoSettings.SetBoolSetting("lockServerStorageRule", LockServerStorageRule);
                 LorvoNoSettings.SetIntSetting("serverStorageRule", ServerStorageRule);
                 LorvoNoSettings.SetBoolSetting("allowLinkOnly", AllowLinkOnly);
@@ -356,11 +354,11 @@ namespace OutlookAddinFromAPI
             }
 
             // Asks for confirmation only for automatic sends. The server value 1 always asks. The
-            // server value 0 leaves the choice to the local confirmAutoSetLorvoNo setting. Any
+            // server value 0 leaves the choice to the local confirmAutoSetBlueFiles setting. Any
             // other server value never asks.
-            if (AutoSecuredSending && !ManualSecuredSending && (LorvoNoSettings.GetIntSetting("confirmAutoSetLorvoNoServer") == 0 && LorvoNoSettings.GetBoolSetting("confirmAutoSetLorvoNo", false) || LorvoNoSettings.GetIntSetting("confirmAutoSetLorvoNoServer") == 1))
+            if (AutoSecuredSending && !ManualSecuredSending && (LorvoNoSettings.GetIntSetting("confirmAutoSetBlueFilesServer") == 0 && LorvoNoSettings.GetBoolSetting("confirmAutoSetBlueFiles", false) || LorvoNoSettings.GetIntSetting("confirmAutoSetBlueFilesServer") == 1))
             {
-                ConfirmLorvoNo cbf = new ConfirmLorvoNo();
+                ConfirmBlueFiles cbf = new ConfirmBlueFiles();
                 ParentWndWrapper.CenterForm(cbf, true);
 
                 // SendingMode 0 aborts the send altogether. SendingMode 2 lets Outlook send the
@@ -657,7 +655,7 @@ namespace OutlookAddinFromAPI
                     // first so that an EntryID exists and the item can be reopened as a MailItem.
                     PostItem copyMail = ThisAddIn.OutlookApplication.CreateItem(OlItemType.olPostItem);
                     copyMail.HTMLBody = MItem.HTMLBody;
-                    copyMail.Subject = OutlookAddinFromAPI.Properties.Resources.SentWithLorvoNo + MItem.Subject;
+                    copyMail.Subject = OutlookAddinFromAPI.Properties.Resources.SentWithBlueFiles + MItem.Subject;
                     copyMail.MessageClass = "IPM.Note";
                     copyMail.Save();
                     String entryId = copyMail.EntryID;
@@ -947,7 +945,7 @@ namespace OutlookAddinFromAPI
                 {
                     errorCode = LorvoNoAPI.BF_AddNextcloudFile(BFDllHandle[0], file.fullpath);
                 }
-                else if (file.source == FileEntry.FileSource.SRC_LORVONO_TRANSFER)
+                else if (file.source == FileEntry.FileSource.SRC_BLUEFILES_TRANSFER)
                 {
                     // The directory flag is passed to the native call as 1 or 0.
                     errorCode = LorvoNoAPI.BF_AddForwardedFile(BFDllHandle[0], ForwardTransferHandle, ForwardToken, ForwardPassword, file.fullpath, file.size, (ushort)((file.isdir == true) ? 1 : 0));
@@ -1438,11 +1436,11 @@ namespace OutlookAddinFromAPI
         /// attachments and reply links, is not copied. For an existing context the handle is
         /// overwritten.
         /// </summary>
-        public LorvoNoContext Duplicate(LorvoNoContext CopiedContext = null)
+        public BlueFilesContext Duplicate(BlueFilesContext CopiedContext = null)
         {
             if (CopiedContext == null)
             {
-                CopiedContext = new LorvoNoContext(BFDllHandleSession[0]);
+                CopiedContext = new BlueFilesContext(BFDllHandleSession[0]);
             }
             else
             {
@@ -1948,7 +1946,7 @@ namespace OutlookAddinFromAPI
                     SessionStateUpdate();
                     SetSessionTimer();
                     CheckLastVersion();
-                    foreach (LorvoNoContext context in Contextes)
+                    foreach (BlueFilesContext context in Contextes)
                     {
                         if (context != this && context != null)
                         {
@@ -2269,12 +2267,12 @@ namespace OutlookAddinFromAPI
         /// password when needed, or else switches silently on a background thread. Returns false
         /// only when the account is not found exactly once.
         /// </summary>
-        public bool GetSessionForAssociatedAccount(LorvoNoContext Context, SwitchAccountObserver switchFormObserver)
+        public bool GetSessionForAssociatedAccount(BlueFilesContext Context, SwitchAccountObserver switchFormObserver)
         {
 
             if (Context.ContextUser == this.ContextUser && Context.ContextSharedUser == ContextSharedUser)
             {
-                foreach (LorvoNoContext context in Contextes)
+                foreach (BlueFilesContext context in Contextes)
                 {
                     if (context != this && context.ContextUser == ContextUser && context.ContextSharedUser == ContextSharedUser)
                     {
@@ -2337,7 +2335,7 @@ namespace OutlookAddinFromAPI
                             {
                                 Utils.Log("Try to switch without asking for password");
                             }
-                            Context.BFDllHandleSession[0] = LorvoNoContext.SwitchAccount(switchFormObserver, associatedAccount[0], null, IntPtr.Zero, false);
+                            Context.BFDllHandleSession[0] = BlueFilesContext.SwitchAccount(switchFormObserver, associatedAccount[0], null, IntPtr.Zero, false);
                             if (Context.BFDllHandleSession[0] != IntPtr.Zero)
                             {
                                 Context.GatherPostAuthenticateSettings(null, null, false, false, null);
@@ -2356,7 +2354,7 @@ namespace OutlookAddinFromAPI
                         // has finished.
                         if (success)
                         {
-                            foreach (LorvoNoContext context in Contextes)
+                            foreach (BlueFilesContext context in Contextes)
                             {
                                 if (context != this &&
                                     context.ContextUser == ContextUser && context.ContextSharedUser == ContextSharedUser)
@@ -2381,7 +2379,7 @@ namespace OutlookAddinFromAPI
         /// binding is needed. Otherwise the main handle is rebuilt, the user logs in again,
         /// same-user contexts receive the new session, and Context is then bound to its account.
         /// </summary>
-        private bool ReconnectContext(LorvoNoContext Context)
+        private bool ReconnectContext(BlueFilesContext Context)
         {
             if (CheckSession())
             {
@@ -2635,7 +2633,7 @@ namespace OutlookAddinFromAPI
                             SetSessionTimer();
                             CheckLastVersion();
                         }
-                        foreach (LorvoNoContext context in Contextes)
+                        foreach (BlueFilesContext context in Contextes)
                         {
                             if (context != this)
                             {
