@@ -67,6 +67,65 @@ namespace OutlookAddinFromAPI
             Explorers = new List<Explorer>();
             ExplorerCloseHandlers = new Dictionary<MailItem, KeyValuePair<Explorer, ExplorerEvents_10_InlineResponseCloseEventHandler>>();
         }
+
+        /// <summary>
+        /// onLoad callback of the ribbon XMLs: keeps the ribbon and hooks the Outlook events.
+        /// </summary>
+        public void Ribbon_Load(IRibbonUI ribbonUI)
+        {
+            this.ribbon = ribbonUI;
+            // Each of the three ribbon XMLs calls onLoad; the events are hooked once.
+            if (ItemSendHandler != null)
+                return;
+            BlueFilesContext.SessionStateUpdate = () => ribbon.Invalidate();
+
+            ItemSendHandler = new ApplicationEvents_11_ItemSendEventHandler(ItemSend);
+            ThisAddIn.OutlookApplication.ItemSend += ItemSendHandler;
+
+            AppInspectors = ThisAddIn.OutlookApplication.Inspectors;
+            AppInspectors.NewInspector += Inspectors_NewInspector;
+
+            Explorer explorer = ThisAddIn.OutlookApplication.ActiveExplorer();
+            if (explorer != null)
+            {
+                Explorers.Add(explorer);
+                explorer.SelectionChange += MailSelectionChanged;
+                explorer.InlineResponse += (object Item) => Explorer_InlineResponse(explorer, Item as MailItem);
+            }
+        }
+
+        /// <summary>
+        /// A draft opened in its own window gets a context; a popped-out inline response keeps
+        /// the context it had.
+        /// </summary>
+        private void Inspectors_NewInspector(Inspector inspector)
+        {
+            IsolateInspectorItem(inspector);
+            MailItem mail = inspector.CurrentItem as MailItem;
+            if (mail == null || mail.Sent)
+                return;
+            HookMailItem(mail);
+            CheckContext(mail, false);
+            ((InspectorEvents_10_Event)inspector).Close += () => RemoveContext(mail, null, GetBlueFilesContext(mail));
+        }
+
+        private void Explorer_InlineResponse(Explorer explorer, MailItem mail)
+        {
+            if (mail == null)
+                return;
+            HookMailItem(mail);
+            CheckContext(mail, true);
+            ExplorerEvents_10_InlineResponseCloseEventHandler handler = () => RemoveContext(mail, explorer, GetBlueFilesContext(mail));
+            new ComAwareEventInfo(typeof(ExplorerEvents_10_Event), nameof(ExplorerEvents_10_Event.InlineResponseClose)).AddEventHandler(explorer, handler);
+            ExplorerCloseHandlers[mail] = new KeyValuePair<Explorer, ExplorerEvents_10_InlineResponseCloseEventHandler>(explorer, handler);
+        }
+
+        private void HookMailItem(MailItem mail)
+        {
+            mail.PropertyChange += (string Name) => MailItem_PropertyChange(mail, Name);
+            mail.AttachmentAdd += (Attachment attachment) => AttachmentListChanged(mail, attachment, true, GetBlueFilesContext(mail));
+            mail.AttachmentRemove += (Attachment attachment) => AttachmentListChanged(mail, attachment, false, GetBlueFilesContext(mail));
+        }
         #endregion
 
         #region MyEvents
