@@ -106,7 +106,12 @@ namespace OutlookAddinFromAPI
                 return;
             HookMailItem(mail);
             CheckContext(mail, false);
-            ((InspectorEvents_10_Event)inspector).Close += () => RemoveContext(mail, null, GetBlueFilesContext(mail));
+            ((InspectorEvents_10_Event)inspector).Close += () =>
+            {
+                BlueFilesContext.UnregisterReply(mail);
+                BlueFilesContext.UnregisterTransfer(mail);
+                RemoveContext(mail, null, GetBlueFilesContext(mail));
+            };
         }
 
         private void Explorer_InlineResponse(Explorer explorer, MailItem mail)

@@ -1183,6 +1183,58 @@ namespace OutlookAddinFromAPI
             return out_msg;
         }
 
+        /// <summary>
+        /// Opens a new mail quoting the transfer; its context comes from the ribbon once its
+        /// inspector is shown.
+        /// </summary>
+        private BlueFilesContext OpenAnswer(Outlook.MailItem mail, string prefix)
+        {
+            mail.Subject = prefix + TransferObject.Text;
+            mail.HTMLBody = ExtractRawMessage();
+            mail.Display();
+            BlueFilesContext ctx = AddinRibbon.GetBlueFilesContext(mail);
+            ctx.ManualSecuredSending = true;
+            return ctx;
+        }
+
+        private void ReplyTo_Click(object sender, EventArgs e)
+        {
+            IntPtr handle = ReaderContext.BFDllHandleSession[0];
+            Outlook.MailItem reply = ThisAddIn.OutlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
+            reply.To = SenderMail;
+            if (sender == ReplyAllBtn)
+            {
+                string self = ReaderContext.ContextUser ?? ThisAddIn.Login;
+                reply.CC = string.Join(";", RecipientByType.To.Concat(RecipientByType.Cc).Where(r => r != SenderMail && r != self));
+            }
+            BlueFilesContext ctx = OpenAnswer(reply, "RE: ");
+            ctx.ParentContentName = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_CONTENTNAME, 1));
+            ctx.LinkedContents = LorvoNoAPI.BF_GetLinkedContentInfos(handle, token, 1, 1);
+            ctx.IsRootOwner = LorvoNoAPI.BF_IsRootOwner(handle, token, 1) == 1;
+            ctx.RootContentHasPassword = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_ROOT_HAS_PASSWORD, 1)) == "1";
+            ctx.ForcePassword = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_FORCED_PASSWORD, 1)) == "1";
+            ctx.HasRootAccess = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_HAS_ROOT_ACCESS, 1)) == "1";
+            ctx.MandatoryReplyRecipients = JsonConvert.DeserializeObject<List<string>>(LorvoNoAPI.BF_GetReplyRecipients(handle, token, 1, 1) ?? "[]");
+            BlueFilesContext.RegisterReply(reply);
+            OpenReplyPanel?.Invoke(ctx, reply.GetInspector);
+            CheckReplyRecipients?.Invoke(ctx, reply, ctx.CheckReplyRecipients(reply));
+        }
+
+        private void Transfer_Click(object sender, EventArgs e)
+        {
+            Outlook.MailItem forward = ThisAddIn.OutlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
+            BlueFilesContext ctx = OpenAnswer(forward, "TR: ");
+            ctx.ForwardTransferHandle = SessionHandleForTransfer[0];
+            ctx.ForwardToken = token;
+            ctx.ForwardPassword = password;
+            foreach (FileEntry entry in fileStructure.Where(f => f.name != "message.html"))
+            {
+                ctx.AddSpecialAttachments(new FileEntry { name = entry.name, fullpath = entry.fullpath, size = entry.size, isdir = entry.isdir, source = FileEntry.FileSource.SRC_BLUEFILES_TRANSFER });
+            }
+            BlueFilesContext.RegisterTransfer(forward);
+            OpenAttachmentPanel?.Invoke(ctx, forward);
+        }
+
 
         private void ShowLastBFError(bool invokeShow = false, bool close = false)
         {
