@@ -679,7 +679,12 @@ namespace Microsoft.Office.Interop.Outlook
         public void Send()
         {
             if (app.RaiseItemSend(this))
+            {
+                // A mail that the ItemSend handler deleted is gone: its window closes.
+                if (Parent == app.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) && inspector != null)
+                    inspector.Close(OlInspectorClose.olDiscard);
                 return;
+            }
             Sent = true;
             if (Parent != app.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems))
                 Move(app.Session.GetDefaultFolder(OlDefaultFolders.olFolderSentMail));

@@ -222,7 +222,7 @@ namespace OutlookHost
                     break;
                 case "forms":
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                        Console.WriteLine(FormName(form) + (form.Modal ? " (modal)" : "") + " \"" + form.Text + "\": "
+                        Console.WriteLine(FormName(form) + (form.Modal ? " (modal)" : "") + " \"" + form.Text + "\": " + MessageBoxText(form)
                             + string.Join(", ", AllControls(form).Where(c => c.Visible && (c.Name.Length > 0 || c.Text.Length > 0))
                                 .Select(c => (c.Name.Length > 0 ? c.Name : c.GetType().Name) + "=\"" + c.Text.Replace("\n", " ").Replace("\r", "") + "\"")));
                     Console.WriteLine("end");
@@ -410,6 +410,13 @@ namespace OutlookHost
         static string FormName(Form form)
         {
             return form.Name.Length > 0 ? form.Name : form.GetType().Name;
+        }
+
+        /// <summary>Mono's message box draws its text itself: read it from the form.</summary>
+        static string MessageBoxText(Form form)
+        {
+            FieldInfo text = form.GetType().Name == "MessageBoxForm" ? form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) : null;
+            return text == null ? "" : "text=\"" + ((string)text.GetValue(form) ?? "").Replace("\n", " ").Replace("\r", "") + "\", ";
         }
 
         static IEnumerable<Control> AllControls(Control parent)
