@@ -12,8 +12,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Core;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using Newtonsoft.Json;
 using System.Xml.Linq;
 using System.Security;

@@ -76,7 +76,7 @@ namespace OutlookAddinFromAPI
         {
             if (BFDllHandle[0] != IntPtr.Zero)
             {
-                BlueFilesAPI.BF_Release(BFDllHandle[0], 0);
+                LorvoNoAPI.BF_Release(BFDllHandle[0], 0);
             }
         }
 
@@ -86,7 +86,7 @@ namespace OutlookAddinFromAPI
         /// </summary>
         private void ShowBFError()
         {
-            IntPtr errorPtr = BlueFilesAPI.BF_GetLastErrorUNI(BFDllHandle[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
+            IntPtr errorPtr = LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandle[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
             string error = Marshal.PtrToStringUni(errorPtr);
             this.Invoke((MethodInvoker)(() =>
             {
@@ -109,7 +109,7 @@ namespace OutlookAddinFromAPI
                 {
                     // A nonzero return is a failure. The session is copied from Context only after
                     // a successful init.
-                    if(BlueFilesAPI.BF_Init_Common(BFDllHandle) != 0)
+                    if(LorvoNoAPI.BF_Init_Common(BFDllHandle) != 0)
                     {
                         ShowBFError();
                         return;
@@ -125,7 +125,7 @@ namespace OutlookAddinFromAPI
                 }
 
                 // Reads CurrentPath, so callers must set it before calling LoadFileStructure.
-                string structure = BlueFilesAPI.BF_GetNextcloudFileStructure(BFDllHandle[0], CurrentPath, 1);
+                string structure = LorvoNoAPI.BF_GetNextcloudFileStructure(BFDllHandle[0], CurrentPath, 1);
                 // Null signals a native failure, not an empty folder.
                 if (structure == null)
                 {
@@ -569,7 +569,7 @@ namespace OutlookAddinFromAPI
                         // Run actual search
                         Thread searchThread = new Thread(() =>
                         {
-                            string entries = BlueFilesAPI.BF_SearchNextcloudFileStructure(BFDllHandle[0], searchText, 1);
+                            string entries = LorvoNoAPI.BF_SearchNextcloudFileStructure(BFDllHandle[0], searchText, 1);
                             if (entries == null)
                             {
                                 ShowBFError();
@@ -653,7 +653,7 @@ namespace OutlookAddinFromAPI
             {
                 // CurrentPath is "" or ends in '/', so "a/b/" plus "new" gives "a/b/new". Zero
                 // means success.
-                if (BlueFilesAPI.BF_CreateNextcloudFolder(BFDllHandle[0], CurrentPath + CreateDirName.Text) == 0)
+                if (LorvoNoAPI.BF_CreateNextcloudFolder(BFDllHandle[0], CurrentPath + CreateDirName.Text) == 0)
                 {
                     this.Invoke((MethodInvoker)(() =>
                     {
@@ -675,7 +675,7 @@ namespace OutlookAddinFromAPI
                 {
                     // Unlike ShowBFError, a failure here keeps the browser open and only hides the
                     // loader.
-                    IntPtr errorPtr = BlueFilesAPI.BF_GetLastErrorUNI(BFDllHandle[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
+                    IntPtr errorPtr = LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandle[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
                     string error = Marshal.PtrToStringUni(errorPtr);
                     this.Invoke((MethodInvoker)(() =>
                     {

@@ -524,12 +524,12 @@ namespace OutlookAddinFromAPI
             string titleTransfer = TransferTitle.Text;
             System.Threading.Thread th = new System.Threading.Thread(() =>
             {
-                int res = BlueFilesAPI.BF_Init(BFDllHandle);
+                int res = LorvoNoAPI.BF_Init(BFDllHandle);
                 // Each native step runs only while res is still 0. The first non-zero code is
                 // carried to the UI callback, which shows the error text.
                 if (res == 0)
                 {
-                    res = BlueFilesAPI.BF_CopySession(BFDllHandle[0], BlueFilesContext.MainContext.BFDllHandleSession[0], 0);
+                    res = LorvoNoAPI.BF_CopySession(BFDllHandle[0], BlueFilesContext.MainContext.BFDllHandleSession[0], 0);
                 }
                 if (res == 0)
                 {
@@ -538,11 +538,11 @@ namespace OutlookAddinFromAPI
                     byte[] title = System.Text.Encoding.UTF8.GetBytes(titleTransfer + '\0');
                     IntPtr buffer = Marshal.AllocHGlobal(title.Length);
                     Marshal.Copy(title, 0, buffer, title.Length);
-                    res = BlueFilesAPI.BF_CreateTransfer(BFDllHandle[0], buffer, 1);
+                    res = LorvoNoAPI.BF_CreateTransfer(BFDllHandle[0], buffer, 1);
                 }
                 if (res == 0 && AddMessageCB.Checked)
                 {
-                    res = BlueFilesAPI.BF_AddMessage(BFDllHandle[0], msg);
+                    res = LorvoNoAPI.BF_AddMessage(BFDllHandle[0], msg);
                 }
                 if (res == 0)
                 {
@@ -551,23 +551,23 @@ namespace OutlookAddinFromAPI
                         byte[] strFile = System.Text.Encoding.UTF8.GetBytes(f.EntryPath);
                         if (f.IsDir)
                         {
-                            res = BlueFilesAPI.BF_AddDirectoryUTF8(BFDllHandle[0], strFile);
+                            res = LorvoNoAPI.BF_AddDirectoryUTF8(BFDllHandle[0], strFile);
                         }
                         else
                         {
-                            res = BlueFilesAPI.BF_AddFileUTF8(BFDllHandle[0], strFile, 0);
+                            res = LorvoNoAPI.BF_AddFileUTF8(BFDllHandle[0], strFile, 0);
                         }
                     }
                 }
                 if (res == 0 && PasswordCB.Checked)
                 {
-                    res = BlueFilesAPI.BF_SetPassword(BFDllHandle[0], PasswordTxt.Text, 1);
+                    res = LorvoNoAPI.BF_SetPassword(BFDllHandle[0], PasswordTxt.Text, 1);
                 }
                 if (res == 0)
                 {
                     // pointers to send progress   
-                    BlueFilesAPI.BF_SetProgressPtr(BFDllHandle[0], ref _sendStep, ref _sendProgress, ref _sendCancel);
-                    res = BlueFilesAPI.BF_Send(BFDllHandle[0]);
+                    LorvoNoAPI.BF_SetProgressPtr(BFDllHandle[0], ref _sendStep, ref _sendProgress, ref _sendCancel);
+                    res = LorvoNoAPI.BF_Send(BFDllHandle[0]);
                 }
                 // The result is handled through Invoke so the panels are switched on the UI
                 // thread. The context is released on every path, and slot 0 is reset to zero so
@@ -602,14 +602,14 @@ namespace OutlookAddinFromAPI
                         TransferLinkPane_SizeChanged(null, null);
                         // The link HTML is read from the context before BF_Release further down,
                         // while the handle is still valid.
-                        string html = Marshal.PtrToStringUni(BlueFilesAPI.BF_GetCommonLinkHtmlUNI(BFDllHandle[0]));
+                        string html = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetCommonLinkHtmlUNI(BFDllHandle[0]));
                         InsertLink?.Invoke(html);
                     }
                     else
                     {
                         // The error text is requested in the current UI culture's two-letter
                         // language code, for example "fr".
-                        string s = Marshal.PtrToStringUni(BlueFilesAPI.BF_GetLastErrorUNI(BFDllHandle[0], System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
+                        string s = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandle[0], System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
                         ErrorLabel.Text = s;
                         ErrorLabel.Visible = true;
                         Loader.Visible = false;
@@ -617,7 +617,7 @@ namespace OutlookAddinFromAPI
                         ProgressLabel.Visible = false;
                         CloseErrorBtn.Visible = true;
                     }
-                    BlueFilesAPI.BF_Release(BFDllHandle[0], 0);
+                    LorvoNoAPI.BF_Release(BFDllHandle[0], 0);
                     BFDllHandle[0] = IntPtr.Zero;
                 }));
             });
@@ -655,7 +655,7 @@ namespace OutlookAddinFromAPI
         {
             if (BFDllHandle[0] != IntPtr.Zero)
             {
-                BlueFilesAPI.BF_Release(BFDllHandle[0], 0);
+                LorvoNoAPI.BF_Release(BFDllHandle[0], 0);
                 BFDllHandle[0] = IntPtr.Zero;
             }
         }

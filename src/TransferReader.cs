@@ -13,6 +13,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using Microsoft.WindowsAPICodePack.Dialogs;
