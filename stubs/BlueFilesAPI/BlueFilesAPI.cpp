@@ -59,7 +59,12 @@ static KV readKV(const fs::path& p)
 }
 static bool writeKV(const fs::path& p, const KV& kv)
 {
-    string s; for (auto& e : kv) s += e.first + "=" + e.second + "\n";
+    string s;
+    for (auto& e : kv)
+    {
+        string v = e.second; std::replace(v.begin(), v.end(), '\n', ' '); std::replace(v.begin(), v.end(), '\r', ' ');
+        s += e.first + "=" + v + "\n";
+    }
     return writeFile(p, s);
 }
 static long long now() { return (long long)time(nullptr); }
@@ -694,17 +699,13 @@ API const char* BF_GetOutlookExcludedDomains(void* h)
 // ---------- sending a transfer ----------
 // Byte-array paths come without a terminating NUL and without their length. Both Mono and .NET pass
 // a byte[] as a pointer to its first element, and the 8 bytes before it hold the array's length: we
-// read that length (bounded), stop at a NUL if one comes first, and check the result exists;
-// otherwise we fall back to the longest existing prefix up to the first NUL.
+// read that length (bounded) and stop at a NUL if one comes first. If that length is implausible, we
+// fall back to the longest existing prefix up to the first NUL.
 static string bytePath(const unsigned char* p)
 {
     if (!p) return "";
     uint64_t len = *(const uint64_t*)(p - 8);
-    if (len > 0 && len <= 65536)
-    {
-        string s((const char*)p, strnlen((const char*)p, (size_t)len));
-        if (fs::exists(s)) return s;
-    }
+    if (len > 0 && len <= 65536) return string((const char*)p, strnlen((const char*)p, (size_t)len));
     string s((const char*)p, strnlen((const char*)p, 4096)), t = s;
     while (!t.empty() && !fs::exists(t)) t.pop_back();
     return t.size() > 1 ? t : s;
