@@ -178,7 +178,6 @@ namespace Microsoft.Office.Interop.Outlook
         public dynamic CurrentItem { get; private set; }
         public object WordEditor { get { return editor ?? (editor = new Word.Document((MailItem)CurrentItem)); } }
         public string Caption { get { return ((MailItem)CurrentItem).Subject + " - Message"; } }
-        public Application Application { get { return app; } }
 
         /// <summary>Shows the inspector: the first time, Outlook's NewInspector is raised.</summary>
         public void Display(object Modal = null)
@@ -235,9 +234,7 @@ namespace Microsoft.Office.Interop.Outlook
         public Selection Selection { get { return selection; } }
         public dynamic ActiveInlineResponse { get; private set; }
         public NameSpace Session { get { return app.Session; } }
-        public MAPIFolder CurrentFolder { get { return app.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox); } }
         public string Caption { get { return "Inbox - Outlook"; } }
-        public Application Application { get { return app; } }
 
         public void Activate() { app.Activate(this); }
 
@@ -297,7 +294,6 @@ namespace Microsoft.Office.Interop.Outlook
             currentUser = new Recipient(null, user, OlMailRecipientType.olOriginator, true);
         }
 
-        public Application Application { get { return app; } }
         public Accounts Accounts { get { return accounts; } }
         public Recipient CurrentUser { get { return currentUser; } }
 
@@ -328,7 +324,6 @@ namespace Microsoft.Office.Interop.Outlook
     {
         internal Account(string smtp, Store store) { SmtpAddress = smtp; DeliveryStore = store; }
         public string SmtpAddress { get; private set; }
-        public string DisplayName { get { return SmtpAddress; } }
         public Store DeliveryStore { get; private set; }
     }
 
@@ -496,7 +491,6 @@ namespace Microsoft.Office.Interop.Outlook
         public MailItem Parent { get; private set; }
         public OlAttachmentType Type { get; private set; }
         public string FileName { get; private set; }
-        public string DisplayName { get { return FileName; } }
         public string PathName { get; private set; }
         public int Size { get; private set; }
 
@@ -504,8 +498,6 @@ namespace Microsoft.Office.Interop.Outlook
         {
             File.Copy(PathName, Attachments.LocalPath(Path), true);
         }
-
-        public void Delete() { Parent.Attachments.Remove(this); }
     }
 
     public class Attachments : IEnumerable
@@ -573,13 +565,11 @@ namespace Microsoft.Office.Interop.Outlook
             remove { closeEvent -= value; }
         }
 
-        public Application Application { get { return app; } }
         public MAPIFolder Parent { get; private set; }
         public string EntryID { get; private set; }
         public string MessageClass { get; set; } = "IPM.Note";
         public bool Sent { get; set; }
         public DateTime ReceivedTime { get; set; }
-        public string SenderEmailAddress { get; set; }
         public Account SendUsingAccount { get; set; }
         public Recipients Recipients { get { return recipients; } }
         public Attachments Attachments { get; private set; }
@@ -681,15 +671,22 @@ namespace Microsoft.Office.Interop.Outlook
             if (app.RaiseItemSend(this))
             {
                 // A mail that the ItemSend handler deleted is gone: its window closes.
-                if (Parent == app.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) && inspector != null)
-                    inspector.Close(OlInspectorClose.olDiscard);
+                if (Parent == app.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems))
+                    Closed();
                 return;
             }
             Sent = true;
             if (Parent != app.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems))
                 Move(app.Session.GetDefaultFolder(OlDefaultFolders.olFolderSentMail));
+            Closed();
+        }
+
+        void Closed()
+        {
             if (inspector != null)
                 inspector.Close(OlInspectorClose.olDiscard);
+            if (app.ActiveExplorer().ActiveInlineResponse == this)
+                app.ActiveExplorer().CloseInlineResponse();
         }
 
         void MoveTo(MAPIFolder folder)

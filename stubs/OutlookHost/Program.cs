@@ -16,7 +16,7 @@ namespace OutlookHost
 {
     static class Program
     {
-        const string Usage = "commands: compose | to|cc|bcc|subject|body <text> | attach <path> | receive <file.html> | read | explorer | close"
+        const string Usage = "commands: compose | inline [close] | to|cc|bcc|subject|body <text> | attach <path> | receive <file.html> | read | explorer | close"
             + " | click|toggle <id> | label|enabled|pressed|visible|image|content <id> | send | options | invalidated | mails | forms"
             + " | set <Form>.<control> <text> | press <Form>.<control> | wait <ms> | quit";
         static readonly XNamespace ns = "http://schemas.microsoft.com/office/2009/07/customui";
@@ -154,6 +154,13 @@ namespace OutlookHost
                     draft.Display();
                     Console.WriteLine("compose");
                     break;
+                case "inline":
+                    if (arg == "close")
+                        explorer.CloseInlineResponse();
+                    else
+                        explorer.StartInlineResponse(app.CreateItem(Outlook.OlItemType.olMailItem));
+                    Console.WriteLine("inline " + (explorer.ActiveInlineResponse == null ? "closed" : "compose"));
+                    break;
                 case "to": ComposeMail().To = arg; Console.WriteLine("ok"); break;
                 case "cc": ComposeMail().CC = arg; Console.WriteLine("ok"); break;
                 case "bcc": ComposeMail().BCC = arg; Console.WriteLine("ok"); break;
@@ -246,8 +253,10 @@ namespace OutlookHost
         {
             Outlook.Inspector inspector = app.ActiveInspector();
             Outlook.MailItem mail = inspector == null ? null : inspector.CurrentItem as Outlook.MailItem;
+            if (app.ActiveWindow() is Outlook.Explorer && app.ActiveExplorer().ActiveInlineResponse != null)
+                mail = app.ActiveExplorer().ActiveInlineResponse;
             if (mail == null || mail.Sent)
-                throw new InvalidOperationException("no active compose window (use 'compose')");
+                throw new InvalidOperationException("no active compose window (use 'compose' or 'inline')");
             return mail;
         }
 
