@@ -9,7 +9,6 @@ using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Tools;
 using OutlookAddinFromAPI.Properties;
 using Keyboard = System.Windows.Input.Keyboard;
-using Start = BlueFiles_Administration_Center;
 using System.IO;
 using OutlookAddinFromAPI;
 using Newtonsoft.Json.Linq;
@@ -68,6 +67,70 @@ namespace OutlookAddinFromAPI
             Explorers = new List<Explorer>();
             ExplorerCloseHandlers = new Dictionary<MailItem, KeyValuePair<Explorer, ExplorerEvents_10_InlineResponseCloseEventHandler>>();
         }
+
+        /// <summary>
+        /// onLoad callback of the ribbon XMLs: keeps the ribbon and hooks the Outlook events.
+        /// </summary>
+        public void Ribbon_Load(IRibbonUI ribbonUI)
+        {
+            this.ribbon = ribbonUI;
+            // Each of the three ribbon XMLs calls onLoad; the events are hooked once.
+            if (ItemSendHandler != null)
+                return;
+            BlueFilesContext.SessionStateUpdate = () => ribbon.Invalidate();
+
+            ItemSendHandler = new ApplicationEvents_11_ItemSendEventHandler(ItemSend);
+            ThisAddIn.OutlookApplication.ItemSend += ItemSendHandler;
+
+            AppInspectors = ThisAddIn.OutlookApplication.Inspectors;
+            AppInspectors.NewInspector += Inspectors_NewInspector;
+
+            Explorer explorer = ThisAddIn.OutlookApplication.ActiveExplorer();
+            if (explorer != null)
+            {
+                Explorers.Add(explorer);
+                explorer.SelectionChange += MailSelectionChanged;
+                explorer.InlineResponse += (object Item) => Explorer_InlineResponse(explorer, Item as MailItem);
+            }
+        }
+
+        /// <summary>
+        /// A draft opened in its own window gets a context; a popped-out inline response keeps
+        /// the context it had.
+        /// </summary>
+        private void Inspectors_NewInspector(Inspector inspector)
+        {
+            IsolateInspectorItem(inspector);
+            MailItem mail = inspector.CurrentItem as MailItem;
+            if (mail == null || mail.Sent)
+                return;
+            HookMailItem(mail);
+            CheckContext(mail, false);
+            ((InspectorEvents_10_Event)inspector).Close += () =>
+            {
+                BlueFilesContext.UnregisterReply(mail);
+                BlueFilesContext.UnregisterTransfer(mail);
+                RemoveContext(mail, null, GetBlueFilesContext(mail));
+            };
+        }
+
+        private void Explorer_InlineResponse(Explorer explorer, MailItem mail)
+        {
+            if (mail == null)
+                return;
+            HookMailItem(mail);
+            CheckContext(mail, true);
+            ExplorerEvents_10_InlineResponseCloseEventHandler handler = () => RemoveContext(mail, explorer, GetBlueFilesContext(mail));
+            new ComAwareEventInfo(typeof(ExplorerEvents_10_Event), nameof(ExplorerEvents_10_Event.InlineResponseClose)).AddEventHandler(explorer, handler);
+            ExplorerCloseHandlers[mail] = new KeyValuePair<Explorer, ExplorerEvents_10_InlineResponseCloseEventHandler>(explorer, handler);
+        }
+
+        private void HookMailItem(MailItem mail)
+        {
+            mail.PropertyChange += (string Name) => MailItem_PropertyChange(mail, Name);
+            mail.AttachmentAdd += (Attachment attachment) => AttachmentListChanged(mail, attachment, true, GetBlueFilesContext(mail));
+            mail.AttachmentRemove += (Attachment attachment) => AttachmentListChanged(mail, attachment, false, GetBlueFilesContext(mail));
+        }
         #endregion
 
         #region MyEvents
@@ -99,7 +162,7 @@ namespace OutlookAddinFromAPI
                         // An AutoSetBlueFilesFromServer value of 0 defers to the local
                         // autoSetBlueFiles setting. With value 2, any recipient change triggers
                         // auto activation.
-                        if (Context.AutoSetBlueFilesFromServer == 2 || (Context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 2))
+                        if (Context.AutoSetLorvoNoFromServer == 2 || (Context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 2))
                         {
                             bool unselectable = false;
                             Context.ActivateAutoSecuredSending(Item as MailItem, ref unselectable);
@@ -108,7 +171,7 @@ namespace OutlookAddinFromAPI
 
                         // With value 1, a recipient change activates only when the context already
                         // holds attachments.
-                        if (Context.AutoSetBlueFilesFromServer == 1 || (Context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 1))
+                        if (Context.AutoSetLorvoNoFromServer == 1 || (Context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 1))
                         {
                             if (Context.Attachments.Count() > 0)
                             {
@@ -160,6 +223,20 @@ namespace OutlookAddinFromAPI
             }
         }
 
+        /// <summary>
+        /// The context kept for the mail, or null. For an inline response the explorer is
+        /// remembered in the context.
+        /// </summary>
+        public BlueFilesContext GetBlueFilesContext(MailItem Item, Object explorer = null)
+        {
+            BlueFilesContext Context;
+            if (Item == null || !Contextes.TryGetValue(Item, out Context))
+                return null;
+            if (explorer is Explorer)
+                Context.Explorer = explorer as Explorer;
+            return Context;
+        }
+
         public void CheckContext(Object Item, bool CopyMail)
         {
             BlueFilesContext Context = null;
@@ -173,7 +250,7 @@ namespace OutlookAddinFromAPI
 
                 Context.DefaultAck = (Item as MailItem).OriginatorDeliveryReportRequested;
 
-                if (Context.AutoSetBlueFilesFromServer == 2 || (Context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 2))
+                if (Context.AutoSetLorvoNoFromServer == 2 || (Context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 2))
                 {
                     bool unselectable = false;
                     Context.ActivateAutoSecuredSending(Item as MailItem, ref unselectable);
@@ -194,7 +271,7 @@ namespace OutlookAddinFromAPI
 
             // Logging only describes which kind of context is closing; it has no effect on
             // cleanup.
-            if (BlueFilesSettings.GetBoolSetting("activateLog",false))
+            if (LorvoNoSettings.GetBoolSetting("activateLog",false))
             {
                 if (Context == null)
                     Utils.Log("Close context : null");
@@ -326,7 +403,7 @@ namespace OutlookAddinFromAPI
 
             if (context.ManualSecuredSending == false)
             {
-                if (context.AutoSetBlueFilesFromServer == 1 || (context.AutoSetBlueFilesFromServer == 0 && BlueFilesSettings.GetIntSetting("autoSetBlueFiles") == 1))
+                if (context.AutoSetLorvoNoFromServer == 1 || (context.AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("autoSetBlueFiles") == 1))
                 {
                     // This counts the mail's own Attachments, not context.Attachments. Reaching
                     // zero turns auto secured sending back off.
@@ -377,7 +454,7 @@ namespace OutlookAddinFromAPI
                 }
             }
 
-            ribbon.InvalidateControl("BlueFilesOpen");
+            ribbon.InvalidateControl("LorvoNoOpen");
         }
 
         public void ItemSend(object Item, ref bool Cancel)
@@ -438,9 +515,9 @@ namespace OutlookAddinFromAPI
             catch (System.Exception exc)
             {
                 MessageBox.Show(exc.Message);
-                if (BlueFilesSettings.GetBoolSetting("activateLog", false))
+                if (LorvoNoSettings.GetBoolSetting("activateLog", false))
                 {
-                    var LogDir = BlueFilesSettings.GetStringSetting("logPath");
+                    var LogDir = LorvoNoSettings.GetStringSetting("logPath");
                     if (Directory.Exists(LogDir) == false)
                         MessageBox.Show(Resources.DirLogNotExists);
                     else if ((File.GetAttributes(LogDir) & FileAttributes.Directory) != FileAttributes.Directory)
