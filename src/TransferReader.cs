@@ -13,6 +13,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using Microsoft.WindowsAPICodePack.Dialogs;
@@ -58,11 +59,11 @@ namespace OutlookAddinFromAPI
         private bool ShowAllCci;
         private NextcloudBrowser nextcloudBrowser;
         private Thread prepareThread;
-        private LorvoNoContext ReaderContext;
+        private BlueFilesContext ReaderContext;
 
-        public Action<LorvoNoContext, Outlook.Inspector> OpenReplyPanel;
-        public Action<LorvoNoContext, Outlook.MailItem> OpenAttachmentPanel;
-        public Action<LorvoNoContext, Outlook.MailItem, bool> CheckReplyRecipients;
+        public Action<BlueFilesContext, Outlook.Inspector> OpenReplyPanel;
+        public Action<BlueFilesContext, Outlook.MailItem> OpenAttachmentPanel;
+        public Action<BlueFilesContext, Outlook.MailItem, bool> CheckReplyRecipients;
 
         private IContainer components;
         private FlowLayoutPanel MessageHeader;
@@ -179,25 +180,25 @@ namespace OutlookAddinFromAPI
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            if (!LorvoNoContext.MainContext.CheckSession())
+            if (!BlueFilesContext.MainContext.CheckSession())
             {
-                LorvoNoContext.setAPIName();
-                LorvoNoContext.MainContext.Authenticate();
+                BlueFilesContext.setAPIName();
+                BlueFilesContext.MainContext.Authenticate();
 
             }
-            if (!LorvoNoContext.MainContext.Authenticated)
+            if (!BlueFilesContext.MainContext.Authenticated)
             {
                 Close();
                 return;
             } 
   
-            ReaderContext = LorvoNoContext.MainContext.Duplicate();
+            ReaderContext = BlueFilesContext.MainContext.Duplicate();
             ReaderContext.IsTranferReader = true;
 
             if (targetUser.Length > 0 && targetUser != ThisAddIn.Login &&
-                LorvoNoContext.MainContext.AssociatedAccounts != null)
+                BlueFilesContext.MainContext.AssociatedAccounts != null)
             {
-                var accs = LorvoNoContext.MainContext.AssociatedAccounts.Where(acc => acc.identifier == targetUser).ToList();
+                var accs = BlueFilesContext.MainContext.AssociatedAccounts.Where(acc => acc.identifier == targetUser).ToList();
                 if(accs.Count() == 1) {
                     ReaderContext.BFDllHandleSession[0] = IntPtr.Zero;
 
@@ -208,7 +209,7 @@ namespace OutlookAddinFromAPI
                         ReaderContext.ContextUser = accs[0].identifier;
                         ReaderContext.ContextSharedUser = null;
                     }
-                    LorvoNoContext.MainContext.GetSessionForAssociatedAccount(ReaderContext, this);
+                    BlueFilesContext.MainContext.GetSessionForAssociatedAccount(ReaderContext, this);
                     return;
                 }
             }
@@ -285,7 +286,7 @@ namespace OutlookAddinFromAPI
                 if (res == 1)
                 {
                     int code = 0;
-                    res = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], out code);
+                    res = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], ref code);
                     if (res == 140 && code == 2102)
                     {
                         this.Invoke((MethodInvoker)delegate ()
@@ -325,7 +326,7 @@ namespace OutlookAddinFromAPI
                 {
                     string restorersJSON = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetPotentialRestorers(ReaderContext.BFDllHandleSession[0], token, 1));
                     int code = 0;
-                    if (LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], out code) != 0)
+                    if (LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], ref code) != 0)
                     {
                         ShowLastBFError(true, true);
                         return;
@@ -904,15 +905,15 @@ namespace OutlookAddinFromAPI
                 fullPath,
                 password,
                 1,
-                out entry.progress,
-                out entry.cancel); 
+                ref entry.progress,
+                ref entry.cancel); 
 
             if(res != 0)
             {
                 entry.downloading = false;
                 entry.downloadPath = null;
                 int code = 0;
-                int codeRes = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], out code);
+                int codeRes = LorvoNoAPI.BF_GetLastErrorCode(ReaderContext.BFDllHandleSession[0], ref code);
                 IntPtr errorPtr = LorvoNoAPI.BF_GetLastErrorUNI(
                     ReaderContext.BFDllHandleSession[0],
                     System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
@@ -1183,6 +1184,58 @@ namespace OutlookAddinFromAPI
             return out_msg;
         }
 
+        /// <summary>
+        /// Opens a new mail quoting the transfer; its context comes from the ribbon once its
+        /// inspector is shown.
+        /// </summary>
+        private BlueFilesContext OpenAnswer(Outlook.MailItem mail, string prefix)
+        {
+            mail.Subject = prefix + TransferObject.Text;
+            mail.HTMLBody = ExtractRawMessage();
+            mail.Display();
+            BlueFilesContext ctx = AddinRibbon.GetBlueFilesContext(mail);
+            ctx.ManualSecuredSending = true;
+            return ctx;
+        }
+
+        private void ReplyTo_Click(object sender, EventArgs e)
+        {
+            IntPtr handle = ReaderContext.BFDllHandleSession[0];
+            Outlook.MailItem reply = ThisAddIn.OutlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
+            reply.To = SenderMail;
+            if (sender == ReplyAllBtn)
+            {
+                string self = ReaderContext.ContextUser ?? ThisAddIn.Login;
+                reply.CC = string.Join(";", RecipientByType.To.Concat(RecipientByType.Cc).Where(r => r != SenderMail && r != self));
+            }
+            BlueFilesContext ctx = OpenAnswer(reply, "RE: ");
+            ctx.ParentContentName = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_CONTENTNAME, 1));
+            ctx.LinkedContents = LorvoNoAPI.BF_GetLinkedContentInfos(handle, token, 1, 1);
+            ctx.IsRootOwner = LorvoNoAPI.BF_IsRootOwner(handle, token, 1) == 1;
+            ctx.RootContentHasPassword = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_ROOT_HAS_PASSWORD, 1)) == "1";
+            ctx.ForcePassword = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_FORCED_PASSWORD, 1)) == "1";
+            ctx.HasRootAccess = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(handle, token, CONTENT_INFO_HAS_ROOT_ACCESS, 1)) == "1";
+            ctx.MandatoryReplyRecipients = JsonConvert.DeserializeObject<List<string>>(LorvoNoAPI.BF_GetReplyRecipients(handle, token, 1, 1) ?? "[]");
+            BlueFilesContext.RegisterReply(reply);
+            OpenReplyPanel?.Invoke(ctx, reply.GetInspector);
+            CheckReplyRecipients?.Invoke(ctx, reply, ctx.CheckReplyRecipients(reply));
+        }
+
+        private void Transfer_Click(object sender, EventArgs e)
+        {
+            Outlook.MailItem forward = ThisAddIn.OutlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
+            BlueFilesContext ctx = OpenAnswer(forward, "TR: ");
+            ctx.ForwardTransferHandle = SessionHandleForTransfer[0];
+            ctx.ForwardToken = token;
+            ctx.ForwardPassword = password;
+            foreach (FileEntry entry in fileStructure.Where(f => f.name != "message.html"))
+            {
+                ctx.AddSpecialAttachments(new FileEntry { name = entry.name, fullpath = entry.fullpath, size = entry.size, isdir = entry.isdir, source = FileEntry.FileSource.SRC_BLUEFILES_TRANSFER });
+            }
+            BlueFilesContext.RegisterTransfer(forward);
+            OpenAttachmentPanel?.Invoke(ctx, forward);
+        }
+
 
         private void ShowLastBFError(bool invokeShow = false, bool close = false)
         {
@@ -1231,7 +1284,7 @@ namespace OutlookAddinFromAPI
                     ReaderContext.BFDllHandleSession[0] = IntPtr.Zero;
                 }
             }
-            LorvoNoContext.UnregisterReader(this);
+            BlueFilesContext.UnregisterReader(this);
         }
 
         public void InvokeClose(bool success)
