@@ -809,6 +809,14 @@ API int BF_HasNonBluePassRecipients(void* h, uint16_t* nonBP, uint16_t* forcePwd
     if (forcePwd) *forcePwd = f;
     return 0;
 }
+// JSON array of the recipients who will need the password: all when forced, else those without an account.
+API char* BF_GetRecipientsWithPassword(void* h, uint16_t force, uint16_t forNonBP, uint16_t)
+{
+    Ctx* c = begin(h); if (!c) return nullptr;
+    std::vector<string> v;
+    for (auto& r : c->rcpts) if (force || (forNonBP && !accountExists(c, r.addr))) v.push_back(r.addr);
+    return dup(jsonArr(v));
+}
 API int BF_SetBluePassNeeded(void* h, uint16_t v) { Ctx* c = begin(h); if (!c) return 1; c->bpNeeded = v; return 0; }
 API int BF_SetPassword(void* h, const char* pwd, uint16_t force)
 {
