@@ -90,7 +90,7 @@ namespace OutlookAddinFromAPI
             catch (Exception ex)
             {
                 // Any failure here leaves document as it was, possibly null.
-                System.Windows.MessageBox.Show("Error loading or creating settings file: " + ex.Message);
+                System.Windows.Forms.MessageBox.Show("Error loading or creating settings file: " + ex.Message);
                 Console.WriteLine("Error loading or creating settings file: " + ex.Message);
             }
         }
@@ -123,7 +123,7 @@ namespace OutlookAddinFromAPI
                 }
                 catch (Exception ex)
                 {
-                    System.Windows.MessageBox.Show("Error saving settings file: " + ex.Message);
+                    System.Windows.Forms.MessageBox.Show("Error saving settings file: " + ex.Message);
                     Console.WriteLine("Error saving settings file: " + ex.Message);
                 }
             }

@@ -121,7 +121,7 @@ namespace OutlookAddinFromAPI
             HookMailItem(mail);
             CheckContext(mail, true);
             ExplorerEvents_10_InlineResponseCloseEventHandler handler = () => RemoveContext(mail, explorer, GetBlueFilesContext(mail));
-            new ComAwareEventInfo(typeof(ExplorerEvents_10_Event), nameof(ExplorerEvents_10_Event.InlineResponseClose)).AddEventHandler(explorer, handler);
+            ((ExplorerEvents_10_Event)explorer).InlineResponseClose += handler;
             ExplorerCloseHandlers[mail] = new KeyValuePair<Explorer, ExplorerEvents_10_InlineResponseCloseEventHandler>(explorer, handler);
         }
 
@@ -343,10 +343,7 @@ namespace OutlookAddinFromAPI
                     // Detaches the InlineResponseClose handler stored for this mail. The explorer
                     // (Key) and the delegate (Value) must be the same pair that was attached, or
                     // nothing is removed.
-                    var comImpl2 = new System.Runtime.InteropServices.ComAwareEventInfo(
-                         typeof(ExplorerEvents_10_Event),
-                         nameof(ExplorerEvents_10_Event.InlineResponseClose));
-                    comImpl2.RemoveEventHandler(pair.Key, pair.Value);
+                    ((ExplorerEvents_10_Event)pair.Key).InlineResponseClose -= pair.Value;
                 }
             }
         }

@@ -1,0 +1,135 @@
+// Test support: starts the add-in once in the Outlook stand-in, as stubs/OutlookHost does, with a
+// service folder and settings of its own, and drives the dialogs it opens.
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Tools.Outlook;
+using OutlookAddinFromAPI;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+namespace Tests
+{
+    public static class Addin
+    {
+        public const string Server = "api.securefiles.example";
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "bf-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string ServiceDir = Path.Combine(Root, "service");
+        public static readonly Outlook.Application App;
+        public static readonly Ribbon Ribbon;
+
+        static Addin()
+        {
+            Environment.SetEnvironmentVariable("BLUEFILES_SERVICE_DIR", ServiceDir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+            Directory.CreateDirectory(Path.Combine(ServiceDir, Server, "accounts"));
+            App = new Outlook.Application();
+            ThisAddIn addin = new ThisAddIn(new Factory(), new Services());
+            addin.HostStart();
+            Ribbon = (Ribbon)addin.HostRibbon();
+            Ribbon.Ribbon_Load(new RibbonUI());
+        }
+
+        /// <summary>Writes an account of the service stand-in (key=value lines, see stubs/BlueFilesAPI/README.md).</summary>
+        public static string Account(string login, params string[] lines)
+        {
+            string dir = Path.Combine(ServiceDir, Server, "accounts", login.ToLower());
+            Directory.CreateDirectory(dir);
+            File.WriteAllLines(Path.Combine(dir, "account.txt"), lines);
+            return dir;
+        }
+
+        /// <summary>Signs out, then signs in through the login form as a user would.</summary>
+        public static void SignIn(string login, string password)
+        {
+            if (BlueFilesContext.MainContext.Authenticated)
+                BlueFilesContext.MainContext.Disconnect();
+            OnForm<LoginForm>(f =>
+            {
+                Set(f, "LoginTxt", login);
+                Set(f, "PasswordTxt", password);
+                Press(f, "LoginBtn");
+            });
+            BlueFilesContext.MainContext.Authenticate();
+        }
+
+        /// <summary>Runs the action on the first shown form of type T, from the UI loop a modal dialog runs.</summary>
+        public static void OnForm<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Lets the UI loop run until the condition holds (or ten seconds pass).</summary>
+        public static bool WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        public static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true).First();
+        }
+
+        public static void Set(Control parent, string name, string text)
+        {
+            Find(parent, name).Text = text;
+        }
+
+        public static void Press(Control parent, string name)
+        {
+            Control c = Find(parent, name);
+            if (c is CheckBox)
+                ((CheckBox)c).Checked = !((CheckBox)c).Checked;
+            else
+                ((Button)c).PerformClick();
+        }
+
+        /// <summary>A new draft in its own compose window, with the context the ribbon gives it.</summary>
+        public static Outlook.MailItem Compose()
+        {
+            Outlook.MailItem mail = App.CreateItem(Outlook.OlItemType.olMailItem);
+            mail.Display();
+            return mail;
+        }
+
+        public static IRibbonControl Control(string id, object context = null)
+        {
+            return new RibbonControl { Id = id, Context = context ?? App.ActiveWindow() };
+        }
+
+        class RibbonControl : IRibbonControl
+        {
+            public string Id { get; set; }
+            public object Context { get; set; }
+            public string Tag { get { return ""; } }
+        }
+
+        class RibbonUI : IRibbonUI
+        {
+            public void Invalidate() { }
+            public void InvalidateControl(string ControlID) { }
+        }
+
+        class Services : IServiceProvider
+        {
+            public object GetService(Type serviceType) { return serviceType == typeof(Outlook.Application) ? App : null; }
+        }
+    }
+}
