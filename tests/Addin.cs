@@ -29,6 +29,7 @@ namespace Tests
             addin.HostStart();
             Ribbon = (Ribbon)addin.HostRibbon();
             Ribbon.Ribbon_Load(new RibbonUI());
+            LorvoNoSettings.SetIntSetting("VersionSetup", 1);
         }
 
         /// <summary>Writes an account of the service stand-in (key=value lines, see stubs/BlueFilesAPI/README.md).</summary>
@@ -57,15 +58,21 @@ namespace Tests
         /// <summary>Runs the action on the first shown form of type T, from the UI loop a modal dialog runs.</summary>
         public static void OnForm<T>(Action<T> action) where T : Form
         {
+            T form = null;
+            When(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, () => action(form));
+        }
+
+        /// <summary>Runs the action once the condition holds, polled from the UI loop.</summary>
+        public static void When(Func<bool> condition, Action action)
+        {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
+                if (!condition())
                     return;
                 timer.Stop();
                 timer.Dispose();
-                action(form);
+                action();
             };
             timer.Start();
         }
