@@ -24,6 +24,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("BLUEFILES_SERVICE_DIR", ServiceDir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Directory.CreateDirectory(Path.Combine(ServiceDir, Server, "accounts"));
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
             App = new Outlook.Application();
             ThisAddIn addin = new ThisAddIn(new Factory(), new Services());
             addin.HostStart();

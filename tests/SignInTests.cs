@@ -9,7 +9,7 @@ namespace Tests
 {
     public class SignInTests
     {
-        static string Try(string login, params string[] secrets)
+        internal static string Try(string login, params string[] secrets)
         {
             // Types the login and each secret in turn (password, then codes) until the form closes.
             string error = null;
