@@ -1,0 +1,75 @@
+using System.IO;
+using System.Linq;
+using Microsoft.Office.Interop.Outlook;
+using OutlookAddinFromAPI;
+using Xunit;
+
+namespace Tests
+{
+    public class ReplyForwardTests
+    {
+        static readonly string Transfers = Path.Combine(Addin.ServiceDir, Addin.Server, "transfers");
+
+        /// <summary>Bob opens alice's transfer and presses one of the reader's buttons; returns the mail it opens.</summary>
+        static MailItem Answer(string transfer, string button)
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            SignInTests.Try("bob@example.com", "Secret-123");
+            MailItem mail = null;
+            TransferTests.Open(transfer, "bob@example.com", reader =>
+            {
+                Addin.Press(reader, button);
+                mail = (MailItem)Addin.App.ActiveInspector().CurrentItem;
+                reader.Close();
+            });
+            return mail;
+        }
+
+        static string Send(MailItem mail)
+        {
+            string[] before = Directory.GetDirectories(Transfers);
+            mail.Send();
+            return Directory.GetDirectories(Transfers).Except(before).Single();
+        }
+
+        [Fact]
+        public void ReplyGoesToTheSenderWithTheQuoteAndIsStoredLinkedToTheTransfer()
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            string transfer = TransferTests.SendSecure("bob@example.com", "Question");
+            string token = Path.GetFileName(transfer);
+
+            MailItem reply = Answer(transfer, "ReplyBtn");
+            Assert.Equal("alice@example.com", reply.To);
+            Assert.Contains("Bonjour Bob", reply.HTMLBody);
+            BlueFilesContext context = Addin.Ribbon.GetBlueFilesContext(reply);
+            Assert.Equal(token, context.ParentContentName);
+            Assert.Contains("alice@example.com", context.MandatoryReplyRecipients);
+            BlueFilesReplyPanel panel = (BlueFilesReplyPanel)ThisAddIn.singleton.CustomTaskPanes.Single(p => p.Control is BlueFilesReplyPanel && p.Visible).Control;
+            reply.To = "dave@example.com";
+            Assert.True(Addin.Find(panel, "MandatoryRecipients").Visible);
+            reply.To = "alice@example.com";
+
+            string stored = Send(reply);
+            Assert.Contains("parent=" + token, File.ReadAllLines(Path.Combine(stored, "transfer.txt")));
+        }
+
+        [Fact]
+        public void ForwardCarriesTheReceivedFilesToANewRecipient()
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            Addin.Account("dave@example.com", "password=Secret-123");
+            string file = Path.Combine(Addin.Root, "forwarded.txt");
+            File.WriteAllText(file, "à transférer");
+            string transfer = TransferTests.SendSecure("bob@example.com", "Documents", mail => mail.Attachments.Add(file));
+
+            MailItem forward = Answer(transfer, "ForwardBtn");
+            BlueFilesContext context = Addin.Ribbon.GetBlueFilesContext(forward);
+            Assert.Equal(new[] { "forwarded.txt" }, context.SpecialAttachments.Where(f => f.source == FileEntry.FileSource.SRC_BLUEFILES_TRANSFER).Select(f => f.name));
+
+            forward.To = "dave@example.com";
+            string stored = Send(forward);
+            Assert.Equal("à transférer", File.ReadAllText(Path.Combine(stored, "content", "forwarded.txt")));
+        }
+    }
+}
