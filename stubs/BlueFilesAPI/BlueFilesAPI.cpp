@@ -516,7 +516,7 @@ API char* BF_GetAssociatedAccountsJSON(void* h, uint16_t)
     if (list.empty()) return nullptr;
     auto entry = [&](int id, const string& login, const string& user) {
         KV a = account(c, login);
-        bool has = id == c->accountId || !findSession(c, id).empty();
+        bool has = id == c->accountId || a["shared"] != "1" || !findSession(c, id).empty();
         return "{\"identifier\":" + jsonStr(login) + ",\"login\":" + jsonOrNull(user) + ",\"account_id\":" + std::to_string(id) +
             ",\"shared\":" + jb(a["shared"] == "1") + ",\"mode\":" + jsonStr(a.count("mode") ? a["mode"] : "password") +
             ",\"hasSession\":" + jb(has) + ",\"needAuth\":" + jb(!has) + "}";
@@ -563,7 +563,13 @@ API int BF_SwitchAccountAuthenticate(void* h, int id, const char* secret, const 
     string login, user;
     if (!associated(m, id, login, user)) return fail(m, 1, 0, "Compte associé inconnu");
     string sid = findSession(m, id);
-    if (sid.empty() || secret)
+    if (sid.empty() && !secret && accountExists(m, login) && account(m, login)["shared"] != "1")
+    {   // a personal account of the group needs no secret of its own
+        Ctx tmp; tmp.server = m->server;
+        openSession(&tmp, login, user, id, m->group, m->mainLogin);
+        sid = tmp.sid;
+    }
+    else if (sid.empty() || secret)
     {
         if (!accountExists(m, login)) return fail(m, 14, 1001, "Identifiant ou mot de passe incorrect");
         KV a = account(m, login);
@@ -571,6 +577,7 @@ API int BF_SwitchAccountAuthenticate(void* h, int id, const char* secret, const 
         string mode = a.count("mode") ? a["mode"] : "password", s = S(secret);
         bool ok = mode == "certificate" ? s == a["certificate"]
                 : mode == "sso" ? s.find(a.count("sso_code") ? a["sso_code"] : "sso-ok") != string::npos
+                : !user.empty() ? s == a["user." + user].substr(a["user." + user].find(':') + 1)
                 : s == a["password"];
         if (!ok) return fail(m, 14, 1001, "Identifiant ou mot de passe incorrect");
         if (!sid.empty()) { std::error_code ec; fs::remove(sessFile(m, sid), ec); }
