@@ -18,7 +18,7 @@ namespace OutlookHost
     {
         const string Usage = "commands: compose | inline [close] | to|cc|bcc|subject|body <text> | attach <path> | receive <file.html> | read | explorer | close"
             + " | click|toggle <id> | label|enabled|pressed|visible|image|content <id> | send | options | invalidated | mails | forms"
-            + " | set <Form>.<control> <text> | press <Form>.<control> | wait <ms> | quit";
+            + " | set <Form>.<control> <text> | press <Form>.<control> (control: name, text or Type#n) | wait <ms> | quit";
         static readonly XNamespace ns = "http://schemas.microsoft.com/office/2009/07/customui";
         static readonly string[] RibbonIds = { "Microsoft.Outlook.Mail.Compose", "Microsoft.Outlook.Explorer", "Microsoft.Outlook.Mail.Read" };
         static readonly Dictionary<string, XDocument> ribbonXml = new Dictionary<string, XDocument>();
@@ -438,7 +438,7 @@ namespace OutlookHost
             }
         }
 
-        /// <summary>"Form.control": a form by name, type or title; a control by name or text (without '&').</summary>
+        /// <summary>"Form.control": a form by name, type or title; a control by name, text (without '&') or "Type#n" (n-th visible of that type).</summary>
         static Control FindControl(string path)
         {
             int dot = path.IndexOf('.');
@@ -449,7 +449,9 @@ namespace OutlookHost
             if (form == null)
                 throw new InvalidOperationException("no open form '" + formName + "'");
             Control control = AllControls(form).FirstOrDefault(c => c.Name == controlName)
-                ?? AllControls(form).FirstOrDefault(c => c.Visible && c.Text.Replace("&", "") == controlName);
+                ?? AllControls(form).FirstOrDefault(c => c.Visible && c.Text.Replace("&", "") == controlName)
+                ?? AllControls(form).Where(c => c.Visible && controlName.StartsWith(c.GetType().Name + "#"))
+                    .ElementAtOrDefault(int.TryParse(controlName.Substring(controlName.IndexOf('#') + 1), out int n) ? n : -1);
             if (control == null)
                 throw new InvalidOperationException("no control '" + controlName + "' on " + formName);
             return control;
