@@ -465,6 +465,19 @@ namespace OutlookHost
                 ((NumericUpDown)control).Value = decimal.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
             else if (control is ComboBox && ((ComboBox)control).Items.Contains(text))
                 ((ComboBox)control).SelectedItem = text;
+            else if (control is TreeView)
+            {
+                TreeNodeCollection nodes = ((TreeView)control).Nodes;
+                TreeNode node = null;
+                foreach (string part in text.Split('/'))
+                {
+                    if (node != null)
+                        node.Expand();
+                    node = nodes.Cast<TreeNode>().First(n => n.Text == part);
+                    nodes = node.Nodes;
+                }
+                ((TreeView)control).SelectedNode = node;
+            }
             else if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDownList)
                 ((ComboBox)control).SelectedIndex = int.Parse(text);
             else
