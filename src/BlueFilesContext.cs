@@ -380,9 +380,9 @@ namespace OutlookAddinFromAPI
             // out to excluded recipients only.
             Cancel = true;
 
-            // notExcluded and hasExcluded are filled here but not read afterwards. The dialog
-            // appears only when some attachment does not come from the mail itself, and its choice
-            // decides whether excluded domains are ignored for this send.
+            // The dialog appears only when some recipient is in an excluded domain and some
+            // attachment does not come from the mail itself, and its choice decides whether
+            // excluded domains are ignored for this send.
             if (!ForceExcludedDomains && ExcludedDomains != null && ExcludedDomains.Length > 0)
             {
                 Boolean notExcluded = false;
@@ -390,7 +390,7 @@ namespace OutlookAddinFromAPI
 
                 CheckExcludedRecipients(MItem, ref notExcluded, ref hasExcluded);
                 
-                if (SpecialAttachments.Where(f => f.source != FileEntry.FileSource.SRC_MAIL).Count() > 0)
+                if (hasExcluded && SpecialAttachments.Where(f => f.source != FileEntry.FileSource.SRC_MAIL).Count() > 0)
                 {
                     ExcludedDomainWithSpAtt ewspatt = new ExcludedDomainWithSpAtt();
                     ParentWndWrapper.CenterForm(ewspatt, true);
