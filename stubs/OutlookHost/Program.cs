@@ -231,7 +231,7 @@ namespace OutlookHost
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                         Console.WriteLine(FormName(form) + (form.Modal ? " (modal)" : "") + " \"" + form.Text + "\": " + MessageBoxText(form)
                             + string.Join(", ", AllControls(form).Where(c => c.Visible && (c.Name.Length > 0 || c.Text.Length > 0))
-                                .Select(c => (c.Name.Length > 0 ? c.Name : c.GetType().Name) + "=\"" + c.Text.Replace("\n", " ").Replace("\r", "") + "\"")));
+                                .Select(c => (c.Name.Length > 0 ? c.Name : c.GetType().Name) + "=\"" + (c is WebBrowser ? ((WebBrowser)c).DocumentText : c.Text).Replace("\n", " ").Replace("\r", "") + "\"")));
                     Console.WriteLine("end");
                     break;
                 case "set":
