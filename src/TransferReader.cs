@@ -1218,7 +1218,7 @@ namespace OutlookAddinFromAPI
             ctx.MandatoryReplyRecipients = JsonConvert.DeserializeObject<List<string>>(LorvoNoAPI.BF_GetReplyRecipients(handle, token, 1, 1) ?? "[]");
             BlueFilesContext.RegisterReply(reply);
             OpenReplyPanel?.Invoke(ctx, reply.GetInspector);
-            CheckReplyRecipients?.Invoke(ctx, reply, ctx.CheckReplyRecipients(reply));
+            ctx.UpdateReplyRecipientCheck = ok => CheckReplyRecipients?.Invoke(ctx, reply, ok);
         }
 
         private void Transfer_Click(object sender, EventArgs e)
