@@ -465,9 +465,9 @@ namespace OutlookAddinFromAPI
             try
             {
                 bool forced = false, unselectable = false;
-                // With ForceExcludedDomains set, the recipient check is skipped and the secure
-                // path is always taken.
-                if (Context.ForceExcludedDomains)
+                // With ForceExcludedDomains set, or no excluded domains, the recipient check is
+                // skipped and the secure path is always taken.
+                if (Context.ForceExcludedDomains || Context.ExcludedDomains == null || Context.ExcludedDomains.Length == 0)
                     forced = true;
                 else
                     Context.CheckExcludedRecipients(M,ref forced, ref unselectable);
