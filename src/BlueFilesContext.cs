@@ -581,9 +581,10 @@ namespace OutlookAddinFromAPI
             // The transfer is built on a worker thread with its own handle copied from this
             // context's session. The wait form below is shown on the calling thread and blocks
             // until LorvoNoWork closes it. The worker therefore has to close waitForm on every
-            // path, or this call never returns.
+            // path, or this call never returns. It starts once the form is shown, so that the
+            // form's handle exists when the worker invokes on it.
             Thread wf = new Thread(() => LorvoNoWork(Item, BFDllHandle));
-            wf.Start();
+            waitForm.Shown += (s, e) => wf.Start();
 
             // Code after this line runs only once the wait form has closed. By then, success and
             // CancelledTransfer have been set by the worker thread or by the cancel handler.
