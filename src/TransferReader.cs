@@ -1218,7 +1218,8 @@ namespace OutlookAddinFromAPI
             ctx.MandatoryReplyRecipients = JsonConvert.DeserializeObject<List<string>>(LorvoNoAPI.BF_GetReplyRecipients(handle, token, 1, 1) ?? "[]");
             BlueFilesContext.RegisterReply(reply);
             OpenReplyPanel?.Invoke(ctx, reply.GetInspector);
-            ctx.UpdateReplyRecipientCheck = ok => CheckReplyRecipients?.Invoke(ctx, reply, ok);
+            SynchronizationContext ui = SynchronizationContext.Current;
+            ctx.UpdateReplyRecipientCheck = ok => ui.Post(_ => CheckReplyRecipients?.Invoke(ctx, reply, ok), null);
         }
 
         private void Transfer_Click(object sender, EventArgs e)
