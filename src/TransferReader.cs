@@ -1177,7 +1177,7 @@ namespace OutlookAddinFromAPI
 
             string out_msg =
                 "<br><br><hr><div style=\"width: 100%; background: #EEEEFF\"><div>" +
-                OutlookAddinFromAPI.Properties.Resources.Sender + ": " + SenderAddress.Text + "</div><div>" +
+                OutlookAddinFromAPI.Properties.Resources.Sender + ": " + System.Net.WebUtility.HtmlEncode(SenderAddress.Text) + "</div><div>" +
                 OutlookAddinFromAPI.Properties.Resources.SendDate + ": " + SentDateLabel.Text + "</div><div>" +
                 OutlookAddinFromAPI.Properties.Resources.Object + ": " + TransferObject.Text + "</div></div><br><br>" +
                 doc.DocumentNode.OuterHtml;
