@@ -481,7 +481,10 @@ namespace OutlookHost
             else if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDownList)
                 ((ComboBox)control).SelectedIndex = int.Parse(text);
             else
+            {
+                control.Focus(); // as typed by the user
                 control.Text = text;
+            }
         }
 
         static void Press(Control control)
