@@ -960,7 +960,7 @@ API int BF_Send(void* h)
     string from = (sa["firstname"] + " " + sa["lastname"]); from = trim(from).empty() ? c->login : trim(from) + " <" + c->login + ">";
     for (auto& r : c->rcpts)
         writeFile(srv(c) / "mail" / safeName(r.addr) / (tok + ".html"),
-            "<html><body>\n<p>" + htmlEsc(from) + " vous a envoyé un transfert sécurisé : " + htmlEsc(c->title) + "</p>\n"
+            "<html><head><title>" + htmlEsc(c->title) + "</title></head><body>\n<p>" + htmlEsc(from) + " vous a envoyé un transfert sécurisé : " + htmlEsc(c->title) + "</p>\n"
             "<bluefiles server=\"" + htmlEsc(c->server) + "\" token=\"" + tok + "\" user=\"" + htmlEsc(r.addr) + "\"></bluefiles>\n"
             "<p><a href=\"" + linkUrl(c, tok) + "\">" + linkUrl(c, tok) + "</a></p>\n</body></html>\n");
     c->lastToken = tok;
