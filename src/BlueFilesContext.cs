@@ -380,9 +380,9 @@ namespace OutlookAddinFromAPI
             // out to excluded recipients only.
             Cancel = true;
 
-            // notExcluded and hasExcluded are filled here but not read afterwards. The dialog
-            // appears only when some attachment does not come from the mail itself, and its choice
-            // decides whether excluded domains are ignored for this send.
+            // The dialog appears only when some recipient is in an excluded domain and some
+            // attachment does not come from the mail itself, and its choice decides whether
+            // excluded domains are ignored for this send.
             if (!ForceExcludedDomains && ExcludedDomains != null && ExcludedDomains.Length > 0)
             {
                 Boolean notExcluded = false;
@@ -390,7 +390,7 @@ namespace OutlookAddinFromAPI
 
                 CheckExcludedRecipients(MItem, ref notExcluded, ref hasExcluded);
                 
-                if (SpecialAttachments.Where(f => f.source != FileEntry.FileSource.SRC_MAIL).Count() > 0)
+                if (hasExcluded && SpecialAttachments.Where(f => f.source != FileEntry.FileSource.SRC_MAIL).Count() > 0)
                 {
                     ExcludedDomainWithSpAtt ewspatt = new ExcludedDomainWithSpAtt();
                     ParentWndWrapper.CenterForm(ewspatt, true);
@@ -581,9 +581,10 @@ namespace OutlookAddinFromAPI
             // The transfer is built on a worker thread with its own handle copied from this
             // context's session. The wait form below is shown on the calling thread and blocks
             // until LorvoNoWork closes it. The worker therefore has to close waitForm on every
-            // path, or this call never returns.
+            // path, or this call never returns. It starts once the form is shown, so that the
+            // form's handle exists when the worker invokes on it.
             Thread wf = new Thread(() => LorvoNoWork(Item, BFDllHandle));
-            wf.Start();
+            waitForm.Shown += (s, e) => wf.Start();
 
             // Code after this line runs only once the wait form has closed. By then, success and
             // CancelledTransfer have been set by the worker thread or by the cancel handler.

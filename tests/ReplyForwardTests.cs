@@ -47,7 +47,7 @@ namespace Tests
             Assert.Contains("alice@example.com", context.MandatoryReplyRecipients);
             BlueFilesReplyPanel panel = (BlueFilesReplyPanel)ThisAddIn.singleton.CustomTaskPanes.Single(p => p.Control is BlueFilesReplyPanel && p.Visible).Control;
             reply.To = "dave@example.com";
-            Assert.True(Addin.Find(panel, "MandatoryRecipients").Visible);
+            Assert.True(Addin.WaitFor(() => Addin.Find(panel, "MandatoryRecipients").Visible));
             reply.To = "alice@example.com";
 
             string stored = Send(reply);

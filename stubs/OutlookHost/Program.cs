@@ -18,7 +18,7 @@ namespace OutlookHost
     {
         const string Usage = "commands: compose | inline [close] | to|cc|bcc|subject|body <text> | attach <path> | receive <file.html> | read | explorer | close"
             + " | click|toggle <id> | label|enabled|pressed|visible|image|content <id> | send | options | invalidated | mails | forms"
-            + " | set <Form>.<control> <text> | press <Form>.<control> | wait <ms> | quit";
+            + " | set <Form>.<control> <text> | press <Form>.<control> (control: name, text or Type#n) | wait <ms> | quit";
         static readonly XNamespace ns = "http://schemas.microsoft.com/office/2009/07/customui";
         static readonly string[] RibbonIds = { "Microsoft.Outlook.Mail.Compose", "Microsoft.Outlook.Explorer", "Microsoft.Outlook.Mail.Read" };
         static readonly Dictionary<string, XDocument> ribbonXml = new Dictionary<string, XDocument>();
@@ -231,7 +231,7 @@ namespace OutlookHost
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                         Console.WriteLine(FormName(form) + (form.Modal ? " (modal)" : "") + " \"" + form.Text + "\": " + MessageBoxText(form)
                             + string.Join(", ", AllControls(form).Where(c => c.Visible && (c.Name.Length > 0 || c.Text.Length > 0))
-                                .Select(c => (c.Name.Length > 0 ? c.Name : c.GetType().Name) + "=\"" + c.Text.Replace("\n", " ").Replace("\r", "") + "\"")));
+                                .Select(c => (c.Name.Length > 0 ? c.Name : c.GetType().Name) + "=\"" + (c is WebBrowser ? ((WebBrowser)c).DocumentText : c.Text).Replace("\n", " ").Replace("\r", "") + "\"")));
                     Console.WriteLine("end");
                     break;
                 case "set":
@@ -438,7 +438,7 @@ namespace OutlookHost
             }
         }
 
-        /// <summary>"Form.control": a form by name, type or title; a control by name or text (without '&').</summary>
+        /// <summary>"Form.control": a form by name, type or title; a control by name, text (without '&') or "Type#n" (n-th visible of that type).</summary>
         static Control FindControl(string path)
         {
             int dot = path.IndexOf('.');
@@ -449,7 +449,9 @@ namespace OutlookHost
             if (form == null)
                 throw new InvalidOperationException("no open form '" + formName + "'");
             Control control = AllControls(form).FirstOrDefault(c => c.Name == controlName)
-                ?? AllControls(form).FirstOrDefault(c => c.Visible && c.Text.Replace("&", "") == controlName);
+                ?? AllControls(form).FirstOrDefault(c => c.Visible && c.Text.Replace("&", "") == controlName)
+                ?? AllControls(form).Where(c => c.Visible && controlName.StartsWith(c.GetType().Name + "#"))
+                    .ElementAtOrDefault(int.TryParse(controlName.Substring(controlName.IndexOf('#') + 1), out int n) ? n : -1);
             if (control == null)
                 throw new InvalidOperationException("no control '" + controlName + "' on " + formName);
             return control;
@@ -463,10 +465,26 @@ namespace OutlookHost
                 ((NumericUpDown)control).Value = decimal.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
             else if (control is ComboBox && ((ComboBox)control).Items.Contains(text))
                 ((ComboBox)control).SelectedItem = text;
+            else if (control is TreeView)
+            {
+                TreeNodeCollection nodes = ((TreeView)control).Nodes;
+                TreeNode node = null;
+                foreach (string part in text.Split('/'))
+                {
+                    if (node != null)
+                        node.Expand();
+                    node = nodes.Cast<TreeNode>().First(n => n.Text == part);
+                    nodes = node.Nodes;
+                }
+                ((TreeView)control).SelectedNode = node;
+            }
             else if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDownList)
                 ((ComboBox)control).SelectedIndex = int.Parse(text);
             else
+            {
+                control.Focus(); // as typed by the user
                 control.Text = text;
+            }
         }
 
         static void Press(Control control)
