@@ -224,6 +224,9 @@ namespace OutlookAddinFromAPI
             CertificateLayout.Visible = true;
             ConfirmBtn.Enabled = false;
             CancelBtn.Enabled = false;
+            // Called from the constructor: the worker's Invoke needs the window handle.
+            if (!IsHandleCreated)
+                CreateHandle();
             var thrCertificate = new System.Threading.Thread(delegate ()
             {
                 // Certificates and Details are parallel arrays filled on the worker thread. They
