@@ -1365,12 +1365,8 @@ namespace OutlookAddinFromAPI
             notExcluded = false;
             hasExcluded = false;
 
-            // Without excluded domains every recipient is outside them.
             if (ExcludedDomains == null)
-            {
-                notExcluded = item.Recipients.Count > 0;
                 return;
-            }
 
             foreach (Recipient recipient in item.Recipients)
             {
