@@ -1186,7 +1186,7 @@ static string ncJson(const fs::path& p, const string& relEnc)
     bool dir = fs::is_directory(p);
     std::error_code ec;
     return "{\"name\":" + jsonStr(pctEncode(p.filename().string()) + (dir ? "/" : "")) + ",\"fullpath\":" + jsonStr(relEnc + (dir ? "/" : "")) +
-           ",\"isdir\":" + jb(dir) + ",\"size\":" + std::to_string(dir ? treeSize(p) : fs::file_size(p, ec)) + "}";
+           ",\"isdir\":" + jb(dir) + ",\"size\":" + std::to_string((dir ? treeSize(p) : fs::file_size(p, ec)) + 32) + "}";
 }
 static bool ncReady(Ctx* c)
 {
