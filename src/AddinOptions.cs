@@ -159,6 +159,8 @@ namespace OutlookAddinFromAPI
             timeoutDelay.Value = Math.Max(LorvoNoSettings.GetIntSetting("timeoutDelay"), 1);
             autoConnect.Checked = LorvoNoSettings.GetBoolSetting("authOnStartup", false);
             Version.Text = Resources.Version + ThisAddIn.Version;
+            // Loading the saved values above fired SetDirty; nothing has been changed yet.
+            isDirty = false;
         }
 
 
