@@ -158,6 +158,9 @@ namespace OutlookAddinFromAPI
             // Raised to at least 1 to match the timeoutDelay Minimum.
             timeoutDelay.Value = Math.Max(LorvoNoSettings.GetIntSetting("timeoutDelay"), 1);
             autoConnect.Checked = LorvoNoSettings.GetBoolSetting("authOnStartup", false);
+            // Apply writes the log settings back, so they are loaded too.
+            EnableLog.Checked = LorvoNoSettings.GetBoolSetting("activateLog", false);
+            LogPath.Text = LorvoNoSettings.GetStringSetting("logPath");
             Version.Text = Resources.Version + ThisAddIn.Version;
             // Loading the saved values above fired SetDirty; nothing has been changed yet.
             isDirty = false;
