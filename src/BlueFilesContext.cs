@@ -252,6 +252,7 @@ namespace OutlookAddinFromAPI
                 }
                 else
                 {
+                    ExcludedDomains = null;
                     LorvoNoSettings.SetStringSetting("excludedDomains", "");
                 }
                 LorvoNoSettings.SetIntSetting("autoSetBlueFilesServer", AutoSetLorvoNoFromServer);
