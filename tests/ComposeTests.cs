@@ -1,0 +1,241 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
+using Microsoft.Office.Interop.Outlook;
+using OutlookAddinFromAPI;
+using Xunit;
+
+namespace Tests
+{
+    public class ComposeTests
+    {
+        static readonly string Transfers = Path.Combine(Addin.ServiceDir, Addin.Server, "transfers");
+
+        static void SignInAlice(params string[] policy)
+        {
+            Addin.Account("alice@example.com", new[] { "password=Secret-123" }.Concat(policy).ToArray());
+            SignInTests.Try("alice@example.com", "Secret-123");
+        }
+
+        static string NewFile(string name, long size = 10)
+        {
+            string path = Path.Combine(Addin.Root, Guid.NewGuid().ToString("N"), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream f = File.Create(path))
+                f.SetLength(size);
+            return path;
+        }
+
+        /// <summary>Sends the mail and returns the transfer it stored, or null.</summary>
+        static string Send(MailItem mail)
+        {
+            string[] before = Directory.Exists(Transfers) ? Directory.GetDirectories(Transfers) : new string[0];
+            mail.Send();
+            return Directory.Exists(Transfers) ? Directory.GetDirectories(Transfers).Except(before).SingleOrDefault() : null;
+        }
+
+        static string Stored(string transfer, string key)
+        {
+            return File.ReadAllLines(Path.Combine(transfer, "transfer.txt")).Single(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
+        }
+
+        static T Pane<T>(MailItem mail) where T : UserControl
+        {
+            return ThisAddIn.singleton.CustomTaskPanes.Where(p => p.Visible && p.Window == mail.GetInspector).Select(p => p.Control).OfType<T>().SingleOrDefault();
+        }
+
+        static bool SecureSending()
+        {
+            return Addin.Ribbon.IsSecureSending(Addin.Control("SendWithLorvoNo"));
+        }
+
+        /// <summary>Composes a mail under the given local setting and account policy (partner.example
+        /// excluded); tells whether secure sending is on after each step: an excluded recipient, another
+        /// recipient, an attachment.</summary>
+        static bool[] AutoActivation(int local, params string[] policy)
+        {
+            SignInAlice(policy.Concat(new[] { "OutlookExcludedDomains=partner.example" }).ToArray());
+            int saved = LorvoNoSettings.GetIntSetting("autoSetBlueFiles");
+            LorvoNoSettings.SetIntSetting("autoSetBlueFiles", local);
+            try
+            {
+                MailItem mail = Addin.Compose();
+                mail.To = "bob@partner.example";
+                bool excluded = SecureSending();
+                mail.To = "bob@example.com";
+                bool recipient = SecureSending();
+                mail.Attachments.Add(NewFile("a.txt"));
+                bool attachment = SecureSending();
+                mail.GetInspector.Close(OlInspectorClose.olDiscard);
+                return new[] { excluded, recipient, attachment };
+            }
+            finally
+            {
+                LorvoNoSettings.SetIntSetting("autoSetBlueFiles", saved);
+            }
+        }
+
+        [Fact]
+        public void AutoActivationFollowsTheLocalSettingUnlessTheAccountPolicySetsIt()
+        {
+            Assert.Equal(new[] { false, true, true }, AutoActivation(2));
+            Assert.Equal(new[] { false, false, true }, AutoActivation(1));
+            Assert.Equal(new[] { false, false, false }, AutoActivation(0));
+            Assert.Equal(new[] { false, true, true }, AutoActivation(0, "AutoSetBlueFiles=2"));
+            Assert.Equal(new[] { false, false, true }, AutoActivation(2, "AutoSetBlueFiles=1"));
+        }
+
+        [Fact]
+        public void ExcludedRecipientShowsTheBannerWhoseBoxSendsSecurelyToAll()
+        {
+            Addin.Account("bob@partner.example", "password=Secret-123");
+            Addin.Account("dave@example.com", "password=Secret-123");
+            SignInAlice("OutlookExcludedDomains=partner.example");
+            MailItem mail = Addin.Compose();
+            var force = Addin.Control("ForceExcluded");
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            mail.To = "dave@example.com";
+            Assert.Null(Pane<ExcludedDomainsAlertPane>(mail));
+            mail.To = "bob@partner.example; dave@example.com";
+            ExcludedDomainsAlertPane banner = Pane<ExcludedDomainsAlertPane>(mail);
+            Assert.NotNull(banner);
+
+            Addin.Press(banner, "ForceLorvoNoForAll");
+            Assert.True(Addin.Ribbon.IsForceExcluded(force));
+            Addin.Ribbon.ForceExcluded(force, false);
+            Assert.False(((CheckBox)Addin.Find(banner, "ForceLorvoNoForAll")).Checked);
+            Addin.Press(banner, "ForceLorvoNoForAll");
+            Assert.True(Addin.Ribbon.GetBlueFilesContext(mail).ForceExcludedDomains);
+
+            string transfer = Send(mail);
+            Assert.Equal("bob@partner.example;dave@example.com", Stored(transfer, "to"));
+            Assert.False(banner.Parent.Visible);
+
+            // An account without excluded domains excludes none.
+            SignInAlice();
+            mail = Addin.Compose();
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            mail.To = "bob@partner.example";
+            Assert.Null(Pane<ExcludedDomainsAlertPane>(mail));
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
+        [Fact]
+        public void StorageDelayChosenInItsDialogShowsInTheRibbonAndGoesWithTheTransfer()
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            SignInAlice("MaxContentStorageDelay=30");
+            MailItem mail = Addin.Compose();
+            var label = Addin.Control("StorageDelay");
+            Assert.EndsWith(" 30", Addin.Ribbon.LocalizedLabel(label));
+
+            Addin.OnForm<StorageDelay>(f =>
+            {
+                Addin.Press(f, "CustomDelayCB");
+                ((NumericUpDown)Addin.Find(f, "DelayValue")).Value = 7;
+                Addin.Press(f, "OKBtn");
+            });
+            Addin.Ribbon.SetStorageDelay(label);
+            Assert.EndsWith(" 7", Addin.Ribbon.LocalizedLabel(label));
+
+            mail.To = "bob@example.com";
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            Assert.Equal("7", Stored(Send(mail), "storage_delay"));
+        }
+
+        [Fact]
+        public void AttachmentPaneListsBigFilesAndClosesWhenTheLastIsRemoved()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            string file = NewFile("big.bin", 5000000);
+            string folder = Path.GetDirectoryName(NewFile("inside.txt"));
+            // The big file is chosen in the ribbon's file dialog, the folder added as AddDirectory does.
+            Form dialog = null;
+            int tries = 0;
+            Action accept = null;
+            accept = () => Addin.When(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("CommonDialog"))) != null, () =>
+            {
+                // Mono's dialog may refuse the name until it has read its folder: retried, then given up.
+                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                ((Button)dialog.AcceptButton).PerformClick();
+                if (dialog.Visible && ++tries < 40)
+                    accept();
+                else if (dialog.Visible)
+                    ((Button)dialog.CancelButton).PerformClick();
+            });
+            accept();
+            Addin.Ribbon.AddBigFile(Addin.Control("AddBigFile"));
+            BlueFilesContext context = Addin.Ribbon.GetBlueFilesContext(mail);
+            typeof(Ribbon).GetMethod("AddSpecialAttachment", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Addin.Ribbon, new object[] { mail, context, FileEntry.FileSource.SRC_LOCAL_FILE, folder, true, 0L, null });
+
+            BlueFilesAttachment pane = Pane<BlueFilesAttachment>(mail);
+            Assert.NotNull(pane);
+            Assert.Equal(new[] { "big.bin", Path.GetFileName(folder) }, context.SpecialAttachments.Select(f => f.name));
+            Assert.Equal(new[] { "big.bin", Path.GetFileName(folder) }, All(pane).OfType<Label>().Select(l => l.Text).Where(t => t == "big.bin" || t == Path.GetFileName(folder)));
+
+            Remove(pane, "big.bin");
+            Assert.Equal(new[] { Path.GetFileName(folder) }, context.SpecialAttachments.Select(f => f.name));
+            Assert.DoesNotContain(All(pane).OfType<Label>(), l => l.Text == "big.bin");
+            Assert.Same(pane, Pane<BlueFilesAttachment>(mail));
+            Remove(pane, Path.GetFileName(folder));
+            Assert.Empty(context.SpecialAttachments);
+            Assert.Null(Pane<BlueFilesAttachment>(mail));
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        /// <summary>Clicks the remove button of the entry's row, as a user would.</summary>
+        static void Remove(BlueFilesAttachment pane, string name)
+        {
+            Control row = All(pane).OfType<Label>().First(l => l.Text == name).Parent;
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(row.Controls[row.Controls.Count - 1], new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void RecipientWithoutAccountNeedsAStrongPasswordThatGoesWithTheTransfer()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            mail.To = "erin@nowhere.example";
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            bool weakRefused = false;
+            Addin.OnForm<ContentPassword>(f =>
+            {
+                Addin.Set(f, "PasswordTxt", "secret");
+                Addin.Set(f, "ConfirmTxt", "secret");
+                weakRefused = !Addin.Find(f, "OKBtn").Enabled;
+                Addin.Set(f, "PasswordTxt", "Tr0ub4dor&3-Horse");
+                Addin.Set(f, "ConfirmTxt", "Tr0ub4dor&3-Horse");
+                Addin.Press(f, "OKBtn");
+            });
+            string transfer = Send(mail);
+            Assert.True(weakRefused);
+            Assert.Equal("Tr0ub4dor&3-Horse", Stored(transfer, "password"));
+        }
+
+        [Fact]
+        public void CancelInTheWaitFormStopsTheSend()
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            mail.To = "bob@example.com";
+            mail.Attachments.Add(NewFile("huge.bin", 200L << 20));
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            Addin.OnForm<WaitForm>(f => Addin.Press(f, "CancelBtn"));
+            Assert.Null(Send(mail));
+            Assert.False(mail.Sent);
+            Assert.NotNull(Addin.Ribbon.GetBlueFilesContext(mail));
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+    }
+}
