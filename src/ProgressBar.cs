@@ -11,9 +11,10 @@ namespace OutlookAddinFromAPI
     public class ProgressBar : System.Windows.Forms.ProgressBar
     {
         /// <summary>
-        /// Timer for looping the animation
+        /// Timer for looping the animation, on the UI thread (Invalidate from a pool thread corrupts
+        /// Mono's double buffer)
         /// </summary>
-        private System.Timers.Timer updateTimer = new System.Timers.Timer(20);
+        private Timer updateTimer = new Timer { Interval = 20 };
 
         private System.Drawing.Brush back = new SolidBrush(Color.FromArgb(203, 244, 255));
         private System.Drawing.Brush front = new SolidBrush(Color.FromArgb(54, 207, 255));
@@ -23,7 +24,7 @@ namespace OutlookAddinFromAPI
             // UserPaint makes OnPaint draw the bar instead of the native control.
             SetStyle(ControlStyles.UserPaint, true);
             // The timer repaints every 20 ms while Marquee style is active.
-            updateTimer.Elapsed += delegate { Invalidate(); };
+            updateTimer.Tick += delegate { Invalidate(); };
         }
 
         /// <summary>

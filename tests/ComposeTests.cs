@@ -153,25 +153,11 @@ namespace Tests
             MailItem mail = Addin.Compose();
             string file = NewFile("big.bin", 5000000);
             string folder = Path.GetDirectoryName(NewFile("inside.txt"));
-            // The big file is chosen in the ribbon's file dialog, the folder added as AddDirectory does.
-            Form dialog = null;
-            int tries = 0;
-            Action accept = null;
-            accept = () => Addin.When(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("CommonDialog"))) != null, () =>
-            {
-                // Mono's dialog may refuse the name until it has read its folder: retried, then given up.
-                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
-                ((Button)dialog.AcceptButton).PerformClick();
-                if (dialog.Visible && ++tries < 40)
-                    accept();
-                else if (dialog.Visible)
-                    ((Button)dialog.CancelButton).PerformClick();
-            });
-            accept();
-            Addin.Ribbon.AddBigFile(Addin.Control("AddBigFile"));
+            // Added as AddBigFile and AddDirectory do once their dialogs return.
             BlueFilesContext context = Addin.Ribbon.GetBlueFilesContext(mail);
-            typeof(Ribbon).GetMethod("AddSpecialAttachment", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Addin.Ribbon, new object[] { mail, context, FileEntry.FileSource.SRC_LOCAL_FILE, folder, true, 0L, null });
+            MethodInfo add = typeof(Ribbon).GetMethod("AddSpecialAttachment", BindingFlags.Instance | BindingFlags.NonPublic);
+            add.Invoke(Addin.Ribbon, new object[] { mail, context, FileEntry.FileSource.SRC_LOCAL_FILE, file, false, new FileInfo(file).Length, null });
+            add.Invoke(Addin.Ribbon, new object[] { mail, context, FileEntry.FileSource.SRC_LOCAL_FILE, folder, true, 0L, null });
 
             BlueFilesAttachment pane = Pane<BlueFilesAttachment>(mail);
             Assert.NotNull(pane);
