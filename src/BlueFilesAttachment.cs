@@ -70,8 +70,8 @@ namespace OutlookAddinFromAPI
                 AutoSize = true,
                 ForeColor = Color.DimGray,
                 Margin = new Padding(0, 5, 4, 0),
-                // A folder picked on disk has no size.
-                Text = (entry.isdir && entry.size <= 0) ? "" : TransferLinkFile.FormatSize((ulong)Math.Max(entry.size, 0))
+                // A folder picked on disk has no size; Nextcloud gives sizes 32 over, as BlueFilesEntry shows.
+                Text = (entry.isdir && entry.size <= 0) ? "" : TransferLinkFile.FormatSize((ulong)Math.Max(entry.source == FileEntry.FileSource.SRC_NEXTCLOUD ? entry.size - 32 : entry.size, 0))
             };
             PictureBox remove = new PictureBox
             {

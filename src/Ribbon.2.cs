@@ -36,6 +36,22 @@ namespace OutlookAddinFromAPI
             CurrentContext.AddSpecialAttachments(FileToAdd);
             // Refreshes the attachments control so it shows the entry just added.
             ribbon.InvalidateControl("BlueFilesAttachments");
+            // Any other file goes only with a secure transfer: secure sending is turned on as a
+            // click on SendWithLorvoNo does, and AlertBigFiles says so unless it was turned off.
+            if (source != FileEntry.FileSource.SRC_MAIL && !(CurrentContext.AutoSecuredSending || CurrentContext.ManualSecuredSending))
+            {
+                SecureSending(new SendWithLorvoNoControl { Context = Item.GetInspector }, true);
+                if (LorvoNoSettings.GetBoolSetting("alertBigFiles", true))
+                    ParentWndWrapper.CenterForm(new AlertBigFiles(), true);
+            }
+        }
+
+        /// <summary>The SendWithLorvoNo button of a mail's window, for AddSpecialAttachment.</summary>
+        private sealed class SendWithLorvoNoControl : IRibbonControl
+        {
+            public string Id { get { return "SendWithLorvoNo"; } }
+            public object Context { get; set; }
+            public string Tag { get { return ""; } }
         }
 
         public void SetPassword(Microsoft.Office.Core.IRibbonControl control, bool isPressed)

@@ -301,6 +301,7 @@ namespace OutlookAddinFromAPI
             this.TransferTitle.BackColor = System.Drawing.Color.White;
             this.TransferTitle.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.TransferTitle.Name = "TransferTitle";
+            this.TransferTitle.TextChanged += new System.EventHandler(this.MessageTextBox_TextChanged);
             // 
             // AddMessageCB
             // 

@@ -151,6 +151,7 @@ namespace Tests
         {
             SignInAlice();
             MailItem mail = Addin.Compose();
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
             string file = NewFile("big.bin", 5000000);
             string folder = Path.GetDirectoryName(NewFile("inside.txt"));
             // Added as AddBigFile and AddDirectory do once their dialogs return.
@@ -171,6 +172,64 @@ namespace Tests
             Remove(pane, Path.GetFileName(folder));
             Assert.Empty(context.SpecialAttachments);
             Assert.Null(Pane<BlueFilesAttachment>(mail));
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
+        /// <summary>Adds the file as AddBigFile or the Nextcloud browser does once its choice is made.</summary>
+        static void AddSpecial(MailItem mail, FileEntry.FileSource source, string path, long size)
+        {
+            typeof(Ribbon).GetMethod("AddSpecialAttachment", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Addin.Ribbon, new object[] { mail, Addin.Ribbon.GetBlueFilesContext(mail), source, path, false, size, null });
+        }
+
+        [Fact]
+        public void BigFileTurnsSecureSendingOnAndWarnsUntilTheWarningIsTurnedOff()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            bool warned = false;
+            Addin.OnForm<AlertBigFiles>(f => { warned = true; Addin.Press(f, "AlertBigFileCB"); Addin.Press(f, "OKBtn"); });
+            try
+            {
+                AddSpecial(mail, FileEntry.FileSource.SRC_LOCAL_FILE, NewFile("big.bin"), 10);
+                Assert.True(warned);
+                Assert.True(SecureSending());
+                mail.GetInspector.Close(OlInspectorClose.olDiscard);
+                // The box ticked, the next big file turns secure sending on without a word.
+                mail = Addin.Compose();
+                AddSpecial(mail, FileEntry.FileSource.SRC_LOCAL_FILE, NewFile("big.bin"), 10);
+                Assert.True(SecureSending());
+                mail.GetInspector.Close(OlInspectorClose.olDiscard);
+            }
+            finally
+            {
+                LorvoNoSettings.SetBoolSetting("alertBigFiles", true);
+            }
+        }
+
+        [Fact]
+        public void AttachmentPaneShowsANextcloudFileAtItsOwnSize()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            // The service gives a Nextcloud file's size 32 over: 45 for a 13-byte file.
+            AddSpecial(mail, FileEntry.FileSource.SRC_NEXTCLOUD, "Projets/plan.txt", 45);
+            Assert.Contains(All(Pane<BlueFilesAttachment>(mail)).OfType<Label>(), l => l.Text == "13 octets");
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
+        [Fact]
+        public void TransferLinkCanBeGeneratedWhenItsTitleIsTypedLast()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            Addin.Ribbon.OpenTransferLink(Addin.Control("TransferLink"));
+            TransferLinkPane pane = Pane<TransferLinkPane>(mail);
+            Control zone = Addin.Find(pane, "TransferFileDropZone");
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(zone, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { NewFile("lien.txt") }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Assert.False(Addin.Find(pane, "GenerateBtn").Enabled);
+            Addin.Set(pane, "TransferTitle", "Plans");
+            Assert.True(Addin.Find(pane, "GenerateBtn").Enabled);
             mail.GetInspector.Close(OlInspectorClose.olDiscard);
         }
 
