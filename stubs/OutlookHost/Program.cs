@@ -487,16 +487,14 @@ namespace OutlookHost
             }
         }
 
+        /// <summary>A left mouse click: Click (where a check box or radio button checks itself), then MouseClick.</summary>
         static void Press(Control control)
         {
-            if (control is Button)
-                ((Button)control).PerformClick();
-            else if (control is RadioButton)
-                ((RadioButton)control).Checked = true;
-            else if (control is CheckBox)
-                ((CheckBox)control).Checked = !((CheckBox)control).Checked;
-            else
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            if (!control.Enabled)
+                throw new InvalidOperationException(control.Name + " is disabled");
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, control.Width / 2, control.Height / 2, 0);
+            foreach (string handler in new[] { "OnClick", "OnMouseClick" })
+                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { click });
         }
     }
 }
