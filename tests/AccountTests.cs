@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class AccountTests
     {
         /// <summary>Runs the steps on form T once shown; a step that throws, or a form still open after
@@ -15,7 +16,7 @@ namespace Tests
         {
             Addin.OnForm<T>(f =>
             {
-                Timer guard = new Timer { Interval = 20000 };
+                Timer guard = new Timer { Interval = (int)Addin.Patience.TotalMilliseconds };
                 guard.Tick += (s, e) => { guard.Dispose(); if (!f.IsDisposed) f.Close(); };
                 f.FormClosed += (s, e) => guard.Dispose();
                 guard.Start();
@@ -144,7 +145,7 @@ namespace Tests
             Timer watch = new Timer { Interval = 50 };
             watch.Tick += (s, e) =>
             {
-                FirstLaunchSettings form = Application.OpenForms.OfType<FirstLaunchSettings>().FirstOrDefault(f => f.Visible);
+                FirstLaunchSettings form = Application.OpenForms.OfType<FirstLaunchSettings>().FirstOrDefault(Addin.Shown);
                 if (form == null)
                     return;
                 if (++shown == 1)

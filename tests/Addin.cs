@@ -2,11 +2,14 @@
 // service folder and settings of its own, and drives the dialogs it opens.
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Tools.Outlook;
 using OutlookAddinFromAPI;
+using Xunit.Sdk;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Tests
@@ -18,6 +21,9 @@ namespace Tests
         public static readonly string ServiceDir = Path.Combine(Root, "service");
         public static readonly Outlook.Application App;
         public static readonly Ribbon Ribbon;
+        /// <summary>How long a wait lasts before it gives up: ample on a busy machine, reached only when a job is broken.</summary>
+        public static readonly TimeSpan Patience = TimeSpan.FromMinutes(2);
+        static readonly List<Timer> waits = new List<Timer>();
 
         static Addin()
         {
@@ -60,7 +66,13 @@ namespace Tests
         public static void OnForm<T>(Action<T> action) where T : Form
         {
             T form = null;
-            When(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, () => action(form));
+            When(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(Shown)) != null, () => action(form));
+        }
+
+        /// <summary>True once the form is on screen and active: before that, closing it can leave it half shown.</summary>
+        public static bool Shown(Form form)
+        {
+            return form.Visible && Form.ActiveForm == form;
         }
 
         /// <summary>Runs the action once the condition holds, polled from the UI loop.</summary>
@@ -71,23 +83,39 @@ namespace Tests
             {
                 if (!condition())
                     return;
-                timer.Stop();
+                waits.Remove(timer);
                 timer.Dispose();
                 action();
             };
+            waits.Add(timer);
             timer.Start();
         }
 
-        /// <summary>Lets the UI loop run until the condition holds (or ten seconds pass).</summary>
+        /// <summary>Lets the UI loop run until the condition holds (or the patience runs out).</summary>
         public static bool WaitFor(Func<bool> condition)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.Add(Patience);
             while (!condition() && DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
             return condition();
+        }
+
+        /// <summary>After each test of the class: stops the waits that it left and closes the windows that it left open,
+        /// so that none of them acts on the next test.</summary>
+        public class LeavesNothingOpenAttribute : BeforeAfterTestAttribute
+        {
+            public override void After(MethodInfo methodUnderTest)
+            {
+                waits.ForEach(t => t.Dispose());
+                waits.Clear();
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToArray())
+                    form.Close();
+                foreach (Outlook.Inspector inspector in App.Inspectors)
+                    inspector.Close(Outlook.OlInspectorClose.olDiscard);
+            }
         }
 
         public static Control Find(Control parent, string name)

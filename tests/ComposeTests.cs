@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class ComposeTests
     {
         static readonly string Transfers = Path.Combine(Addin.ServiceDir, Addin.Server, "transfers");

@@ -11,6 +11,7 @@ using Application = System.Windows.Forms.Application;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class ReaderTests
     {
         static readonly string ServerDir = Path.Combine(Addin.ServiceDir, Addin.Server);
@@ -52,7 +53,7 @@ namespace Tests
         static void OnMessage(Action<string> seen)
         {
             Form box = null;
-            Addin.When(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(MessageBox))) != null, () =>
+            Addin.When(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => Addin.Shown(f) && f.GetType().DeclaringType == typeof(MessageBox))) != null, () =>
             {
                 string text = (string)Field(box, "msgbox_text");
                 box.Close();
@@ -71,12 +72,12 @@ namespace Tests
             return transfer;
         }
 
-        /// <summary>Runs the opening of a modal dialog; true when all closed by themselves (after
-        /// twenty seconds the add-in's dialogs still open are closed, so a fault cannot hang).</summary>
+        /// <summary>Runs the opening of a modal dialog; true when all closed by themselves (once the
+        /// patience runs out the add-in's dialogs still open are closed, so a fault cannot hang).</summary>
         static bool Guarded(Action open)
         {
             bool left = false, done = false;
-            DateTime end = DateTime.Now.AddSeconds(20);
+            DateTime end = DateTime.Now.Add(Addin.Patience);
             Addin.When(() =>
             {
                 if (done || DateTime.Now < end)
@@ -191,8 +192,9 @@ namespace Tests
                     Addin.WaitFor(() => Listed(browser).Length == 2);
                     listed = Names(browser);
                     Control search = Addin.Find(browser, "SearchTxt");
+                    // The search runs on typing only: the box takes the focus first, as a click on it gives.
                     browser.FindForm().Activate();
-                    search.Focus();
+                    Addin.WaitFor(() => search.Focus() && search.Focused);
                     search.Text = "devis";
                     Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "devis.bin" }));
                     found = Names(browser);

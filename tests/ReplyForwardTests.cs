@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class ReplyForwardTests
     {
         static readonly string Transfers = Path.Combine(Addin.ServiceDir, Addin.Server, "transfers");

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class SignInTests
     {
         internal static string Try(string login, params string[] secrets)

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class StartTests
     {
         [Fact]

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Addin.LeavesNothingOpen]
     public class TransferTests
     {
         static readonly string ServerDir = Path.Combine(Addin.ServiceDir, Addin.Server);
