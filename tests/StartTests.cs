@@ -1,5 +1,10 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using OutlookAddinFromAPI;
+using OutlookAddinFromAPI.Properties;
 using Xunit;
 
 namespace Tests
@@ -18,6 +23,50 @@ namespace Tests
 
             mail.GetInspector.Close(OlInspectorClose.olDiscard);
             Assert.Null(Addin.Ribbon.GetBlueFilesContext(mail));
+        }
+
+        [Fact]
+        public void RememberedPasswordSignsInWhenOutlookStartsAndTheRibbonShowsIt()
+        {
+            Addin.Account("nina@example.com", "password=Nina-123", "CanSavePassword=1");
+            // The first sign-in brings the policy that allows saving; the second remembers the password and signs in at start.
+            SignInTests.Try("nina@example.com", "Nina-123");
+            BlueFilesContext.MainContext.Disconnect();
+            Addin.OnForm<LoginForm>(f =>
+            {
+                Addin.Set(f, "PasswordTxt", "Nina-123");
+                ((CheckBox)Addin.Find(f, "RememberPassword")).Checked = true;
+                ((CheckBox)Addin.Find(f, "AuthOnStartup")).Checked = true;
+                Addin.Press(f, "LoginBtn");
+            });
+            BlueFilesContext.MainContext.Authenticate();
+            BlueFilesContext.MainContext.Disconnect();
+
+            // Outlook starts again: the host stand-in, with these settings and this service, starts the add-in,
+            // which signs in before any ribbon has loaded; the ribbon then shows the login.
+            string output = null;
+            Process outlook = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OutlookHost.exe"))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            try
+            {
+                outlook.StandardInput.WriteLine("label ConnectHome");
+                outlook.StandardInput.WriteLine("quit");
+                var read = outlook.StandardOutput.ReadToEndAsync();
+                if (outlook.WaitForExit((int)Addin.Patience.TotalMilliseconds))
+                    output = read.Result;
+            }
+            finally
+            {
+                if (!outlook.HasExited)
+                    outlook.Kill();
+                LorvoNoSettings.SetBoolSetting("authOnStartup", false);
+                LorvoNoSettings.Save();
+            }
+            Assert.Equal(new[] { "ready", Resources.Disconnect + " - nina@example.com" }, output?.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }
