@@ -103,10 +103,15 @@ namespace Tests
             return condition();
         }
 
-        /// <summary>After each test of the class: stops the waits that it left and closes the windows that it left open,
-        /// so that none of them acts on the next test.</summary>
+        /// <summary>Each test of the class runs on a UI thread as Outlook's, where the add-in's awaits come back; after it,
+        /// the waits that it left are stopped and the windows that it left open are closed, so that none acts on the next test.</summary>
         public class LeavesNothingOpenAttribute : BeforeAfterTestAttribute
         {
+            public override void Before(MethodInfo methodUnderTest)
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
+
             public override void After(MethodInfo methodUnderTest)
             {
                 waits.ForEach(t => t.Dispose());

@@ -162,8 +162,9 @@ namespace Tests
             string said = null;
             Addin.OnForm<RestoreAccess>(restore =>
             {
-                Addin.Press(restore, "SendBtn");
+                // Waits for the message first: the request may end, and show it, within the click.
                 OnMessage(text => said = text);
+                Addin.Press(restore, "SendBtn");
             });
             Assert.True(Show(transfer));
             Assert.Equal(Resources.RestoreRequestSent, said);
