@@ -18,6 +18,7 @@ namespace OutlookAddinFromAPI
         {
             this.InitializeComponent();
             context = bfc;
+            MandatoryRecipients.Visible = false;
             PasswordWarn.Visible = false;
             CantAddNoBP.Visible = false;
             // The password notice wins when root content has a password and either a password is

@@ -232,7 +232,6 @@ namespace OutlookAddinFromAPI
             if (res == 0)
             {
                 password = pwd;
-                hasContentInfos = true;
 
             }
             else
@@ -265,7 +264,7 @@ namespace OutlookAddinFromAPI
         {
             int res = 0;
 
-            if (!hasContentInfos)
+            if (SessionHandleForTransfer[0] == IntPtr.Zero)
             {
                 IntPtr[] ptr = { IntPtr.Zero };
 
@@ -1179,7 +1178,7 @@ namespace OutlookAddinFromAPI
                 "<br><br><hr><div style=\"width: 100%; background: #EEEEFF\"><div>" +
                 OutlookAddinFromAPI.Properties.Resources.Sender + ": " + System.Net.WebUtility.HtmlEncode(SenderAddress.Text) + "</div><div>" +
                 OutlookAddinFromAPI.Properties.Resources.SendDate + ": " + SentDateLabel.Text + "</div><div>" +
-                OutlookAddinFromAPI.Properties.Resources.Object + ": " + TransferObject.Text + "</div></div><br><br>" +
+                OutlookAddinFromAPI.Properties.Resources.Object + ": " + System.Net.WebUtility.HtmlEncode(TransferObject.Text) + "</div></div><br><br>" +
                 doc.DocumentNode.OuterHtml;
             return out_msg;
         }
@@ -1231,7 +1230,7 @@ namespace OutlookAddinFromAPI
             ctx.ForwardPassword = password;
             foreach (FileEntry entry in fileStructure.Where(f => f.name != "message.html"))
             {
-                ctx.AddSpecialAttachments(new FileEntry { name = entry.name, fullpath = entry.fullpath, size = entry.size, isdir = entry.isdir, source = FileEntry.FileSource.SRC_BLUEFILES_TRANSFER });
+                ctx.AddSpecialAttachments(new FileEntry { name = entry.name, fullpath = entry.fullpath, size = entry.size - 32, isdir = entry.isdir, source = FileEntry.FileSource.SRC_BLUEFILES_TRANSFER });
             }
             BlueFilesContext.RegisterTransfer(forward);
             OpenAttachmentPanel?.Invoke(ctx, forward);

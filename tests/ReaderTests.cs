@@ -155,6 +155,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ExpiredPasswordTransferSaysSoOnceThePasswordIsGiven()
+        {
+            string transfer = Transfer("Périmé", null, "password=Pa55-word!", "expiry=1");
+            string said = null;
+            Addin.OnForm<AskPassword>(ask =>
+            {
+                Addin.Set(ask, "PasswordTxt", "Pa55-word!");
+                Addin.Press(ask, "ConfirmBtn");
+                // The message comes while the dialog is up (without it the reader lists the files and the dialog
+                // closes). Mono ignores Close on the reader that the dialog disables, so it is closed here after.
+                Addin.When(() => !ask.Visible || Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().DeclaringType == typeof(MessageBox)), () =>
+                {
+                    if (ask.Visible)
+                        OnMessage(text => said = text);
+                    Addin.When(() => !ask.Visible, () => Application.OpenForms.OfType<TransferReader>().Last().Close());
+                });
+            });
+            Assert.True(Show(transfer));
+            Assert.Equal(Resources.ExpiredContent, said);
+        }
+
+        [Fact]
         public void ObsoleteTransferOffersRestoreAndStoresTheRequest()
         {
             string transfer = Transfer("Ancien", null, "obsolete=1");

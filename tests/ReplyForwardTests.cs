@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using OutlookAddinFromAPI;
 using Xunit;
@@ -36,7 +37,7 @@ namespace Tests
         public void ReplyGoesToTheSenderWithTheQuoteAndIsStoredLinkedToTheTransfer()
         {
             Addin.Account("bob@example.com", "password=Secret-123");
-            string transfer = TransferTests.SendSecure("bob@example.com", "Question");
+            string transfer = TransferTests.SendSecure("bob@example.com", "Question <v2> & co");
             string token = Path.GetFileName(transfer);
 
             MailItem reply = Answer(transfer, "ReplyBtn");
@@ -46,12 +47,15 @@ namespace Tests
             Assert.Equal(token, context.ParentContentName);
             Assert.Contains("alice@example.com", context.MandatoryReplyRecipients);
             BlueFilesReplyPanel panel = (BlueFilesReplyPanel)ThisAddIn.singleton.CustomTaskPanes.Single(p => p.Control is BlueFilesReplyPanel && p.Visible).Control;
+            bool warnedAtOpen = Addin.Find(panel, "MandatoryRecipients").Visible;
             reply.To = "dave@example.com";
             Assert.True(Addin.WaitFor(() => Addin.Find(panel, "MandatoryRecipients").Visible));
             reply.To = "alice@example.com";
 
             string stored = Send(reply);
             Assert.Contains("parent=" + token, File.ReadAllLines(Path.Combine(stored, "transfer.txt")));
+            Assert.False(warnedAtOpen);
+            Assert.Contains("Question &lt;v2&gt; &amp; co", File.ReadAllText(Path.Combine(stored, "content", "message.html")));
         }
 
         [Fact]
@@ -66,10 +70,13 @@ namespace Tests
             MailItem forward = Answer(transfer, "ForwardBtn");
             BlueFilesContext context = Addin.Ribbon.GetBlueFilesContext(forward);
             Assert.Equal(new[] { "forwarded.txt" }, context.SpecialAttachments.Where(f => f.source == FileEntry.FileSource.SRC_BLUEFILES_TRANSFER).Select(f => f.name));
+            Control pane = ThisAddIn.singleton.CustomTaskPanes.Last(p => p.Control is BlueFilesAttachment).Control;
+            string[] shown = Addin.Find(pane, "AttachmentsPanel").Controls.Cast<Control>().SelectMany(row => row.Controls.OfType<Label>()).Select(l => l.Text).ToArray();
 
             forward.To = "dave@example.com";
             string stored = Send(forward);
             Assert.Equal("à transférer", File.ReadAllText(Path.Combine(stored, "content", "forwarded.txt")));
+            Assert.Contains(TransferLinkFile.FormatSize((ulong)new FileInfo(file).Length), shown);
         }
     }
 }
