@@ -23,8 +23,9 @@ namespace OutlookAddinFromAPI
             singleton = this;
             OutlookApplication = Application;
             Application.OptionsPagesAdd += Application_OptionsPagesAdd;
-            // No ribbon has loaded yet: a sign-in at start has none to refresh, the ribbon's onLoad hooks it later.
-            BlueFilesContext.SessionStateUpdate = delegate { };
+            // Until the ribbon's onLoad hooks its refresh, a sign-in at start has no ribbon to refresh.
+            if (BlueFilesContext.SessionStateUpdate == null)
+                BlueFilesContext.SessionStateUpdate = delegate { };
 
             if (LorvoNoSettings.GetBoolSetting("authOnStartup", false))
                 BlueFilesContext.MainContext.Authenticate(true);
