@@ -1873,14 +1873,6 @@ namespace OutlookAddinFromAPI
             // account's own entry.
             RememberPassword(ThisAddIn.Login + @"|" + login, password, !useTotp, form);
 
-            if (form != null)
-            {
-                form.Invoke(new MethodInvoker(() =>
-                {
-                    form.Close();
-                }));
-            }
-
             this.HasNextcloudAccount = LorvoNoAPI.BF_HasNextcloudAccount(BFDllHandleSession[0]) == 1;
 
             if (errorCode == 0)
@@ -1891,6 +1883,14 @@ namespace OutlookAddinFromAPI
                 CheckLastVersion();
             }
 
+            // The form closes once the session is marked, as after a plain login: whoever opened it reads Authenticated.
+            if (form != null)
+            {
+                form.Invoke(new MethodInvoker(() =>
+                {
+                    form.Close();
+                }));
+            }
         }
 
         Action<string> DisplaySSOError = null;
