@@ -162,16 +162,12 @@ namespace Tests
             string said = null;
             Addin.OnForm<AskPassword>(ask =>
             {
+                // The message comes while the dialog is up; without it the reader lists the files and the dialog closes.
+                OnMessage(text => said = text);
                 Addin.Set(ask, "PasswordTxt", "Pa55-word!");
                 Addin.Press(ask, "ConfirmBtn");
-                // The message comes while the dialog is up (without it the reader lists the files and the dialog
-                // closes). Mono ignores Close on the reader that the dialog disables, so it is closed here after.
-                Addin.When(() => !ask.Visible || Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().DeclaringType == typeof(MessageBox)), () =>
-                {
-                    if (ask.Visible)
-                        OnMessage(text => said = text);
-                    Addin.When(() => !ask.Visible, () => Application.OpenForms.OfType<TransferReader>().Last().Close());
-                });
+                // Mono ignores Close on the reader that the dialog disables, so it is closed here once the dialog is gone.
+                Addin.When(() => !ask.Visible, () => Application.OpenForms.OfType<TransferReader>().Last().Close());
             });
             Assert.True(Show(transfer));
             Assert.Equal(Resources.ExpiredContent, said);
