@@ -53,11 +53,16 @@ namespace Tests
             });
             try
             {
-                outlook.StandardInput.WriteLine("label ConnectHome");
-                outlook.StandardInput.WriteLine("quit");
-                var read = outlook.StandardOutput.ReadToEndAsync();
-                if (outlook.WaitForExit((int)Addin.Patience.TotalMilliseconds))
-                    output = read.Result;
+                // As a user would, it waits for the start to end before it reads the ribbon.
+                var first = outlook.StandardOutput.ReadLineAsync();
+                if (first.Wait(Addin.Patience) && (output = first.Result) == "ready")
+                {
+                    outlook.StandardInput.WriteLine("label ConnectHome");
+                    outlook.StandardInput.WriteLine("quit");
+                    var read = outlook.StandardOutput.ReadToEndAsync();
+                    if (outlook.WaitForExit((int)Addin.Patience.TotalMilliseconds))
+                        output += "\n" + read.Result;
+                }
             }
             finally
             {

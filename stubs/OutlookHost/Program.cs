@@ -39,22 +39,6 @@ namespace OutlookHost
             IntPtr forceHandle = invoker.Handle;
 
             app = new Outlook.Application();
-            addin = new OutlookAddinFromAPI.ThisAddIn(new Microsoft.Office.Tools.Outlook.Factory(), new Services());
-            addin.HostStart();
-            ribbon = addin.HostRibbon();
-            foreach (string id in RibbonIds)
-            {
-                string xml = ((IRibbonExtensibility)ribbon).GetCustomUI(id);
-                if (xml == null)
-                    continue;
-                XDocument doc = XDocument.Parse(xml);
-                ribbonXml[id] = doc;
-                string onLoad = (string)doc.Root.Attribute("onLoad");
-                if (onLoad != null)
-                    Call(onLoad, ribbonUI);
-            }
-            Console.WriteLine("ready");
-
             Thread reader = new Thread(ReadCommands) { IsBackground = true };
             reader.Start();
             Application.Run();
@@ -81,9 +65,30 @@ namespace OutlookHost
             public string Tag { get; set; }
         }
 
-        /// <summary>Runs each line on the UI thread; takes the next one when it is done or a modal dialog waits for input.</summary>
+        /// <summary>The add-in's start, as the first command: a login form that it opens takes commands as any modal dialog does.</summary>
+        static void Start()
+        {
+            addin = new OutlookAddinFromAPI.ThisAddIn(new Microsoft.Office.Tools.Outlook.Factory(), new Services());
+            addin.HostStart();
+            ribbon = addin.HostRibbon();
+            foreach (string id in RibbonIds)
+            {
+                string xml = ((IRibbonExtensibility)ribbon).GetCustomUI(id);
+                if (xml == null)
+                    continue;
+                XDocument doc = XDocument.Parse(xml);
+                ribbonXml[id] = doc;
+                string onLoad = (string)doc.Root.Attribute("onLoad");
+                if (onLoad != null)
+                    Call(onLoad, ribbonUI);
+            }
+            Console.WriteLine("ready");
+        }
+
+        /// <summary>Runs the start, then each line, on the UI thread (see RunOnUi).</summary>
         static void ReadCommands()
         {
+            RunOnUi(Start);
             string line;
             while ((line = Console.In.ReadLine()) != null)
             {
@@ -97,33 +102,8 @@ namespace OutlookHost
                 }
                 if (line == "quit")
                     break;
-                ManualResetEventSlim done = new ManualResetEventSlim();
                 string command = line;
-                invoker.BeginInvoke((MethodInvoker)(() =>
-                {
-                    try { Execute(command); }
-                    catch (Exception e) { Error(e); }
-                    finally { done.Set(); }
-                }));
-                DateTime modalSince = DateTime.MaxValue;
-                while (!done.Wait(100))
-                {
-                    ManualResetEventSlim probe = new ManualResetEventSlim();
-                    invoker.BeginInvoke((MethodInvoker)(() =>
-                    {
-                        modalOpen = Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible);
-                        probe.Set();
-                    }));
-                    if (probe.Wait(200) && modalOpen)
-                    {
-                        if (modalSince == DateTime.MaxValue)
-                            modalSince = DateTime.Now;
-                        else if (DateTime.Now - modalSince > TimeSpan.FromSeconds(1))
-                            break;
-                    }
-                    else
-                        modalSince = DateTime.MaxValue;
-                }
+                RunOnUi(() => Execute(command));
             }
             invoker.Invoke((MethodInvoker)(() =>
             {
@@ -132,6 +112,37 @@ namespace OutlookHost
             }));
             Console.Out.Flush();
             Environment.Exit(0);
+        }
+
+        /// <summary>Runs an action on the UI thread; returns when it is done or a modal dialog waits for input.</summary>
+        static void RunOnUi(MethodInvoker action)
+        {
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            invoker.BeginInvoke((MethodInvoker)(() =>
+            {
+                try { action(); }
+                catch (Exception e) { Error(e); }
+                finally { done.Set(); }
+            }));
+            DateTime modalSince = DateTime.MaxValue;
+            while (!done.Wait(100))
+            {
+                ManualResetEventSlim probe = new ManualResetEventSlim();
+                invoker.BeginInvoke((MethodInvoker)(() =>
+                {
+                    modalOpen = Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible);
+                    probe.Set();
+                }));
+                if (probe.Wait(200) && modalOpen)
+                {
+                    if (modalSince == DateTime.MaxValue)
+                        modalSince = DateTime.Now;
+                    else if (DateTime.Now - modalSince > TimeSpan.FromSeconds(1))
+                        break;
+                }
+                else
+                    modalSince = DateTime.MaxValue;
+            }
         }
 
         static void Error(Exception e)
