@@ -88,6 +88,8 @@ namespace OutlookAddinFromAPI
             bool noItem = false;
             MailItem Item = GetMailItem(control.Context, ref noItem);
             BlueFilesContext AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+            if (AFContext == null)
+                return;
             // Toggles the stored value and ignores the pressed argument, so the flag and the
             // button state stay in step only while every change goes through here.
             AFContext.PDFDownloadable = !AFContext.PDFDownloadable;

@@ -194,8 +194,9 @@ namespace OutlookAddinFromAPI
                 HtmlAgilityPack.HtmlDocument hd = new HtmlAgilityPack.HtmlDocument();
                 hd.LoadHtml(item.HTMLBody);
                 HtmlAgilityPack.HtmlNode bluefiles = hd.DocumentNode.SelectSingleNode("//bluefiles");
-                // Transfers from a server other than the configured one are ignored.
-                if (bluefiles.GetAttributeValue("server", "") != LorvoNoSettings.GetStringSetting("server"))
+                // A body without a transfer tag, or a transfer from a server other than the
+                // configured one, is ignored.
+                if (bluefiles == null || bluefiles.GetAttributeValue("server", "") != LorvoNoSettings.GetStringSetting("server"))
                 {
                     return;
                 }
@@ -313,6 +314,8 @@ namespace OutlookAddinFromAPI
             bool inspectorMode = false;
             MailItem curMail = GetMailItem(control.Context, ref inspectorMode);
             BlueFilesContext CurrentContext = GetBlueFilesContext(curMail, inspectorMode ? control.Context : null);
+            if (CurrentContext == null)
+                return;
 
             if (CurrentContext.AutoSecuredSending)
             {

@@ -20,6 +20,8 @@ namespace OutlookAddinFromAPI
 
             // Récupération des informations sécurité associées au courriel
             BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            if (context == null)
+                return false;
 
             // Renvoi de vrai si le courriel va être envoyé via BlueFiles
             return context.AutoSecuredSending || context.ManualSecuredSending;
@@ -96,6 +98,8 @@ namespace OutlookAddinFromAPI
 
             // Récupération des informations sécurité associées au courriel
             BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            if (context == null)
+                return false;
             // Under a parent, a password already set on the root shows as on. Otherwise public
             // protection shows the toggle as on even when ForcePassword is false.
             if (context.ParentContentName != null)
@@ -130,6 +134,8 @@ namespace OutlookAddinFromAPI
 
             // Récupération des informations sécurité associées au courriel
             BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            if (context == null)
+                return false;
             return context.ZipContent;
         }
 
@@ -146,6 +152,8 @@ namespace OutlookAddinFromAPI
 
             // Récupération des informations sécurité associées au courriel
             BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            if (context == null)
+                return false;
             return context.PDFDownloadable;
         }
 
@@ -162,8 +170,10 @@ namespace OutlookAddinFromAPI
 
             // Récupération des informations sécurité associées au courriel
             BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
-            // This is the inverse of IsPDFDownloadable, so the pair of buttons always shows
-            // opposite states.
+            if (context == null)
+                return false;
+            // This is the inverse of IsPDFDownloadable, so the pair of buttons shows opposite
+            // states whenever the mail has a context.
             return !context.PDFDownloadable;
         }
     }

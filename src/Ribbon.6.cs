@@ -97,7 +97,7 @@ namespace OutlookAddinFromAPI
             bool isContextEmpty = false;
             MailItem item = GetMailItem(control.Context, ref isContextEmpty);
 
-            return GetBlueFilesContext(item, isContextEmpty ? control.Context : null).ForceExcludedDomains;
+            return GetBlueFilesContext(item, isContextEmpty ? control.Context : null)?.ForceExcludedDomains == true;
         }
 
         public void ForceExcluded(IRibbonControl control, bool pressed)
@@ -106,6 +106,8 @@ namespace OutlookAddinFromAPI
             MailItem item = GetMailItem(control.Context, ref isContextEmpty);
 
             BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null);
+            if (bfContext == null)
+                return;
             bfContext.ForceExcludedDomains = pressed;
             if (pressed)
             {

@@ -23,6 +23,12 @@ namespace Tests
 
             mail.GetInspector.Close(OlInspectorClose.olDiscard);
             Assert.Null(Addin.Ribbon.GetBlueFilesContext(mail));
+
+            // The explorer, with no inline response, has no context: its toggles show off and ignore a press.
+            var none = Addin.Control("SendWithLorvoNoCT", Addin.App.ActiveExplorer());
+            Assert.False(Addin.Ribbon.IsSecureSending(none) || Addin.Ribbon.IsPasswordEnabled(none) || Addin.Ribbon.IsForceExcluded(none));
+            Addin.Ribbon.SecureSending(none, true);
+            Addin.Ribbon.ForceExcluded(none, true);
         }
 
         [Fact]

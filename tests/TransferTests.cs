@@ -117,6 +117,8 @@ namespace Tests
             var open = Addin.Control("LorvoNoOpen", Addin.App.ActiveExplorer());
             Receive("<p>Bonjour</p>");
             Assert.False(Addin.Ribbon.LorvoNoOpenVisible(open));
+            Addin.Ribbon.OpenBlueFiles(open);
+            Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<TransferReader>());
             Receive("<bluefiles server=\"other.example\" token=\"t\" user=\"u\"></bluefiles>");
             Assert.False(Addin.Ribbon.LorvoNoOpenVisible(open));
             Receive("<bluefiles server=\"" + Addin.Server + "\" token=\"t\" user=\"u\"></bluefiles>");
