@@ -74,14 +74,15 @@ namespace OutlookAddinFromAPI
                 }
                 NextcloudBrowserPanes.Add(CurrentContext, nextcloudPane);
 
-                // Hiding the pane from its close button only drops the map entry. The pane stays
-                // in the CustomTaskPanes collection, but the next click for this context builds a
+                // Hiding the pane from its close button drops the map entry and removes the pane
+                // from the CustomTaskPanes collection, so the next click for this context builds a
                 // new pane.
                 nextcloudPane.VisibleChanged += (s, e) =>
                 {
                     if (!nextcloudPane.Visible && NextcloudBrowserPanes.ContainsKey(CurrentContext))
                     {
                         NextcloudBrowserPanes.Remove(CurrentContext);
+                        ThisAddIn.singleton.CustomTaskPanes.Remove(nextcloudPane);
                     }
                 };
 

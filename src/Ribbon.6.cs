@@ -53,14 +53,14 @@ namespace OutlookAddinFromAPI
                 // identifier.
                 if (account.shared)
                 {
-                    builder.Append(account.login);
+                    builder.Append(System.Security.SecurityElement.Escape(account.login));
                     builder.Append(" (");
-                    builder.Append(account.identifier);
+                    builder.Append(System.Security.SecurityElement.Escape(account.identifier));
                     builder.Append(")");
                 }
                 else
                 {
-                    builder.Append(account.identifier);
+                    builder.Append(System.Security.SecurityElement.Escape(account.identifier));
                 }
                 builder.Append("\" onAction=\"SwitchAccount\" />");
             }

@@ -96,8 +96,8 @@ namespace OutlookAddinFromAPI
                     }
                 };
 
-                // Hiding the pane (for example with its own close button) releases the context and
-                // drops the registration, but the pane stays in CustomTaskPanes.
+                // Hiding the pane (for example with its own close button) releases the context,
+                // drops the registration and removes the pane from CustomTaskPanes.
                 transferLinkPane.VisibleChanged += new EventHandler(delegate (System.Object s, EventArgs e)
                 {
                     if (transferLinkPane.Visible == false)
@@ -108,6 +108,7 @@ namespace OutlookAddinFromAPI
                         {
                             TransferLinkPanes.Remove(CurrentContext);
                         }
+                        ThisAddIn.singleton.CustomTaskPanes.Remove(transferLinkPane);
                     }
                 }
                 );

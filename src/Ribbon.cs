@@ -304,7 +304,8 @@ namespace OutlookAddinFromAPI
                 else
                     Contextes.Remove(Item);
 
-                // Each pane is hidden before being dropped from its map. These maps are keyed by
+                // Each pane is hidden and removed from the add-in's panes (those with a hide handler
+                // remove themselves) before being dropped from its map. These maps are keyed by
                 // context, so a null context leaves them untouched.
                 if (Context != null && NextcloudBrowserPanes.ContainsKey(Context))
                 {
@@ -321,12 +322,14 @@ namespace OutlookAddinFromAPI
                 if (Context != null && ExcludeDomainPanes.ContainsKey(Context))
                 {
                     ExcludeDomainPanes[Context].Visible = false;
+                    ThisAddIn.singleton.CustomTaskPanes.Remove(ExcludeDomainPanes[Context]);
                     ExcludeDomainPanes.Remove(Context);
                 }
 
                 if (Context != null && ReplyPanes.ContainsKey(Context))
                 {
                     ReplyPanes[Context].Visible = false;
+                    ThisAddIn.singleton.CustomTaskPanes.Remove(ReplyPanes[Context]);
                     ReplyPanes.Remove(Context);
                 }
 
@@ -344,6 +347,7 @@ namespace OutlookAddinFromAPI
                     // (Key) and the delegate (Value) must be the same pair that was attached, or
                     // nothing is removed.
                     ((ExplorerEvents_10_Event)pair.Key).InlineResponseClose -= pair.Value;
+                    ExplorerCloseHandlers.Remove(Item as MailItem);
                 }
             }
         }
@@ -642,7 +646,8 @@ namespace OutlookAddinFromAPI
                 }
             });
             
-            // Hiding the pane drops its map entry, so the next request builds a new pane.
+            // Hiding the pane drops its map entry and removes it from the add-in's panes (its
+            // control, disposed, leaves the context's additions), so the next request builds a new pane.
             attachmentPane.VisibleChanged += (s, e) =>
             {
                 if (attachmentPane.Visible == false)
@@ -651,6 +656,7 @@ namespace OutlookAddinFromAPI
                     {
                         SpecialAttachmentPanes.Remove(CurrentContext);
                     }
+                    ThisAddIn.singleton.CustomTaskPanes.Remove(attachmentPane);
                 }
             };
 

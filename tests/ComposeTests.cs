@@ -113,7 +113,7 @@ namespace Tests
 
             string transfer = Send(mail);
             Assert.Equal("bob@partner.example;dave@example.com", Stored(transfer, "to"));
-            Assert.False(banner.Parent.Visible);
+            Assert.True(banner.IsDisposed);
 
             // An account without excluded domains excludes none.
             SignInAlice();
