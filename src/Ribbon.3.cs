@@ -74,14 +74,15 @@ namespace OutlookAddinFromAPI
                 }
                 NextcloudBrowserPanes.Add(CurrentContext, nextcloudPane);
 
-                // Hiding the pane from its close button only drops the map entry. The pane stays
-                // in the CustomTaskPanes collection, but the next click for this context builds a
+                // Hiding the pane from its close button drops the map entry and removes the pane
+                // from the CustomTaskPanes collection, so the next click for this context builds a
                 // new pane.
                 nextcloudPane.VisibleChanged += (s, e) =>
                 {
                     if (!nextcloudPane.Visible && NextcloudBrowserPanes.ContainsKey(CurrentContext))
                     {
                         NextcloudBrowserPanes.Remove(CurrentContext);
+                        ThisAddIn.singleton.CustomTaskPanes.Remove(nextcloudPane);
                     }
                 };
 
@@ -194,8 +195,9 @@ namespace OutlookAddinFromAPI
                 HtmlAgilityPack.HtmlDocument hd = new HtmlAgilityPack.HtmlDocument();
                 hd.LoadHtml(item.HTMLBody);
                 HtmlAgilityPack.HtmlNode bluefiles = hd.DocumentNode.SelectSingleNode("//bluefiles");
-                // Transfers from a server other than the configured one are ignored.
-                if (bluefiles.GetAttributeValue("server", "") != LorvoNoSettings.GetStringSetting("server"))
+                // A body without a transfer tag, or a transfer from a server other than the
+                // configured one, is ignored.
+                if (bluefiles == null || bluefiles.GetAttributeValue("server", "") != LorvoNoSettings.GetStringSetting("server"))
                 {
                     return;
                 }
@@ -313,6 +315,8 @@ namespace OutlookAddinFromAPI
             bool inspectorMode = false;
             MailItem curMail = GetMailItem(control.Context, ref inspectorMode);
             BlueFilesContext CurrentContext = GetBlueFilesContext(curMail, inspectorMode ? control.Context : null);
+            if (CurrentContext == null)
+                return;
 
             if (CurrentContext.AutoSecuredSending)
             {
