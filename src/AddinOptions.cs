@@ -66,9 +66,9 @@ namespace OutlookAddinFromAPI
             {
                 EnableContentStoreDelay.Checked = true;
                 ContentStoreDelay.Enabled = true;
-                // The stored delay is raised to at least 1 to match Minimum and must not exceed
-                // the Maximum set above.
-                ContentStoreDelay.Value = Math.Max(LorvoNoSettings.GetIntSetting("contentStoreDelay"), 1);
+                // The stored delay is raised to at least 1 to match Minimum and lowered to the
+                // Maximum set above.
+                ContentStoreDelay.Value = Math.Min(Math.Max(LorvoNoSettings.GetIntSetting("contentStoreDelay"), 1), ContentStoreDelay.Maximum);
             } else
             {
                 EnableContentStoreDelay.Checked = false;
@@ -343,6 +343,7 @@ namespace OutlookAddinFromAPI
                 LogPath.Text = f.SelectedPath;
                 this.SetDirty(sender, e);
             }
+            f.Dispose();
         }
     }
 }

@@ -37,6 +37,12 @@ namespace OutlookAddinFromAPI
             if (BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 0)
             {
                 this.ConfirmAutoSet.Checked = LorvoNoSettings.GetBoolSetting("confirmAutoSetBlueFiles");
+            } else
+            {
+                // force confirm preference from server
+                this.ConfirmAutoSet.Checked = BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 1;
+                this.ConfirmAutoSet.Enabled = false;
+                this.WarningConfirmAutoSet.Visible = true;
             }
 
             if (BlueFilesContext.MainContext.DisplayForceLorvoNoBannerFromServer == 0)
@@ -49,11 +55,6 @@ namespace OutlookAddinFromAPI
                 this.DisplayForceBFBanner.Checked = BlueFilesContext.MainContext.DisplayForceLorvoNoBannerFromServer == 1;
                 this.DisplayForceBFBanner.Enabled = false;
                 this.WarningDisplayForceBFBanner.Visible = true;
-
-                // force confirm banner preference from server
-                this.ConfirmAutoSet.Checked = BlueFilesContext.MainContext.ConfirmAutoSetLorvoNoFromServer == 1;
-                this.ConfirmAutoSet.Enabled = false;
-                this.WarningConfirmAutoSet.Visible = true;
             }
 
 
@@ -384,6 +385,7 @@ namespace OutlookAddinFromAPI
                 this.LogPath.Text = fb.SelectedPath;
                 SetDirty(sender, e);
             }
+            fb.Dispose();
         }
 
         private void SettingTabs_Resize(object sender, EventArgs e)
