@@ -52,6 +52,7 @@ namespace OutlookAddinFromAPI
             // becomes 32 pixels.
             float dpiFactorX = g.DpiX / 144;
             float dpiFactorY = g.DpiY / 144;
+            g.Dispose();
 
             this.senderEmail = senderEmail;
             this.forceLogin = forceLogin;
@@ -221,24 +222,28 @@ namespace OutlookAddinFromAPI
                     // from Details in the same order, so the selected index also picks the
                     // matching certificate.
                     String cert = Certificates[CertificateCombo.SelectedIndex];
+                    String totp = CodeTOTPPKI.Visible ? CodeTOTPPKI.Text : null;
 
                     t = new Thread(() =>
                     {
-                        Login(this, true, cert, null, CodeTOTPPKI.Visible ? CodeTOTPPKI.Text : null);
+                        Login(this, true, cert, null, totp);
                     });
                 }
                 else if (SSOMode)
                 {
+                    String login = SSOLoginTxt.Text.Trim(), totp = CodeTOTPSSO.Visible ? CodeTOTPSSO.Text : null;
+                    bool resetSSO = ResetSSO.Checked;
                     t = new Thread(() =>
                     {
-                        LoginSSO(this, SSOLoginTxt.Text.Trim(), CodeTOTPSSO.Visible ? CodeTOTPSSO.Text : null, ResetSSO.Checked, true);
+                        LoginSSO(this, login, totp, resetSSO, true);
                     });
                 }
                 else
                 {
+                    String login = LoginTxt.Text.Trim(), password = PasswordTxt.Text, totp = CodeTOTP.Visible ? CodeTOTP.Text : null;
                     t = new Thread(() =>
                     {
-                        Login(this, false, LoginTxt.Text.Trim(), PasswordTxt.Text, CodeTOTP.Visible ? CodeTOTP.Text : null);
+                        Login(this, false, login, password, totp);
                     });
                 }
             }
@@ -256,10 +261,11 @@ namespace OutlookAddinFromAPI
                 MessageLabel.Refresh();
 
                 String selectedSharedUser = SharedUsers.SelectedItem.ToString();
+                String sharedUserCode = SharedUserCode.Text;
                 t = new Thread(() => 
                 {
                     // useTotp is true only when the selected user's mode is 1.
-                    LoginSharedUser(this, selectedSharedUser, SharedUserCode.Text, CurrentAuthMode == 1);
+                    LoginSharedUser(this, selectedSharedUser, sharedUserCode, CurrentAuthMode == 1);
                 });
             }
 
@@ -283,7 +289,8 @@ namespace OutlookAddinFromAPI
 
         /// <summary>
         /// One-time codes are always cleared because a code cannot be reused after a failure.
-        /// LoginBtn is disabled and then recomputed by UpdateConfirmState.
+        /// LoginBtn is disabled and then, outside a shared-user login, recomputed by
+        /// UpdateConfirmState.
         /// </summary>
         public void DisplayError(String error)
         {
@@ -322,7 +329,8 @@ namespace OutlookAddinFromAPI
             ResetSSO.Enabled = true;
             RememberPassword.Enabled = LorvoNoSettings.GetBoolSetting("canSavePassword", false);
             Invalidate();
-            UpdateConfirmState();
+            if (!SharedUserLogin)
+                UpdateConfirmState();
         }
 
 
