@@ -45,6 +45,11 @@ namespace OutlookAddinFromAPI
         /// True if the switch account replaces the current session, false if a session is created for this switch account 
         /// </summary>
         private bool replaceSession = true;
+
+        /// <summary>
+        /// The default-account choice taken at confirm, also used when an SSO switch completes
+        /// </summary>
+        private bool setDefaultAccount;
         
         /// <summary>
         /// SwitchAccount form creator
@@ -233,32 +238,41 @@ namespace OutlookAddinFromAPI
                 // are read only inside the Invoke below, on the UI thread.
                 var ret = BlueFilesContext.GetEligibleCertificates(ref Certificates, ref Details);
 
-                this.Invoke((MethodInvoker)delegate
+                // Nothing is shown once the form is closed; InvalidOperationException is ignored
+                // in case the handle goes away between this check and the Invoke.
+                if (!this.IsHandleCreated || this.IsDisposed)
+                    return;
+                try
                 {
-                    CancelBtn.Enabled = true;
-                    if (ret == true)
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        if (Details.Length == 0)
+                        CancelBtn.Enabled = true;
+                        if (ret == true)
                         {
-                            ErrorMsg.Text = Properties.Resources.NoCertificate;
+                            if (Details.Length == 0)
+                            {
+                                ErrorMsg.Text = Properties.Resources.NoCertificate;
+                                ShowErrorMsg();
+                                return;
+                            }
+
+                            CertificateCombo.Enabled = true;
+                            // Details are added in order, so the combo's SelectedIndex indexes
+                            // Certificates in ConfirmBtn_Click.
+                            CertificateCombo.Items.AddRange(Details);
+                            this.Invalidate();
+                            return;
+                        }
+                        else
+                        {
+                            ErrorMsg.Text = Properties.Resources.ErrorGettingCertificate;
                             ShowErrorMsg();
                             return;
                         }
-
-                        CertificateCombo.Enabled = true;
-                        // Details are added in order, so the combo's SelectedIndex indexes
-                        // Certificates in ConfirmBtn_Click.
-                        CertificateCombo.Items.AddRange(Details);
-                        this.Invalidate();
-                        return;
-                    }
-                    else
-                    {
-                        ErrorMsg.Text = Properties.Resources.ErrorGettingCertificate;
-                        ShowErrorMsg();
-                        return;
-                    }
-                });
+                    });
+                }
+                catch (InvalidOperationException)
+                { }
             });
             thrCertificate.Start();
         }
@@ -310,8 +324,9 @@ namespace OutlookAddinFromAPI
             string certif = null;
             if (CertificateCombo.Visible)
                 certif = Certificates[CertificateCombo.SelectedIndex];
+            string password = PasswordTxt.Visible ? PasswordTxt.Text : null;
             bool resetSSO = ResetSSO.Checked;
-            bool setDefaultAccount = DefaultAccount.Checked;
+            setDefaultAccount = DefaultAccount.Checked;
 
             var thr = new Thread(delegate ()
             {
@@ -324,7 +339,7 @@ namespace OutlookAddinFromAPI
 
                 // password authentication
                 if (account.mode == "password")
-                    SwitchSession = BlueFilesContext.SwitchAccount(this, account, PasswordTxt.Visible ? PasswordTxt.Text : null, IntPtr.Zero, replaceSession, setDefaultAccount);
+                    SwitchSession = BlueFilesContext.SwitchAccount(this, account, password, IntPtr.Zero, replaceSession, setDefaultAccount);
                 // authentification par certificat
                 else if (account.mode == "certificate")
                     SwitchSession = BlueFilesContext.SwitchAccount(this, account, certif, IntPtr.Zero, replaceSession, setDefaultAccount);
@@ -336,7 +351,6 @@ namespace OutlookAddinFromAPI
                     {
                         // A temporary context handles the SSO request and is unregistered once
                         // SwitchSSO returns. SSOAuthenticated completes the switch.
-                        // setDefaultAccount is not passed on this path.
                         var ssomanager = new BlueFilesContext(IntPtr.Zero);
                         SwitchSession = ssomanager.SwitchSSO(this, account.identifier, resetSSO, replaceSession);
                         ssomanager.UnregisterContext();
@@ -362,7 +376,6 @@ namespace OutlookAddinFromAPI
         public void SSOAuthenticated(string ssoParameters, IntPtr SwitchSession)
         {
             // Errors are shown through Invoke because this callback may arrive off the UI thread.
-            // The switch below always replaces the session and never sets the default account.
             var switchAccount = BlueFilesContext.MainContext.AssociatedAccounts.Where(acc => acc.account_id == this.UserAccountID);
             if (switchAccount.Count() != 1)
             {
@@ -375,7 +388,7 @@ namespace OutlookAddinFromAPI
             }
                 
             var account = switchAccount.First();
-            BlueFilesContext.SwitchAccount(this, account, ssoParameters, SwitchSession, true, false);
+            BlueFilesContext.SwitchAccount(this, account, ssoParameters, SwitchSession, replaceSession, setDefaultAccount);
         }
 
         /// <summary>
