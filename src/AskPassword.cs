@@ -37,10 +37,11 @@ namespace OutlookAddinFromAPI
             ShowPassword.Enabled = false;
             // The check runs off the UI thread with every control disabled, so it cannot be sent
             // twice. Results come back through Invoke.
+            string password = PasswordTxt.Text;
             Thread thread = new Thread(delegate ()
             {
                 // On success the reader is prepared before the dialog closes.
-                if (reader.TryGetContentInfo(PasswordTxt.Text))
+                if (reader.TryGetContentInfo(password))
                 {
                     reader.PrepareForm();
                     Invoke((MethodInvoker)delegate

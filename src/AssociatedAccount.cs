@@ -25,12 +25,12 @@ namespace OutlookAddinFromAPI
         /// <returns><seealso cref="List{AssociatedAccount}"/></returns>
         public static List<AssociatedAccount> fromJSON(string json)
         {
-            // Expects a JSON array. Malformed JSON shows a message and yields null, so callers
-            // must check for null.
+            // Expects a JSON array. Malformed JSON shows a message and yields null, an empty body
+            // or a JSON null yields null too, so callers must check for null.
             List<AssociatedAccount> res = null;
             try
             {
-                res = JsonConvert.DeserializeObject<AssociatedAccount[]>(json).ToList();
+                res = JsonConvert.DeserializeObject<AssociatedAccount[]>(json)?.ToList();
             }
             catch (JsonException)
             {

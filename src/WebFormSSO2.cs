@@ -111,9 +111,7 @@ namespace OutlookAddinFromAPI
                             }
                         }
 
-                        // Unlike the other fields, this keeps the raw JSON text from
-                        // ExecuteScriptAsync, quotes included.
-                        parameters.bluepass_public_key_B64 = await webView.CoreWebView2.ExecuteScriptAsync("message.public_key");
+                        parameters.bluepass_public_key_B64 = JsonConvert.DeserializeObject<string>(await webView.CoreWebView2.ExecuteScriptAsync("message.public_key"));
                         if (type == "oauth")
                         {
                             parameters.oauth = new OAuthParams();
