@@ -103,6 +103,38 @@ namespace Tests
         }
 
         [Fact]
+        public void SharedUserRefusedKeepsTheLoginButtonOffUntilANewPasswordIsTyped()
+        {
+            Addin.Account("desk@example.com", "password=Desk-123", "shared=1", "user.omar=2:Omar-pass");
+            SignOut();
+            string error = null;
+            bool loginEnabled = true;
+            Drive<LoginForm>(f =>
+            {
+                Addin.Set(f, "LoginTxt", "desk@example.com");
+                Addin.Set(f, "PasswordTxt", "Desk-123");
+                Addin.Press(f, "LoginBtn");
+                ComboBox users = (ComboBox)Addin.Find(f, "SharedUsers");
+                When(f, () => users.Visible && users.Items.Count > 0, () =>
+                {
+                    users.SelectedItem = "omar";
+                    Addin.Set(f, "SharedUserCode", "wrong");
+                    Addin.Press(f, "LoginBtn");
+                    When(f, () => Addin.Find(f, "ErrorLabel").Visible, () =>
+                    {
+                        error = Addin.Find(f, "ErrorLabel").Text;
+                        loginEnabled = Addin.Find(f, "LoginBtn").Enabled;
+                        f.Close();
+                    });
+                });
+            });
+            BlueFilesContext.MainContext.Authenticate();
+            Assert.StartsWith(Resources.FollowingError, error);
+            Assert.False(loginEnabled);
+            SignOut();
+        }
+
+        [Fact]
         public void AssociatedAccountsFillTheMenuAndSwitchingMakesOneCurrent()
         {
             Addin.Account("ivan@example.com", "password=Ivan-123", "id=21", "associated=22:judy@example.com;23:crew@example.com/kim");
@@ -133,6 +165,13 @@ namespace Tests
             {
                 SignOut();
             }
+        }
+
+        [Fact]
+        public void AssociatedAccountsOfAnEmptyOrNullAnswerAreNone()
+        {
+            Assert.Null(AssociatedAccount.fromJSON(""));
+            Assert.Null(AssociatedAccount.fromJSON("null"));
         }
 
         [Fact]
@@ -242,6 +281,51 @@ namespace Tests
             }
             Assert.False(print.Checked);
             Assert.False(LorvoNoSettings.GetBoolSetting("forbidPrintPDF", true));
+        }
+
+        [Fact]
+        public void OptionsPageOpensWithASavedDelayAboveTheAccountLimitCappedToIt()
+        {
+            Addin.Account("olga@example.com", "password=Olga-123", "MaxContentStorageDelay=10");
+            SignInTests.Try("olga@example.com", "Olga-123");
+            int delay = LorvoNoSettings.GetIntSetting("contentStoreDelay");
+            LorvoNoSettings.SetIntSetting("contentStoreDelay", 30);
+            try
+            {
+                AddinOptions page = Addin.App.RaiseOptionsPagesAdd().OfType<AddinOptions>().Single();
+                Assert.Equal(10, ((NumericUpDown)Addin.Find(page, "ContentStoreDelay")).Value);
+                page.Dispose();
+            }
+            finally
+            {
+                LorvoNoSettings.SetIntSetting("contentStoreDelay", delay);
+                SignOut();
+            }
+        }
+
+        [Fact]
+        public void AdvancedOptionsLockTheConfirmChoiceThatTheAccountForcesAlone()
+        {
+            Addin.Account("paul@example.com", "password=Paul-123", "ConfirmAutoSetBlueFiles=1");
+            SignInTests.Try("paul@example.com", "Paul-123");
+            bool confirm = false, editable = true;
+            try
+            {
+                Drive<AdvancedOptions>(f =>
+                {
+                    CheckBox box = (CheckBox)Addin.Find(f, "ConfirmAutoSet");
+                    confirm = box.Checked;
+                    editable = box.Enabled;
+                    f.Close();
+                });
+                Addin.Ribbon.ShowAdvancedOptions(Addin.Control("AdvancedOptionsHome", Addin.App.ActiveExplorer()));
+            }
+            finally
+            {
+                SignOut();
+            }
+            Assert.True(confirm);
+            Assert.False(editable);
         }
     }
 }
