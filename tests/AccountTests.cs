@@ -103,7 +103,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SharedUserRefusedKeepsTheLoginButtonOffUntilANewPasswordIsTyped()
+        public void RefusedSharedUserLeavesTheLoginButtonOff()
         {
             Addin.Account("desk@example.com", "password=Desk-123", "shared=1", "user.omar=2:Omar-pass");
             SignOut();
