@@ -42,9 +42,9 @@ namespace OutlookAddinFromAPI
 
         public bool HasNextcloudAccount = false;
 
-        private int _sendProgress = 0;
-        private int _sendStep = 0;
-        private int _sendCancel = 0;
+        // Step, progress and cancel of a send, in one array that stays pinned while BF_Send writes
+        // to it.
+        private int[] _sendState = new int[3];
 
         public bool DefaultAck = false;
 
@@ -281,7 +281,7 @@ namespace OutlookAddinFromAPI
         {
             get
             {
-                return _sendProgress;
+                return _sendState[1];
             }
         }
 
@@ -289,7 +289,7 @@ namespace OutlookAddinFromAPI
         {
             get
             {
-                return _sendStep;
+                return _sendState[0];
             }
         }
 
@@ -297,7 +297,7 @@ namespace OutlookAddinFromAPI
         {
             get
             {
-                return _sendCancel;
+                return _sendState[2];
             }
         }
 
@@ -559,13 +559,13 @@ namespace OutlookAddinFromAPI
             }
 
             ribbon.Invalidate();
-            _sendProgress = 0;
-            _sendCancel = 0;
-            _sendStep = 0;
+            _sendState[1] = 0;
+            _sendState[2] = 0;
+            _sendState[0] = 0;
             waitForm = new WaitForm(this);
             waitForm.Cancel += () =>
             {
-                _sendCancel = 1;
+                _sendState[2] = 1;
                 CancelledTransfer = true;
             };
             Working = true;
@@ -670,11 +670,10 @@ namespace OutlookAddinFromAPI
                         {
                             if (!ForceExcludedDomains && ExcludedDomains != null && ExcludedDomains.Length > 0)
                             {
-                                // Assumes the address contains an at sign. An address without one
-                                // would make tmp[1] throw here.
+                                // An address without an at sign has no domain to exclude.
                                 var tmp = recipMail.Split('@');
 
-                                if (ExcludedDomains.Contains(tmp[1].ToLower(), StringComparer.OrdinalIgnoreCase))
+                                if (tmp.Length == 2 && ExcludedDomains.Contains(tmp[1].ToLower(), StringComparer.OrdinalIgnoreCase))
                                     continue;
                             }
                             copiedItem.Recipients.Add(recipMail);
@@ -742,7 +741,7 @@ namespace OutlookAddinFromAPI
                         foreach (string recipMail in RecipientsMail)
                         {
                             var tmp = recipMail.Split('@');
-                            if (ExcludedDomains.Contains(tmp[1].ToLower(), StringComparer.OrdinalIgnoreCase))
+                            if (tmp.Length == 2 && ExcludedDomains.Contains(tmp[1].ToLower(), StringComparer.OrdinalIgnoreCase))
                             {
                                 newRecipients.Add(recipMail);
                             }
@@ -821,9 +820,8 @@ namespace OutlookAddinFromAPI
         
         /// <summary>
         /// Uploads mail attachments that the user did not list explicitly. They are saved into the
-        /// attachment folder under their own file names, so two attachments with the same name
-        /// overwrite each other on disk. Stops at the first native error, but the caller ignores
-        /// the return value.
+        /// attachment folder under their own file names, with a counter added to a name already
+        /// saved there. Stops at the first native error.
         /// </summary>
         int AddAutoAttachments(List<Attachment> attachments, IntPtr[] BFDllHandle)
         {
@@ -833,6 +831,9 @@ namespace OutlookAddinFromAPI
                 if (att.Type != OlAttachmentType.olOLE)
                 {
                     string fileAttachmentPath = Path.Combine(AttachmentPath, att.FileName);
+                    int dot = att.FileName.LastIndexOf('.');
+                    for (int i = 1; File.Exists(fileAttachmentPath); ++i)
+                        fileAttachmentPath = Path.Combine(AttachmentPath, dot > 0 ? att.FileName.Substring(0, dot) + "(" + i.ToString() + ")" + att.FileName.Substring(dot) : att.FileName + "(" + i.ToString() + ")");
                     att.SaveAsFile(fileAttachmentPath);
 
                     byte[] pathUTF8 = UTF8Encoding.UTF8.GetBytes(fileAttachmentPath);
@@ -1039,9 +1040,10 @@ namespace OutlookAddinFromAPI
             MailItem Item = OItem as MailItem;
 
             // The mail is saved to a temporary file, but that file is not used later in this
-            // method.
+            // method, so it is deleted at once.
             string filePath = Path.GetTempFileName();
             Item.SaveAs(filePath);
+            File.Delete(filePath);
             int errorCode = 0;
 
             if (this.ParentContentName != null)
@@ -1059,11 +1061,12 @@ namespace OutlookAddinFromAPI
             {
                 var subject = Item.Subject == null ? "" : Item.Subject;
                 // The subject is passed as a NUL-terminated UTF-8 buffer in unmanaged memory. An
-                // empty subject becomes a single NUL byte. This method does not free the buffer.
+                // empty subject becomes a single NUL byte. The buffer is freed after the call.
                 byte[] sujet = Encoding.UTF8.GetBytes(subject + '\0');
                 IntPtr handle = Marshal.AllocHGlobal(sujet.Length);
                 Marshal.Copy(sujet, 0, handle, sujet.Length);
                 errorCode = LorvoNoAPI.BF_CreateTransfer(BFDllHandle[0], handle, 0);
+                Marshal.FreeHGlobal(handle);
             }
 
             if (errorCode == 0)
@@ -1098,16 +1101,18 @@ namespace OutlookAddinFromAPI
                         {
                             var tmp = recipMail.Split('@');
 
-                            if (ExcludedDomains.Contains(tmp[1].ToLower(), StringComparer.OrdinalIgnoreCase))
+                            if (tmp.Length == 2 && ExcludedDomains.Contains(tmp[1].ToLower(), StringComparer.OrdinalIgnoreCase))
                                 continue;
                         }
 
                         errorCode = LorvoNoAPI.BF_AddRecipient(BFDllHandle[0], recipMail, ack, 0, 1, sttype);
-                        // This break leaves only the inner loop. Later recipients are still
-                        // processed, and a later success can overwrite an earlier error.
+                        // This break leaves the inner loop, and the one below the outer loop, so
+                        // that no later recipient overwrites the error.
                         if (errorCode != 0)
                             break;
                     }
+                    if (errorCode != 0)
+                        break;
                 }
             }
 
@@ -1294,9 +1299,8 @@ namespace OutlookAddinFromAPI
                         }
                     }
 
-                    // The return value is discarded, so a failed automatic upload does not stop
-                    // the send.
-                    AddAutoAttachments(attachments, BFDllHandle);
+                    // A failed automatic upload stops the send.
+                    errorCode = AddAutoAttachments(attachments, BFDllHandle);
                 }
             }
             if (errorCode == 0)
@@ -1326,13 +1330,14 @@ namespace OutlookAddinFromAPI
             }
             if (errorCode == 0)
             {
-                // The native side is given the addresses of the three progress fields so the wait
-                // form can poll step and progress while BF_Send runs. Setting _sendCancel to 1
-                // from the wait form's cancel handler is what reaches the sender. These are
-                // instance fields passed by ref, so they must stay on this context and must not be
-                // turned into locals.
-                LorvoNoAPI.BF_SetProgressPtr(BFDllHandle[0], ref _sendStep, ref _sendProgress, ref _sendCancel);
+                // The native side is given the addresses of the three progress slots so the wait
+                // form can poll step and progress while BF_Send runs. Setting _sendState[2] to 1
+                // from the wait form's cancel handler is what reaches the sender. The native side
+                // keeps these addresses, so the array is pinned until BF_Send returns.
+                GCHandle pinned = GCHandle.Alloc(_sendState, GCHandleType.Pinned);
+                LorvoNoAPI.BF_SetProgressPtr(BFDllHandle[0], ref _sendState[0], ref _sendState[1], ref _sendState[2]);
                 errorCode = LorvoNoAPI.BF_Send(BFDllHandle[0]);
+                pinned.Free();
             }
 
             SetSessionTimer();
@@ -1690,12 +1695,15 @@ namespace OutlookAddinFromAPI
                     ThisAddIn.Password = "";
                     ThisAddIn.SharedPassword = null;
                     ThisAddIn.UsePKI = false;
-                    // Every context's handle is released and zeroed. Identity is kept for reply
-                    // and forward windows so that they can reconnect as the same user later.
+                    // Every context's handle is released, once where Duplicate made several
+                    // contexts share it, and zeroed. Identity is kept for reply and forward
+                    // windows so that they can reconnect as the same user later.
+                    HashSet<IntPtr> released = new HashSet<IntPtr>();
                     foreach (var context in Contextes)
                     {
                         context.Authenticated = false;
-                        LorvoNoAPI.BF_Release(context.BFDllHandleSession[0], 0);
+                        if (released.Add(context.BFDllHandleSession[0]))
+                            LorvoNoAPI.BF_Release(context.BFDllHandleSession[0], 0);
                         context.BFDllHandleSession[0] = IntPtr.Zero;
                         if (context.ParentContentName == null && context.ForwardTransferHandle == IntPtr.Zero)
                         {
@@ -2265,7 +2273,7 @@ namespace OutlookAddinFromAPI
         /// Binds Context to the session of its own account. A same-user context copies an existing
         /// session. A linked account tries a cached session first. If that fails, it asks for a
         /// password when needed, or else switches silently on a background thread. Returns false
-        /// only when the account is not found exactly once.
+        /// when the account is not found exactly once or the silent switch fails.
         /// </summary>
         public bool GetSessionForAssociatedAccount(BlueFilesContext Context, SwitchAccountObserver switchFormObserver)
         {
@@ -2328,7 +2336,7 @@ namespace OutlookAddinFromAPI
                             createObserver = true;
                             switchFormObserver = new WaitReconnect();
                         }
-                        bool success = true;
+                        bool success = false;
                         Thread th = new Thread(() =>
                         {
                             if (LorvoNoSettings.GetBoolSetting("activateLog", false))
@@ -2349,9 +2357,9 @@ namespace OutlookAddinFromAPI
                             // will be closed when switch form are closed
                             ParentWndWrapper.CenterForm(switchFormObserver as WaitReconnect, true);
                         }
-                        // success starts as true and is not changed before this check, so other
-                        // contexts are always updated here, possibly before the background switch
-                        // has finished.
+                        // success is set by the background switch, which has ended once joined, so
+                        // other contexts are updated only with a session that it opened.
+                        th.Join();
                         if (success)
                         {
                             foreach (BlueFilesContext context in Contextes)
@@ -2364,6 +2372,7 @@ namespace OutlookAddinFromAPI
                             }
                             return true;
                         }
+                        return false;
                     }
                 }
                 else

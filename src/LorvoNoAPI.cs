@@ -221,7 +221,8 @@ namespace OutlookAddinFromAPI
                
          /// <summary>
          /// The library receives the addresses of three caller variables for step, progress and
-         /// cancel, rather than their values.
+         /// cancel, rather than their values, and keeps them for BF_Send: callers pass elements of
+         /// an array that they keep pinned until BF_Send returns.
          /// </summary>
          [DllImport("BlueFilesAPI.dll", CallingConvention = CallingConvention.Cdecl)]
         public extern static int BF_SetProgressPtr(IntPtr handle, ref Int32 step, ref Int32 progress, ref Int32 cancel);

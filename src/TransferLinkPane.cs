@@ -19,9 +19,9 @@ namespace OutlookAddinFromAPI
         private LorvoNoPassword bluefilesPassword = new LorvoNoPassword();
         private System.Collections.Generic.List<TransferLinkFile> TransferFiles = new System.Collections.Generic.List<TransferLinkFile>();
         private System.Timers.Timer UpdateTimer = new System.Timers.Timer(250);
-        private int _sendProgress;
-        private int _sendCancel;
-        private int _sendStep;
+        // Step, progress and cancel of a send, in one array that stays pinned while BF_Send writes
+        // to it.
+        private int[] _sendState = new int[3];
         private bool _cancelling;
 
         private ulong FileSize;
@@ -136,7 +136,7 @@ namespace OutlookAddinFromAPI
                             ProgressLabel.Text = Properties.Resources.CommonLink_Cancelling;
                             return;
                         }
-                        switch (_sendStep)
+                        switch (_sendState[0])
                         {
                             case 0:
                                 ProgressLabel.Text = Properties.Resources.CommonLink_Preparing;
@@ -144,7 +144,7 @@ namespace OutlookAddinFromAPI
                             case 1:
                                 // Progress is divided by 10 to get a percentage, so a value of 537
                                 // shows as " - 53%".
-                                ProgressLabel.Text = Properties.Resources.CommonLink_Encrypting + string.Format(" - {0}%", _sendProgress / 10);
+                                ProgressLabel.Text = Properties.Resources.CommonLink_Encrypting + string.Format(" - {0}%", _sendState[1] / 10);
                                 break;
                             case 2:
                                 ProgressLabel.Text = Properties.Resources.CommonLink_HMAC;
@@ -153,7 +153,7 @@ namespace OutlookAddinFromAPI
                                 ProgressLabel.Text = Properties.Resources.CommonLink_PrepareAccess; 
                                 break;
                             case 4: 
-                                ProgressLabel.Text = Properties.Resources.CommonLink_Sending + string.Format(" - {0}%", _sendProgress / 10);
+                                ProgressLabel.Text = Properties.Resources.CommonLink_Sending + string.Format(" - {0}%", _sendState[1] / 10);
                                 break;
                             case 5: 
                                 ProgressLabel.Text = Properties.Resources.CommonLink_Finalize; 
@@ -288,6 +288,7 @@ namespace OutlookAddinFromAPI
                 };
                 TransferFiles.Add(entry);
                 FileList.Controls.Add(entry);
+                UpdateTransferSize();
             }
             return true;
         }
@@ -358,6 +359,7 @@ namespace OutlookAddinFromAPI
                 };
                 FileList.Controls.Add(entry);
                 TransferFiles.Add(entry);
+                UpdateTransferSize();
             }
             return true;
         }
@@ -514,10 +516,11 @@ namespace OutlookAddinFromAPI
             CloseErrorBtn.Visible = false;
             LinkTransferFormPanel.Visible = false;
             LoadingPanel.Visible = true;
-            _sendProgress = 0;
-            _sendStep = 0;
-            _sendCancel = 0;
+            _sendState[1] = 0;
+            _sendState[0] = 0;
+            _sendState[2] = 0;
             _cancelling = false;
+            CancelBtn.Enabled = true;
             // The message and title are read here on the UI thread, before the worker thread
             // starts.
             string msg = MessageTextBox.Text;
@@ -539,6 +542,7 @@ namespace OutlookAddinFromAPI
                     IntPtr buffer = Marshal.AllocHGlobal(title.Length);
                     Marshal.Copy(title, 0, buffer, title.Length);
                     res = LorvoNoAPI.BF_CreateTransfer(BFDllHandle[0], buffer, 1);
+                    Marshal.FreeHGlobal(buffer);
                 }
                 if (res == 0 && AddMessageCB.Checked)
                 {
@@ -557,6 +561,8 @@ namespace OutlookAddinFromAPI
                         {
                             res = LorvoNoAPI.BF_AddFileUTF8(BFDllHandle[0], strFile, 0);
                         }
+                        if (res != 0)
+                            break;
                     }
                 }
                 if (res == 0 && PasswordCB.Checked)
@@ -565,9 +571,11 @@ namespace OutlookAddinFromAPI
                 }
                 if (res == 0)
                 {
-                    // pointers to send progress   
-                    LorvoNoAPI.BF_SetProgressPtr(BFDllHandle[0], ref _sendStep, ref _sendProgress, ref _sendCancel);
+                    // pointers to send progress, kept by the native side until BF_Send returns
+                    GCHandle pinned = GCHandle.Alloc(_sendState, GCHandleType.Pinned);
+                    LorvoNoAPI.BF_SetProgressPtr(BFDllHandle[0], ref _sendState[0], ref _sendState[1], ref _sendState[2]);
                     res = LorvoNoAPI.BF_Send(BFDllHandle[0]);
+                    pinned.Free();
                 }
                 // The result is handled through Invoke so the panels are switched on the UI
                 // thread. The context is released on every path, and slot 0 is reset to zero so
@@ -626,14 +634,15 @@ namespace OutlookAddinFromAPI
         }
 
         /// <summary>
-        /// _cancelling changes the label and the final panel. _sendCancel is the value handed to
-        /// the send as its cancel flag. The button is disabled so cancel is requested only once.
+        /// _cancelling changes the label and the final panel. _sendState[2] is the value handed to
+        /// the send as its cancel flag. The button is disabled so cancel is requested only once
+        /// per send.
         /// </summary>
         private void CancelBtn_Click(object sender, EventArgs e)
         {
             _cancelling = true;
             CancelBtn.Enabled = false;
-            _sendCancel = 1;
+            _sendState[2] = 1;
         }
 
         private void CloseBtn_Click(object sender, EventArgs e)
@@ -642,7 +651,7 @@ namespace OutlookAddinFromAPI
             // closed.
             if (BFDllHandle[0] != IntPtr.Zero)
             {
-                _sendCancel = 1;
+                _sendState[2] = 1;
             }
             ClosePanel?.Invoke();
         }
@@ -683,9 +692,9 @@ namespace OutlookAddinFromAPI
             LinkTransferFormPanel.Visible = true;
 
             FileSize = 0;
-            _sendProgress = 0;
-            _sendCancel = 0;
-            _sendStep = 0;
+            _sendState[1] = 0;
+            _sendState[2] = 0;
+            _sendState[0] = 0;
             _cancelling = false;
 
             // The list and its controls are cleared together so TransferFiles and FileList stay

@@ -9,7 +9,7 @@ namespace OutlookAddinFromAPI
 
         /// <summary>
         /// System.Timers.Timer raises Elapsed on a thread-pool thread every 250 ms, so controls
-        /// must not be touched directly.
+        /// must not be touched directly. It is disposed when the form closes.
         /// </summary>
         private System.Timers.Timer UpdateTimer = new System.Timers.Timer(250);
 
@@ -47,6 +47,7 @@ namespace OutlookAddinFromAPI
             };
 
             UpdateTimer.Start();
+            this.FormClosed += (s, e) => UpdateTimer.Dispose();
         }
 
         private void CancelBtn_Click(object sender, EventArgs e)
