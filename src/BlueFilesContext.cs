@@ -2358,14 +2358,15 @@ namespace OutlookAddinFromAPI
                             ParentWndWrapper.CenterForm(switchFormObserver as WaitReconnect, true);
                         }
                         // success is set by the background switch, which has ended once joined, so
-                        // other contexts are updated only with a session that it opened.
+                        // the other contexts of that account are updated only with a session that
+                        // it opened.
                         th.Join();
                         if (success)
                         {
                             foreach (BlueFilesContext context in Contextes)
                             {
-                                if (context != this &&
-                                    context.ContextUser == ContextUser && context.ContextSharedUser == ContextSharedUser)
+                                if (context != Context &&
+                                    context.ContextUser == Context.ContextUser && context.ContextSharedUser == Context.ContextSharedUser)
                                 {
                                     LorvoNoAPI.BF_CopySession(context.BFDllHandleSession[0], Context.BFDllHandleSession[0], 0);
                                 }
