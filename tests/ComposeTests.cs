@@ -234,6 +234,46 @@ namespace Tests
             mail.GetInspector.Close(OlInspectorClose.olDiscard);
         }
 
+        /// <summary>Opens the transfer link pane with the files dropped on it and a title.</summary>
+        static TransferLinkPane LinkPane(MailItem mail, params string[] files)
+        {
+            Addin.Ribbon.OpenTransferLink(Addin.Control("TransferLink"));
+            TransferLinkPane pane = Pane<TransferLinkPane>(mail);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Addin.Find(pane, "TransferFileDropZone"), new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Addin.Set(pane, "TransferTitle", "Plans");
+            return pane;
+        }
+
+        [Fact]
+        public void TransferLinkIsNotMadeWithoutAFileThatFailsToBeAdded()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            string gone = NewFile("parti.txt");
+            TransferLinkPane pane = LinkPane(mail, gone, NewFile("reste.txt"));
+            File.Delete(gone);
+            Addin.Press(pane, "GenerateBtn");
+            Assert.True(Addin.WaitFor(() => Addin.Find(pane, "ErrorLabel").Visible || Addin.Find(pane, "SuccessPanel").Visible));
+            Assert.True(Addin.Find(pane, "ErrorLabel").Visible);
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
+        [Fact]
+        public void TransferLinkCanBeCancelledAgainAfterACancel()
+        {
+            SignInAlice();
+            MailItem mail = Addin.Compose();
+            TransferLinkPane pane = LinkPane(mail, NewFile("huge.bin", 200L << 20));
+            for (int i = 0; i < 2; i++)
+            {
+                Addin.Press(pane, "GenerateBtn");
+                Assert.True(Addin.Find(pane, "CancelBtn").Enabled);
+                Addin.Press(pane, "CancelBtn");
+                Assert.True(Addin.WaitFor(() => Addin.Find(pane, "LinkTransferFormPanel").Visible));
+            }
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
         static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -277,10 +317,50 @@ namespace Tests
             mail.To = "bob@example.com";
             mail.Attachments.Add(NewFile("huge.bin", 200L << 20));
             Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
-            Addin.OnForm<WaitForm>(f => Addin.Press(f, "CancelBtn"));
+            WaitForm shown = null;
+            Addin.OnForm<WaitForm>(f => { shown = f; Addin.Press(f, "CancelBtn"); });
             Assert.Null(Send(mail));
             Assert.False(mail.Sent);
             Assert.NotNull(Addin.Ribbon.GetBlueFilesContext(mail));
+            // The closed wait form's progress timer no longer runs.
+            Assert.False(((System.Timers.Timer)typeof(WaitForm).GetField("UpdateTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown)).Enabled);
+            mail.GetInspector.Close(OlInspectorClose.olDiscard);
+        }
+
+        /// <summary>A draft whose files were attached before its window opened: the add-in sends them itself.</summary>
+        static MailItem ComposeWith(params string[] files)
+        {
+            MailItem mail = Addin.App.CreateItem(OlItemType.olMailItem);
+            foreach (string file in files)
+                mail.Attachments.Add(file);
+            mail.Display();
+            mail.To = "bob@example.com";
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            return mail;
+        }
+
+        [Fact]
+        public void DraftAttachmentsSharingANameAreBothSent()
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            SignInAlice();
+            string first = NewFile("note.txt"), second = NewFile("note.txt");
+            File.WriteAllText(first, "premier");
+            File.WriteAllText(second, "second");
+            string transfer = Send(ComposeWith(first, second));
+            Assert.Equal(new[] { "premier", "second" }, Directory.GetFiles(Path.Combine(transfer, "content"), "note*").Select(File.ReadAllText).OrderBy(t => t));
+        }
+
+        [Fact]
+        public void DraftAttachmentThatFailsToUploadStopsTheSend()
+        {
+            Addin.Account("bob@example.com", "password=Secret-123");
+            SignInAlice("MaxFileSize=100");
+            MailItem mail = ComposeWith(NewFile("big.bin", 1000));
+            Form box = null;
+            Addin.When(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => Addin.Shown(f) && f.GetType().DeclaringType == typeof(MessageBox))) != null, () => box.Close());
+            Assert.Null(Send(mail));
+            Assert.NotNull(box);
             mail.GetInspector.Close(OlInspectorClose.olDiscard);
         }
     }
