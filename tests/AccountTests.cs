@@ -136,6 +136,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TransferToAnAssociatedAccountOpensWithoutSwitchingTheMainSession()
+        {
+            Addin.Account("uma@example.com", "password=Uma-123", "id=31", "associated=32:vera@example.com");
+            Addin.Account("vera@example.com", "password=Vera-123", "id=32");
+            string transfer = TransferTests.SendSecure("vera@example.com", "Pour Vera");
+            SignInTests.Try("uma@example.com", "Uma-123");
+            try
+            {
+                Addin.Compose();
+                string title = null;
+                TransferTests.Open(transfer, "vera@example.com", reader => { title = Addin.Find(reader, "TransferObject").Text; reader.Close(); });
+                Assert.True(Addin.WaitFor(() => title != null));
+                Assert.Equal("Pour Vera", title);
+                Assert.Equal("uma@example.com", LorvoNoAPI.BF_GetLogin(BlueFilesContext.MainContext.BFDllHandleSession[0], 1));
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
         public void FirstSignInShowsTheFirstLaunchSettingsOnce()
         {
             Addin.Account("lena@example.com", "password=Lena-123");
