@@ -273,6 +273,8 @@ namespace OutlookAddinFromAPI
             // returns early instead of reopening the backed-up folder.
             FileTreePanel.Focus();
             SearchTxt.Text = "";
+            // Leaving search mode: the next search saves the folder opened here.
+            BackupCurrentEntry = null;
             SelectAll.Checked = false;
             if (entry == null || entry.isdir)
             {
@@ -604,7 +606,8 @@ namespace OutlookAddinFromAPI
             }
             else
             {
-                // Reopens the saved folder by its fullpath.
+                // Reopens the saved folder by its fullpath, and drops the search still waiting.
+                Interlocked.Increment(ref debounceCounter);
                 OpenDirEntry(BackupCurrentEntry.Entry, null);
             }
         }

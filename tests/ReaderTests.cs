@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using OutlookAddinFromAPI;
@@ -228,6 +229,54 @@ namespace Tests
             Assert.Equal(new[] { "Projets", "plan.txt" }, listed);
             Assert.Equal(new[] { "devis.bin" }, found);
             Assert.Equal(quote, File.ReadAllBytes(Path.Combine(transfer, "content", "devis.bin")));
+        }
+
+        [Fact]
+        public void ClearedNextcloudSearchShowsTheFolderOpenBeforeIt()
+        {
+            string cloud = Path.Combine(Addin.Account("alice@example.com", "password=Secret-123"), "nextcloud");
+            Directory.CreateDirectory(Path.Combine(cloud, "Projets"));
+            File.WriteAllText(Path.Combine(cloud, "plan.txt"), "plan");
+            File.WriteAllText(Path.Combine(cloud, "Projets", "devis.bin"), "devis");
+            SignInTests.Try("alice@example.com", "Secret-123");
+            Addin.Compose();
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            Addin.Ribbon.openNextcloud(Addin.Control("Nextcloud"));
+            Control browser = ThisAddIn.singleton.CustomTaskPanes.Last(p => p.Control is NextcloudBrowser).Control;
+            Control search = Addin.Find(browser, "SearchTxt"), loader = Addin.Find(browser, "ProgressLoader");
+            Action<string> type = text =>
+            {
+                browser.FindForm().Activate();
+                Addin.WaitFor(() => search.Focus() && search.Focused);
+                search.Text = text;
+            };
+            string[] reopened, cleared;
+            try
+            {
+                Addin.WaitFor(() => Listed(browser).Length == 2);
+                // A folder opened from the results, then a new search there: clearing it comes back to that folder.
+                type("proj");
+                Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "Projets" }));
+                Click(Entry(browser, "Projets").NameLabel);
+                Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "devis.bin" }));
+                type("plan");
+                Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "plan.txt" }));
+                type("");
+                Addin.WaitFor(() => !loader.Visible);
+                reopened = Names(browser);
+                // Typed, then cleared before the search runs (500 ms after the last key): the folder stays listed.
+                type("plan");
+                search.Text = "";
+                Task searchDue = Task.Delay(1000);
+                Addin.WaitFor(() => searchDue.IsCompleted && !loader.Visible);
+                cleared = Names(browser);
+            }
+            finally
+            {
+                Addin.Press(browser, "CloseBtn");
+            }
+            Assert.Equal(new[] { "devis.bin" }, reopened);
+            Assert.Equal(new[] { "devis.bin" }, cleared);
         }
 
         [Fact]
