@@ -67,6 +67,8 @@ namespace OutlookAddinFromAPI
 
         public void SetAttachments(FileEntry[] entries)
         {
+            foreach (Control row in FileTreePanel.Controls.Cast<Control>().ToList())
+                row.Dispose();
             FileTreePanel.Controls.Clear();
             // Sorts the caller's array in place, folders first, then by upper-cased name. Showing
             // the root reorders fileStructure itself.
@@ -131,6 +133,7 @@ namespace OutlookAddinFromAPI
                 foreach (EntryPathSegment entryPath in CurrentPathLayout.Controls.OfType<EntryPathSegment>().ToList())
                 {
                     CurrentPathLayout.Controls.Remove(entryPath);
+                    entryPath.Dispose();
                 }
 
                 FileEntry fe = entry;

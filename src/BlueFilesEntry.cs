@@ -43,11 +43,14 @@ namespace OutlookAddinFromAPI
             InitializeComponent();
 
             Entry = entry;
-            Entry.UpdateProgress += () =>
+            Action updateProgress = () =>
             {
                 progress.Value = Entry.progress;
             };
+            Entry.UpdateProgress += updateProgress;
             Entry.Update += UpdateDownloading;
+            // The entry outlives its row: a released row stops following it.
+            Disposed += (s, e) => { Entry.UpdateProgress -= updateProgress; Entry.Update -= UpdateDownloading; };
             if (Entry.isdir)
             {
                 Icon.Image = Properties.Resources.folder;

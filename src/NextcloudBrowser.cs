@@ -230,6 +230,8 @@ namespace OutlookAddinFromAPI
 
         private void SetFileList()
         {
+            foreach (Control row in FileTreePanel.Controls.Cast<Control>().ToList())
+                row.Dispose();
             FileTreePanel.Controls.Clear();
             // An empty result shows the "no file" layout instead of the list.
             if(FileStructure.Length == 0)

@@ -357,11 +357,13 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(transfer, "content", "docs", "sub"));
             File.WriteAllText(Path.Combine(transfer, "content", "docs", "sub", "deep.txt"), "au fond");
             string[] inside = null, crumbs = null, back = null, root = null, rootCrumbs = null;
+            BlueFilesEntry docs = null;
 
             Guarded(() => TransferTests.Open(transfer, "bob@example.com", reader =>
             {
                 Control attachments = (Control)Field(reader, "attachmentBrowser");
-                Click(Entry(attachments, "docs").NameLabel);
+                docs = Entry(attachments, "docs");
+                Click(docs.NameLabel);
                 Click(Entry(attachments, "sub").NameLabel);
                 inside = Names(attachments);
                 crumbs = Crumbs(attachments);
@@ -377,6 +379,9 @@ namespace Tests
             Assert.Equal(new[] { "sub" }, back);
             Assert.Equal(new[] { "docs", "message.html" }, root);
             Assert.Equal(new[] { Resources.Home }, rootCrumbs);
+            // The rows left are released, and only the row listed now follows the entry.
+            Assert.True(docs.IsDisposed);
+            Assert.Single(docs.Entry.Update.GetInvocationList());
         }
     }
 }
