@@ -27,13 +27,26 @@ namespace OutlookAddinFromAPI
             updateTimer.Tick += delegate { Invalidate(); };
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The timer would go on repainting a released bar.
+            if (disposing)
+            {
+                updateTimer.Dispose();
+                back.Dispose();
+                front.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// This is the main event area where all the drawing happens
         /// </summary>
         /// <param name="e">Arguments for the onpaint method</param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            var rec = e.ClipRectangle;
+            // The bar's own size, not the area to repaint, gives the block and fill widths.
+            var rec = ClientRectangle;
 
             if (ProgressBarRenderer.IsSupported) ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
 

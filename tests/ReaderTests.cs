@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -382,6 +383,20 @@ namespace Tests
             // The rows left are released, and only the row listed now follows the entry.
             Assert.True(docs.IsDisposed);
             Assert.Single(docs.Entry.Update.GetInvocationList());
+        }
+
+        [Fact]
+        public void DownloadBarRepaintedInPartShowsItsWholeProgress()
+        {
+            using (OutlookAddinFromAPI.ProgressBar bar = new OutlookAddinFromAPI.ProgressBar { Size = new Size(200, 8), Maximum = 1000, Value = 500 })
+            using (Bitmap shot = new Bitmap(200, 8))
+            using (Graphics g = Graphics.FromImage(shot))
+            {
+                Rectangle part = new Rectangle(0, 0, 40, 8);
+                g.SetClip(part);
+                typeof(Control).GetMethod("OnPaint", Any).Invoke(bar, new object[] { new PaintEventArgs(g, part) });
+                Assert.Equal(Color.FromArgb(54, 207, 255).ToArgb(), shot.GetPixel(30, 4).ToArgb());
+            }
         }
     }
 }
