@@ -15,7 +15,7 @@ namespace OutlookAddinFromAPI
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            this.SetStyle(ControlStyles.UserPaint, true);
+            this.SetStyle(ControlStyles.UserPaint, Text.Length == 0);
             // AutoSize is off so the height set in the designer is kept.
             this.AutoSize = false;
         }
@@ -45,8 +45,8 @@ namespace OutlookAddinFromAPI
         {
             base.OnTextChanged(e);
             // Custom painting turns off as soon as any text exists and back on when the text is
-            // cleared.
-            this.SetStyle(ControlStyles.UserPaint, Text.Length == 0);
+            // cleared outside the box; while it has focus, painting stays native.
+            this.SetStyle(ControlStyles.UserPaint, Text.Length == 0 && !Focused);
             Invalidate();
         }
 
@@ -73,8 +73,8 @@ namespace OutlookAddinFromAPI
             if (Text.Length == 0)
             {
                 // The placeholder is drawn at (0,0), lighter when the box is disabled.
-                if (Enabled) e.Graphics.DrawString(placeHolderText, Font, new SolidBrush(Color.FromArgb(120, 120, 120)), 0f, 0f);
-                else e.Graphics.DrawString(placeHolderText, Font, new SolidBrush(Color.FromArgb(180,180,180)), 0f, 0f);
+                if (Enabled) using (Brush brush = new SolidBrush(Color.FromArgb(120, 120, 120))) e.Graphics.DrawString(placeHolderText, Font, brush, 0f, 0f);
+                else using (Brush brush = new SolidBrush(Color.FromArgb(180,180,180))) e.Graphics.DrawString(placeHolderText, Font, brush, 0f, 0f);
             }
 
         }
