@@ -59,6 +59,7 @@ namespace OutlookAddinFromAPI
             // factor is about 0.667, so a 40-unit icon becomes (int)26.67 = 26 px.
             factX = g.DpiX / 144;
             factY = g.DpiY / 144;
+            g.Dispose();
             EntryPathSegment eps = new EntryPathSegment(null);
             eps.OpenDirEntry += OpenDirEntry;
             CurrentPathLayout.Controls.Add(eps);
@@ -223,7 +224,7 @@ namespace OutlookAddinFromAPI
             {
                 AttHeaderTypeIcon.Location = new Point((int)(IMAGE_OFFSET * factX), (int)(IMAGE_OFFSET * factY));
                 FilenameHeaderLabel.Location = new Point((int)((IMAGE_OFFSET + FILEIMAGE_SIZE + IMAGE_OFFSET) * factX), (int)(FILENAME_OFFSET * factY));
-                FileSizeHeaderLabel.Location = new Point(FileTreeHeaderLayout.Width - (int)((IMAGE_OFFSET + MARGIN_AS_OFFSET + ACTIONIMAGE_SIZE + FILESIZE_WIDTH) * factY), (int)(FILENAME_OFFSET * factY));
+                FileSizeHeaderLabel.Location = new Point(FileTreeHeaderLayout.Width - (int)((IMAGE_OFFSET + MARGIN_AS_OFFSET + ACTIONIMAGE_SIZE + FILESIZE_WIDTH) * factX), (int)(FILENAME_OFFSET * factY));
             }
             if (FileTreePanel.Visible)
             {

@@ -103,8 +103,8 @@ namespace OutlookAddinFromAPI
                 // This is scaled against the Maximum of 1000 set in the designer.
                 progress.Value = Entry.progress;
             }
-            // The underline is only ever added here; nothing shown removes it.
-            if (OpenImage.Visible)
+            // The underline is only ever added here, once; nothing shown removes it.
+            if (OpenImage.Visible && !NameLabel.Font.Underline)
             {
                 Font fontDlExists = new Font(NameLabel.Font, FontStyle.Underline);
                 NameLabel.Font = fontDlExists;

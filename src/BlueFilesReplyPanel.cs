@@ -82,7 +82,8 @@ namespace OutlookAddinFromAPI
         {
             // The height is scaled against 144 dpi. At 96 dpi the ratio is 0.667, so 100 pixels of
             // content report as 150.
-            float dpiRatio = this.CreateGraphics().DpiY / 144;
+            float dpiRatio;
+            using (System.Drawing.Graphics graphics = this.CreateGraphics()) dpiRatio = graphics.DpiY / 144;
             var computedsize = (int)((((MandatoryRecipients.Visible ? MandatoryRecipients.Height : 0)
                     + (PasswordWarn.Visible ? PasswordWarn.Height : 0)
                     + (NoBPWarnLayout.Visible ? NoBPWarnLayout.Height : 0) + DetachReply.Height + 32)) / dpiRatio);

@@ -50,6 +50,7 @@ namespace OutlookAddinFromAPI
             // 368 becomes 245.
             factX = graphics.DpiX / 144;
             factY = graphics.DpiY / 144;
+            graphics.Dispose();
 
             _selectDirMode = SelectDirMode;
             // Create-folder mode narrows the search box to leave room for the create-folder

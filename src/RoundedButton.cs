@@ -102,8 +102,8 @@ namespace OutlookAddinFromAPI
             {
                 // The disabled color takes priority. The hover color applies only while the button
                 // is enabled.
-                Brush brush = new SolidBrush(this.Enabled ? (mouseHover ? buttonColorHover : buttonColor) : buttonColorDisabled);
-                e.Graphics.FillPath(brush, p);
+                using (Brush brush = new SolidBrush(this.Enabled ? (mouseHover ? buttonColorHover : buttonColor) : buttonColorDisabled))
+                    e.Graphics.FillPath(brush, p);
             }
 
             StringFormat sf = new StringFormat();
@@ -113,7 +113,8 @@ namespace OutlookAddinFromAPI
 
             // Set the vertical alignment to center.
             sf.LineAlignment = StringAlignment.Center;              
-            e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(Color.White), this.ClientRectangle, sf);
+            e.Graphics.DrawString(this.Text, this.Font, Brushes.White, this.ClientRectangle, sf);
+            sf.Dispose();
         }
 
     }

@@ -104,6 +104,8 @@ namespace OutlookAddinFromAPI
                     e.Graphics.FillPath(fillBrush, p);
                     Pen borderPen = new Pen(customBorderColor, customBorderThickness);
                     e.Graphics.DrawPath(borderPen, p);
+                    fillBrush.Dispose();
+                    borderPen.Dispose();
                 }
             }
             else
@@ -114,6 +116,8 @@ namespace OutlookAddinFromAPI
                 // The rectangle starts at 1 and is Width-3 wide, so its right and bottom edges
                 // land at Width-2 and Height-2, inside the control.
                 e.Graphics.DrawRectangle(borderPen, new Rectangle(1, 1, Width - 3, Height - 3));
+                fillBrush.Dispose();
+                borderPen.Dispose();
             }
         }
     }

@@ -85,7 +85,7 @@ namespace OutlookAddinFromAPI.TransferLink
 
                     if (_dragOver)
                     {
-                        g.FillPath(new SolidBrush(Color.AliceBlue), path);
+                        g.FillPath(Brushes.AliceBlue, path);
                     }
                 }
             }
