@@ -551,8 +551,8 @@ namespace OutlookAddinFromAPI
             if (!SearchTxt.Focused) return;
             if (SearchTxt.Text.Length > 0)
             {
-                // The folder shown before the first search is saved once, so clearing the box can
-                // return there.
+                // The folder shown before a search is saved at its first keystroke, so clearing the
+                // box can return there.
                 if(BackupCurrentEntry == null)
                 {
                     List<EntryPathSegment> epsList = CurrentPathLayout.Controls.OfType<EntryPathSegment>().ToList();
