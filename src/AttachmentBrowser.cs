@@ -59,6 +59,7 @@ namespace OutlookAddinFromAPI
             // factor is about 0.667, so a 40-unit icon becomes (int)26.67 = 26 px.
             factX = g.DpiX / 144;
             factY = g.DpiY / 144;
+            g.Dispose();
             EntryPathSegment eps = new EntryPathSegment(null);
             eps.OpenDirEntry += OpenDirEntry;
             CurrentPathLayout.Controls.Add(eps);
@@ -67,6 +68,8 @@ namespace OutlookAddinFromAPI
 
         public void SetAttachments(FileEntry[] entries)
         {
+            foreach (Control row in FileTreePanel.Controls.Cast<Control>().ToList())
+                row.Dispose();
             FileTreePanel.Controls.Clear();
             // Sorts the caller's array in place, folders first, then by upper-cased name. Showing
             // the root reorders fileStructure itself.
@@ -131,6 +134,7 @@ namespace OutlookAddinFromAPI
                 foreach (EntryPathSegment entryPath in CurrentPathLayout.Controls.OfType<EntryPathSegment>().ToList())
                 {
                     CurrentPathLayout.Controls.Remove(entryPath);
+                    entryPath.Dispose();
                 }
 
                 FileEntry fe = entry;
@@ -220,7 +224,7 @@ namespace OutlookAddinFromAPI
             {
                 AttHeaderTypeIcon.Location = new Point((int)(IMAGE_OFFSET * factX), (int)(IMAGE_OFFSET * factY));
                 FilenameHeaderLabel.Location = new Point((int)((IMAGE_OFFSET + FILEIMAGE_SIZE + IMAGE_OFFSET) * factX), (int)(FILENAME_OFFSET * factY));
-                FileSizeHeaderLabel.Location = new Point(FileTreeHeaderLayout.Width - (int)((IMAGE_OFFSET + MARGIN_AS_OFFSET + ACTIONIMAGE_SIZE + FILESIZE_WIDTH) * factY), (int)(FILENAME_OFFSET * factY));
+                FileSizeHeaderLabel.Location = new Point(FileTreeHeaderLayout.Width - (int)((IMAGE_OFFSET + MARGIN_AS_OFFSET + ACTIONIMAGE_SIZE + FILESIZE_WIDTH) * factX), (int)(FILENAME_OFFSET * factY));
             }
             if (FileTreePanel.Visible)
             {

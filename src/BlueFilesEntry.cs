@@ -43,11 +43,14 @@ namespace OutlookAddinFromAPI
             InitializeComponent();
 
             Entry = entry;
-            Entry.UpdateProgress += () =>
+            Action updateProgress = () =>
             {
                 progress.Value = Entry.progress;
             };
+            Entry.UpdateProgress += updateProgress;
             Entry.Update += UpdateDownloading;
+            // The entry outlives its row: a released row stops following it.
+            Disposed += (s, e) => { Entry.UpdateProgress -= updateProgress; Entry.Update -= UpdateDownloading; };
             if (Entry.isdir)
             {
                 Icon.Image = Properties.Resources.folder;
@@ -100,8 +103,8 @@ namespace OutlookAddinFromAPI
                 // This is scaled against the Maximum of 1000 set in the designer.
                 progress.Value = Entry.progress;
             }
-            // The underline is only ever added here; nothing shown removes it.
-            if (OpenImage.Visible)
+            // The underline is only ever added here, once; nothing shown removes it.
+            if (OpenImage.Visible && !NameLabel.Font.Underline)
             {
                 Font fontDlExists = new Font(NameLabel.Font, FontStyle.Underline);
                 NameLabel.Font = fontDlExists;

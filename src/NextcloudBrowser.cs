@@ -50,6 +50,7 @@ namespace OutlookAddinFromAPI
             // 368 becomes 245.
             factX = graphics.DpiX / 144;
             factY = graphics.DpiY / 144;
+            graphics.Dispose();
 
             _selectDirMode = SelectDirMode;
             // Create-folder mode narrows the search box to leave room for the create-folder
@@ -230,6 +231,8 @@ namespace OutlookAddinFromAPI
 
         private void SetFileList()
         {
+            foreach (Control row in FileTreePanel.Controls.Cast<Control>().ToList())
+                row.Dispose();
             FileTreePanel.Controls.Clear();
             // An empty result shows the "no file" layout instead of the list.
             if(FileStructure.Length == 0)
@@ -273,6 +276,8 @@ namespace OutlookAddinFromAPI
             // returns early instead of reopening the backed-up folder.
             FileTreePanel.Focus();
             SearchTxt.Text = "";
+            // Leaving search mode: the next search saves the folder opened here.
+            BackupCurrentEntry = null;
             SelectAll.Checked = false;
             if (entry == null || entry.isdir)
             {
@@ -546,8 +551,8 @@ namespace OutlookAddinFromAPI
             if (!SearchTxt.Focused) return;
             if (SearchTxt.Text.Length > 0)
             {
-                // The folder shown before the first search is saved once, so clearing the box can
-                // return there.
+                // The folder shown before a search is saved at its first keystroke, so clearing the
+                // box can return there.
                 if(BackupCurrentEntry == null)
                 {
                     List<EntryPathSegment> epsList = CurrentPathLayout.Controls.OfType<EntryPathSegment>().ToList();
@@ -604,7 +609,8 @@ namespace OutlookAddinFromAPI
             }
             else
             {
-                // Reopens the saved folder by its fullpath.
+                // Reopens the saved folder by its fullpath, and drops the search still waiting.
+                Interlocked.Increment(ref debounceCounter);
                 OpenDirEntry(BackupCurrentEntry.Entry, null);
             }
         }

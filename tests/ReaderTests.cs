@@ -1,7 +1,9 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using OutlookAddinFromAPI;
@@ -231,6 +233,54 @@ namespace Tests
         }
 
         [Fact]
+        public void ClearedNextcloudSearchShowsTheFolderOpenBeforeIt()
+        {
+            string cloud = Path.Combine(Addin.Account("alice@example.com", "password=Secret-123"), "nextcloud");
+            Directory.CreateDirectory(Path.Combine(cloud, "Projets"));
+            File.WriteAllText(Path.Combine(cloud, "plan.txt"), "plan");
+            File.WriteAllText(Path.Combine(cloud, "Projets", "devis.bin"), "devis");
+            SignInTests.Try("alice@example.com", "Secret-123");
+            Addin.Compose();
+            Addin.Ribbon.SecureSending(Addin.Control("SendWithLorvoNo"), true);
+            Addin.Ribbon.openNextcloud(Addin.Control("Nextcloud"));
+            Control browser = ThisAddIn.singleton.CustomTaskPanes.Last(p => p.Control is NextcloudBrowser).Control;
+            Control search = Addin.Find(browser, "SearchTxt"), loader = Addin.Find(browser, "ProgressLoader");
+            Action<string> type = text =>
+            {
+                browser.FindForm().Activate();
+                Addin.WaitFor(() => search.Focus() && search.Focused);
+                search.Text = text;
+            };
+            string[] reopened, cleared;
+            try
+            {
+                Addin.WaitFor(() => Listed(browser).Length == 2);
+                // A folder opened from the results, then a new search there: clearing it comes back to that folder.
+                type("proj");
+                Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "Projets" }));
+                Click(Entry(browser, "Projets").NameLabel);
+                Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "devis.bin" }));
+                type("plan");
+                Addin.WaitFor(() => Names(browser).SequenceEqual(new[] { "plan.txt" }));
+                type("");
+                Addin.WaitFor(() => !loader.Visible);
+                reopened = Names(browser);
+                // Typed, then cleared before the search runs (500 ms after the last key): the folder stays listed.
+                type("plan");
+                search.Text = "";
+                Task searchDue = Task.Delay(1000);
+                Addin.WaitFor(() => searchDue.IsCompleted && !loader.Visible);
+                cleared = Names(browser);
+            }
+            finally
+            {
+                Addin.Press(browser, "CloseBtn");
+            }
+            Assert.Equal(new[] { "devis.bin" }, reopened);
+            Assert.Equal(new[] { "devis.bin" }, cleared);
+        }
+
+        [Fact]
         public void ReceivedFilesUploadIntoANewNextcloudFolder()
         {
             string file = Path.Combine(Addin.Root, "recu.txt");
@@ -308,11 +358,13 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(transfer, "content", "docs", "sub"));
             File.WriteAllText(Path.Combine(transfer, "content", "docs", "sub", "deep.txt"), "au fond");
             string[] inside = null, crumbs = null, back = null, root = null, rootCrumbs = null;
+            BlueFilesEntry docs = null;
 
             Guarded(() => TransferTests.Open(transfer, "bob@example.com", reader =>
             {
                 Control attachments = (Control)Field(reader, "attachmentBrowser");
-                Click(Entry(attachments, "docs").NameLabel);
+                docs = Entry(attachments, "docs");
+                Click(docs.NameLabel);
                 Click(Entry(attachments, "sub").NameLabel);
                 inside = Names(attachments);
                 crumbs = Crumbs(attachments);
@@ -328,6 +380,23 @@ namespace Tests
             Assert.Equal(new[] { "sub" }, back);
             Assert.Equal(new[] { "docs", "message.html" }, root);
             Assert.Equal(new[] { Resources.Home }, rootCrumbs);
+            // The rows left are released, and only the row listed now follows the entry.
+            Assert.True(docs.IsDisposed);
+            Assert.Single(docs.Entry.Update.GetInvocationList());
+        }
+
+        [Fact]
+        public void DownloadBarRepaintedInPartShowsItsWholeProgress()
+        {
+            using (OutlookAddinFromAPI.ProgressBar bar = new OutlookAddinFromAPI.ProgressBar { Size = new Size(200, 8), Maximum = 1000, Value = 500 })
+            using (Bitmap shot = new Bitmap(200, 8))
+            using (Graphics g = Graphics.FromImage(shot))
+            {
+                Rectangle part = new Rectangle(0, 0, 40, 8);
+                g.SetClip(part);
+                typeof(Control).GetMethod("OnPaint", Any).Invoke(bar, new object[] { new PaintEventArgs(g, part) });
+                Assert.Equal(Color.FromArgb(54, 207, 255).ToArgb(), shot.GetPixel(30, 4).ToArgb());
+            }
         }
     }
 }
