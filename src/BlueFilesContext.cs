@@ -2318,10 +2318,13 @@ namespace OutlookAddinFromAPI
                     if (associatedAccount[0].needAuth)
                     {
                         var form = new SwitchAccountLogin(associatedAccount[0].account_id, false, false);
+                        // SwitchAccount closes the form only when it replaces the session, so
+                        // the separate session closes it here.
                         form.OpenedSession += (NewSession) =>
                         {
                             Context.BFDllHandleSession[0] = NewSession;
                             Context.GatherPostAuthenticateSettings(null, null, false, false, null);
+                            form.InvokeClose(true);
                         };
 
                         ParentWndWrapper.CenterForm(form, true);

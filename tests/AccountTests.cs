@@ -197,6 +197,37 @@ namespace Tests
         }
 
         [Fact]
+        public void TransferToASharedAssociatedAccountOpensOnceItsPasswordIsGiven()
+        {
+            Addin.Account("xena@example.com", "password=Xena-123", "id=41", "associated=42:desk2@example.com/lou");
+            Addin.Account("desk2@example.com", "password=Desk-123", "id=42", "shared=1", "user.lou=2:Lou-pass");
+            string transfer = TransferTests.SendSecure("desk2@example.com", "Pour Lou");
+            SignInTests.Try("xena@example.com", "Xena-123");
+            try
+            {
+                Addin.Compose();
+                bool shownOnceOpened = true;
+                Drive<SwitchAccountLogin>(f =>
+                {
+                    // Runs after the reader's own handler: the form is closed by then.
+                    f.OpenedSession += session => shownOnceOpened = f.Visible;
+                    Addin.Set(f, "PasswordTxt", "Lou-pass");
+                    Addin.Press(f, "ConfirmBtn");
+                });
+                string title = null;
+                TransferTests.Open(transfer, "desk2@example.com", reader => { title = Addin.Find(reader, "TransferObject").Text; reader.Close(); });
+                Assert.True(Addin.WaitFor(() => title != null));
+                Assert.False(shownOnceOpened);
+                Assert.Equal("Pour Lou", title);
+                Assert.Equal("xena@example.com", LorvoNoAPI.BF_GetLogin(BlueFilesContext.MainContext.BFDllHandleSession[0], 1));
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
         public void FirstSignInShowsTheFirstLaunchSettingsOnce()
         {
             Addin.Account("lena@example.com", "password=Lena-123");
