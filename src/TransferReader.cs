@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
@@ -406,13 +407,17 @@ namespace OutlookAddinFromAPI
                     var doc = new HtmlDocument();
                     doc.LoadHtml(messageStr);
 
-                    var nodesScript = doc.DocumentNode.SelectNodes("//script");
+                    var nodesScript = doc.DocumentNode.SelectNodes("//script|//iframe|//frame|//object|//embed|//applet");
                     if (nodesScript != null)
                     {
                         foreach (var node in nodesScript)
                         {
                             node.Remove();
                         }
+                    }
+                    foreach (var attr in doc.DocumentNode.Descendants().SelectMany(n => n.Attributes).Where(a => a.Name.StartsWith("on") || Regex.IsMatch(Regex.Replace(HtmlEntity.DeEntitize(a.Value), @"[\x00-\x20]", ""), "^(java|vb)script:", RegexOptions.IgnoreCase)).ToList())
+                    {
+                        attr.Remove();
                     }
                     var embImagesDiv = doc.DocumentNode.SelectSingleNode("//div[@id='cid-images']");
                     if (embImagesDiv != null)
@@ -1161,17 +1166,21 @@ namespace OutlookAddinFromAPI
             Marshal.Copy(bodyPtr, rawString, 0, rawString.Length);
             string messageStr = Encoding.UTF8.GetString(rawString);
 
-            // Remove JS scripts (security reasons if transfer is resent) should never happen but...
+            // Remove JS scripts, event handlers and other active markup (security reasons if transfer is resent) should never happen but...
             var doc = new HtmlDocument();
             doc.LoadHtml(messageStr);
 
-            var nodesScript = doc.DocumentNode.SelectNodes("//script");
+            var nodesScript = doc.DocumentNode.SelectNodes("//script|//iframe|//frame|//object|//embed|//applet");
             if (nodesScript != null)
             {
                 foreach (var node in nodesScript)
                 {
                     node.Remove();
                 }
+            }
+            foreach (var attr in doc.DocumentNode.Descendants().SelectMany(n => n.Attributes).Where(a => a.Name.StartsWith("on") || Regex.IsMatch(Regex.Replace(HtmlEntity.DeEntitize(a.Value), @"[\x00-\x20]", ""), "^(java|vb)script:", RegexOptions.IgnoreCase)).ToList())
+            {
+                attr.Remove();
             }
 
             string out_msg =

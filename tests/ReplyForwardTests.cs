@@ -38,12 +38,14 @@ namespace Tests
         public void ReplyGoesToTheSenderWithTheQuoteAndIsStoredLinkedToTheTransfer()
         {
             Addin.Account("bob@example.com", "password=Secret-123");
-            string transfer = TransferTests.SendSecure("bob@example.com", "Question <v2> & co");
+            // The sender's message holds an event handler, which the quote drops as the reader does.
+            string transfer = TransferTests.SendSecure("bob@example.com", "Question <v2> & co", mail => mail.HTMLBody = "<html><body><p onclick=\"alert(1)\">Bonjour Bob</p></body></html>");
             string token = Path.GetFileName(transfer);
 
             MailItem reply = Answer(transfer, "ReplyBtn");
             Assert.Equal("alice@example.com", reply.To);
             Assert.Contains("Bonjour Bob", reply.HTMLBody);
+            Assert.DoesNotContain("onclick", reply.HTMLBody);
             BlueFilesContext context = Addin.Ribbon.GetBlueFilesContext(reply);
             Assert.Equal(token, context.ParentContentName);
             Assert.Contains("alice@example.com", context.MandatoryReplyRecipients);
