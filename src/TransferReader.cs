@@ -911,6 +911,7 @@ namespace OutlookAddinFromAPI
                 1,
                 ref entry.progress,
                 ref entry.cancel); 
+            Marshal.FreeHGlobal(fullPath);
 
             if(res != 0)
             {
