@@ -819,7 +819,7 @@ namespace OutlookAddinFromAPI
                         }
                     }
                 }
-                entry.progress = (int)((size * 1000) / entry.size);
+                entry.progress = entry.size > 0 ? (int)((size * 1000) / entry.size) : 1000;
             }
             if (entry.progress == 1000)
             {
