@@ -150,6 +150,7 @@ namespace OutlookAddinFromAPI
             this.SplitMsgAttachments.Panel2Collapsed = true;
             this.SplitMsgAttachments.Panel2MinSize = (int)(550 * graphics.DpiX/144);
             this.SplitMsgAttachments.SplitterDistance = this.SplitMsgAttachments.Size.Width - SplitMsgAttachments.Panel2MinSize;
+            graphics.Dispose();
 
             ShowAttachmentBtn.Visible = false;
             DownloadMsgBtn.Visible = false;
@@ -981,6 +982,7 @@ namespace OutlookAddinFromAPI
             this.SplitMsgAttachments.Panel2Collapsed = !this.SplitMsgAttachments.Panel2Collapsed;
             this.SplitMsgAttachments.Panel2MinSize = (int)(550 * graphics.DpiX / 144);
             this.SplitMsgAttachments.SplitterDistance = this.SplitMsgAttachments.Size.Width - SplitMsgAttachments.Panel2MinSize;
+            graphics.Dispose();
 
             if (!this.SplitMsgAttachments.Panel2Collapsed)
             {
