@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
@@ -149,6 +150,7 @@ namespace OutlookAddinFromAPI
             this.SplitMsgAttachments.Panel2Collapsed = true;
             this.SplitMsgAttachments.Panel2MinSize = (int)(550 * graphics.DpiX/144);
             this.SplitMsgAttachments.SplitterDistance = this.SplitMsgAttachments.Size.Width - SplitMsgAttachments.Panel2MinSize;
+            graphics.Dispose();
 
             ShowAttachmentBtn.Visible = false;
             DownloadMsgBtn.Visible = false;
@@ -406,13 +408,17 @@ namespace OutlookAddinFromAPI
                     var doc = new HtmlDocument();
                     doc.LoadHtml(messageStr);
 
-                    var nodesScript = doc.DocumentNode.SelectNodes("//script");
+                    var nodesScript = doc.DocumentNode.SelectNodes("//script|//iframe|//frame|//object|//embed|//applet");
                     if (nodesScript != null)
                     {
                         foreach (var node in nodesScript)
                         {
                             node.Remove();
                         }
+                    }
+                    foreach (var attr in doc.DocumentNode.Descendants().SelectMany(n => n.Attributes).Where(a => a.Name.StartsWith("on") || Regex.IsMatch(Regex.Replace(HtmlEntity.DeEntitize(a.Value), @"[\x00-\x20]", ""), "^(java|vb)script:", RegexOptions.IgnoreCase)).ToList())
+                    {
+                        attr.Remove();
                     }
                     var embImagesDiv = doc.DocumentNode.SelectSingleNode("//div[@id='cid-images']");
                     if (embImagesDiv != null)
@@ -814,7 +820,7 @@ namespace OutlookAddinFromAPI
                         }
                     }
                 }
-                entry.progress = (int)((size * 1000) / entry.size);
+                entry.progress = entry.size > 0 ? (int)((size * 1000) / entry.size) : 1000;
             }
             if (entry.progress == 1000)
             {
@@ -906,6 +912,7 @@ namespace OutlookAddinFromAPI
                 1,
                 ref entry.progress,
                 ref entry.cancel); 
+            Marshal.FreeHGlobal(fullPath);
 
             if(res != 0)
             {
@@ -975,6 +982,7 @@ namespace OutlookAddinFromAPI
             this.SplitMsgAttachments.Panel2Collapsed = !this.SplitMsgAttachments.Panel2Collapsed;
             this.SplitMsgAttachments.Panel2MinSize = (int)(550 * graphics.DpiX / 144);
             this.SplitMsgAttachments.SplitterDistance = this.SplitMsgAttachments.Size.Width - SplitMsgAttachments.Panel2MinSize;
+            graphics.Dispose();
 
             if (!this.SplitMsgAttachments.Panel2Collapsed)
             {
@@ -1161,17 +1169,21 @@ namespace OutlookAddinFromAPI
             Marshal.Copy(bodyPtr, rawString, 0, rawString.Length);
             string messageStr = Encoding.UTF8.GetString(rawString);
 
-            // Remove JS scripts (security reasons if transfer is resent) should never happen but...
+            // Remove JS scripts, event handlers and other active markup (security reasons if transfer is resent) should never happen but...
             var doc = new HtmlDocument();
             doc.LoadHtml(messageStr);
 
-            var nodesScript = doc.DocumentNode.SelectNodes("//script");
+            var nodesScript = doc.DocumentNode.SelectNodes("//script|//iframe|//frame|//object|//embed|//applet");
             if (nodesScript != null)
             {
                 foreach (var node in nodesScript)
                 {
                     node.Remove();
                 }
+            }
+            foreach (var attr in doc.DocumentNode.Descendants().SelectMany(n => n.Attributes).Where(a => a.Name.StartsWith("on") || Regex.IsMatch(Regex.Replace(HtmlEntity.DeEntitize(a.Value), @"[\x00-\x20]", ""), "^(java|vb)script:", RegexOptions.IgnoreCase)).ToList())
+            {
+                attr.Remove();
             }
 
             string out_msg =
