@@ -177,49 +177,36 @@ namespace Tests
         [Fact]
         public void TransferToAnAssociatedAccountOpensWithoutSwitchingTheMainSession()
         {
-            Addin.Account("uma@example.com", "password=Uma-123", "id=31", "associated=32:vera@example.com");
+            Addin.Account("uma@example.com", "password=Uma-123", "id=31", "associated=32:vera@example.com;33:desk2@example.com/lou");
             Addin.Account("vera@example.com", "password=Vera-123", "id=32");
-            string transfer = TransferTests.SendSecure("vera@example.com", "Pour Vera");
+            Addin.Account("desk2@example.com", "password=Desk-123", "id=33", "shared=1", "user.lou=2:Lou-pass");
+            string forVera = TransferTests.SendSecure("vera@example.com", "Pour Vera");
+            string forLou = TransferTests.SendSecure("desk2@example.com", "Pour Lou");
             SignInTests.Try("uma@example.com", "Uma-123");
             try
             {
                 Addin.Compose();
-                string title = null;
-                TransferTests.Open(transfer, "vera@example.com", reader => { title = Addin.Find(reader, "TransferObject").Text; reader.Close(); });
-                Assert.True(Addin.WaitFor(() => title != null));
-                Assert.Equal("Pour Vera", title);
-                Assert.Equal("uma@example.com", LorvoNoAPI.BF_GetLogin(BlueFilesContext.MainContext.BFDllHandleSession[0], 1));
-            }
-            finally
-            {
-                SignOut();
-            }
-        }
-
-        [Fact]
-        public void TransferToASharedAssociatedAccountOpensOnceItsPasswordIsGiven()
-        {
-            Addin.Account("xena@example.com", "password=Xena-123", "id=41", "associated=42:desk2@example.com/lou");
-            Addin.Account("desk2@example.com", "password=Desk-123", "id=42", "shared=1", "user.lou=2:Lou-pass");
-            string transfer = TransferTests.SendSecure("desk2@example.com", "Pour Lou");
-            SignInTests.Try("xena@example.com", "Xena-123");
-            try
-            {
-                Addin.Compose();
+                Func<string, string, string> open = (transfer, recipient) =>
+                {
+                    string title = null;
+                    TransferTests.Open(transfer, recipient, reader => { title = Addin.Find(reader, "TransferObject").Text; reader.Close(); });
+                    Assert.True(Addin.WaitFor(() => title != null));
+                    Assert.Equal("uma@example.com", LorvoNoAPI.BF_GetLogin(BlueFilesContext.MainContext.BFDllHandleSession[0], 1));
+                    return title;
+                };
+                // A personal account of the group opens without a password.
+                Assert.Equal("Pour Vera", open(forVera, "vera@example.com"));
+                // A shared user gives its password in the switch form, which is closed once the session is opened.
                 bool shownOnceOpened = true;
                 Drive<SwitchAccountLogin>(f =>
                 {
-                    // Runs after the reader's own handler: the form is closed by then.
+                    // Runs after the reader's own handler.
                     f.OpenedSession += session => shownOnceOpened = f.Visible;
                     Addin.Set(f, "PasswordTxt", "Lou-pass");
                     Addin.Press(f, "ConfirmBtn");
                 });
-                string title = null;
-                TransferTests.Open(transfer, "desk2@example.com", reader => { title = Addin.Find(reader, "TransferObject").Text; reader.Close(); });
-                Assert.True(Addin.WaitFor(() => title != null));
+                Assert.Equal("Pour Lou", open(forLou, "desk2@example.com"));
                 Assert.False(shownOnceOpened);
-                Assert.Equal("Pour Lou", title);
-                Assert.Equal("xena@example.com", LorvoNoAPI.BF_GetLogin(BlueFilesContext.MainContext.BFDllHandleSession[0], 1));
             }
             finally
             {
