@@ -9,10 +9,10 @@ namespace OutlookAddinFromAPI
 
     public partial class Ribbon : Office.IRibbonExtensibility
     {
-        private sealed partial class au
+        private sealed partial class InspectorTextInserter
         {
             public Outlook.Inspector inspector;
-            public Ribbon kt;
+            public Ribbon owner;
             public BlueFilesContext CurrentContext;
 
             /// <summary>
@@ -43,10 +43,10 @@ namespace OutlookAddinFromAPI
             }
         }
 
-        private sealed partial class av
+        private sealed partial class TransferLinkPaneHandlers
         {
             public TransferLinkPane transferLinkCmp;
-            public Ribbon.au parent;
+            public Ribbon.InspectorTextInserter textInserter;
             public Microsoft.Office.Tools.CustomTaskPane transferLinkPane;
 
             internal void ReleasePane()
@@ -55,9 +55,9 @@ namespace OutlookAddinFromAPI
                 ThisAddIn.singleton.CustomTaskPanes.Remove(transferLinkPane);
                 // ContainsKey guards Remove so a pane already forgotten for this context is
                 // skipped.
-                if (parent.kt.TransferLinkPanes.ContainsKey(parent.CurrentContext))
+                if (textInserter.owner.TransferLinkPanes.ContainsKey(textInserter.CurrentContext))
                 {
-                    parent.kt.TransferLinkPanes.Remove(parent.CurrentContext);
+                    textInserter.owner.TransferLinkPanes.Remove(textInserter.CurrentContext);
                 }
             }
 
@@ -68,9 +68,9 @@ namespace OutlookAddinFromAPI
                 if (!transferLinkPane.Visible)
                 {
                     transferLinkCmp?.ReleaseBFContext();
-                    if (parent.kt.TransferLinkPanes.ContainsKey(parent.CurrentContext))
+                    if (textInserter.owner.TransferLinkPanes.ContainsKey(textInserter.CurrentContext))
                     {
-                        parent.kt.TransferLinkPanes.Remove(parent.CurrentContext);
+                        textInserter.owner.TransferLinkPanes.Remove(textInserter.CurrentContext);
                     }
                 }
             }
