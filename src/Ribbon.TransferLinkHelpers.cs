@@ -36,7 +36,7 @@ namespace OutlookAddinFromAPI
                 object missing = Missing.Value;
                 currentSelection.InsertXML(wordOpenXML, ref missing);
 
-                ((Word.Document)doc).Range(endPosition, endPosition).Select();
+                doc.Range(endPosition, endPosition).Select();
                 // The temporary item exists only to convert the HTML; deleting it after the copy
                 // keeps it from staying behind.
                 temp.Delete();
