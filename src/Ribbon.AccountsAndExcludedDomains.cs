@@ -17,10 +17,10 @@ namespace OutlookAddinFromAPI
         public bool AssociatedAccountsVisibility(IRibbonControl control)
         {
             string ctrlId = control.Id;
-            bool isContextEmpty = false;
-            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
+            bool isExplorer = false;
+            MailItem item = GetMailItem(control.Context, ref isExplorer);
             // With no context for this item or window, the main context is used.
-            BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null) ?? BlueFilesContext.MainContext;
+            BlueFilesContext bfContext = GetBlueFilesContext(item, isExplorer ? control.Context : null) ?? BlueFilesContext.MainContext;
             if (ctrlId == "AssociatedAccountsCompose")
             {
                 // The compose menu stays hidden when the context has a ParentContentName or a
@@ -94,18 +94,18 @@ namespace OutlookAddinFromAPI
 
         public bool IsForceExcluded(IRibbonControl control)
         {
-            bool isContextEmpty = false;
-            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
+            bool isExplorer = false;
+            MailItem item = GetMailItem(control.Context, ref isExplorer);
 
-            return GetBlueFilesContext(item, isContextEmpty ? control.Context : null)?.ForceExcludedDomains == true;
+            return GetBlueFilesContext(item, isExplorer ? control.Context : null)?.ForceExcludedDomains == true;
         }
 
         public void ForceExcluded(IRibbonControl control, bool pressed)
         {
-            bool isContextEmpty = false;
-            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
+            bool isExplorer = false;
+            MailItem item = GetMailItem(control.Context, ref isExplorer);
 
-            BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(item, isExplorer ? control.Context : null);
             if (bfContext == null)
                 return;
             bfContext.ForceExcludedDomains = pressed;
@@ -141,10 +141,10 @@ namespace OutlookAddinFromAPI
 
         public bool HasExcluded(IRibbonControl control)
         {
-            bool isContextEmpty = false;
-            MailItem item = GetMailItem(control.Context, ref isContextEmpty);
+            bool isExplorer = false;
+            MailItem item = GetMailItem(control.Context, ref isExplorer);
 
-            BlueFilesContext bfContext = GetBlueFilesContext(item, isContextEmpty ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(item, isExplorer ? control.Context : null);
             if (bfContext == null)
             {
                 return false;

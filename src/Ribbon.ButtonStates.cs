@@ -12,14 +12,14 @@ namespace OutlookAddinFromAPI
         public bool IsSecureSending(IRibbonControl control)
         {
             // GetMailItem sets this flag. The control context is passed on only when it came from
-            // an inspector; otherwise null is passed.
-            bool fromInspector = false;
+            // an explorer; otherwise null is passed.
+            bool isExplorer = false;
             
             // Récupération du courriel associé au contrôle
-            MailItem mail = GetMailItem(control.Context, ref fromInspector);
+            MailItem mail = GetMailItem(control.Context, ref isExplorer);
 
             // Récupération des informations sécurité associées au courriel
-            BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mail, isExplorer ? control.Context : null);
             if (context == null)
                 return false;
 
@@ -33,13 +33,13 @@ namespace OutlookAddinFromAPI
         /// <param name="control">Contrôle du ruban en rapport avec le clic.</param>
         public bool EnabledBlueFiles(IRibbonControl control)
         {
-            bool fromInspector = false;
+            bool isExplorer = false;
 
             // Récupération du courriel associé au contrôle
-            MailItem mail = GetMailItem(control.Context, ref fromInspector);
+            MailItem mail = GetMailItem(control.Context, ref isExplorer);
 
             // Récupération des informations sécurité associées au courriel
-            BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mail, isExplorer ? control.Context : null);
             // When no context is found, every button handled here is disabled.
             if (context == null)
                 return false;
@@ -91,13 +91,13 @@ namespace OutlookAddinFromAPI
         /// <param name="control">Contrôle du ruban en rapport avec le clic.</param>
         public bool IsPasswordEnabled(IRibbonControl control)
         {
-            bool fromInspector = false;
+            bool isExplorer = false;
 
             // Récupération du courriel associé au contrôle
-            MailItem mail = GetMailItem(control.Context, ref fromInspector);
+            MailItem mail = GetMailItem(control.Context, ref isExplorer);
 
             // Récupération des informations sécurité associées au courriel
-            BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mail, isExplorer ? control.Context : null);
             if (context == null)
                 return false;
             // Under a parent, a password already set on the root shows as on. Otherwise public
@@ -127,13 +127,13 @@ namespace OutlookAddinFromAPI
         /// <param name="control">Contrôle du ruban en rapport avec le clic.</param>
         public bool IsCompressedFile(IRibbonControl control)
         {
-            bool fromInspector = false;
+            bool isExplorer = false;
 
             // Récupération du courriel associé au contrôle
-            MailItem mail = GetMailItem(control.Context, ref fromInspector);
+            MailItem mail = GetMailItem(control.Context, ref isExplorer);
 
             // Récupération des informations sécurité associées au courriel
-            BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mail, isExplorer ? control.Context : null);
             if (context == null)
                 return false;
             return context.ZipContent;
@@ -145,13 +145,13 @@ namespace OutlookAddinFromAPI
         /// <param name="control">Contrôle du ruban en rapport avec le clic.</param>
         public bool IsPDFDownloadable(IRibbonControl control)
         {
-            bool fromInspector = false;
+            bool isExplorer = false;
 
             // Récupération du courriel associé au contrôle
-            MailItem mail = GetMailItem(control.Context, ref fromInspector);
+            MailItem mail = GetMailItem(control.Context, ref isExplorer);
 
             // Récupération des informations sécurité associées au courriel
-            BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mail, isExplorer ? control.Context : null);
             if (context == null)
                 return false;
             return context.PDFDownloadable;
@@ -163,13 +163,13 @@ namespace OutlookAddinFromAPI
         /// <param name="control">Contrôle du ruban en rapport avec le clic.</param>
         public bool IsPDFNotDownloadable(IRibbonControl control)
         {
-            bool fromInspector = false;
+            bool isExplorer = false;
 
             // Récupération du courriel associé au contrôle
-            MailItem mail = GetMailItem(control.Context, ref fromInspector);
+            MailItem mail = GetMailItem(control.Context, ref isExplorer);
 
             // Récupération des informations sécurité associées au courriel
-            BlueFilesContext context = GetBlueFilesContext(mail, fromInspector ? control.Context : null);
+            BlueFilesContext context = GetBlueFilesContext(mail, isExplorer ? control.Context : null);
             if (context == null)
                 return false;
             // This is the inverse of IsPDFDownloadable, so the pair of buttons shows opposite

@@ -28,11 +28,11 @@ namespace OutlookAddinFromAPI
         /// </summary>
         public void openBFAttachments(IRibbonControl control)
         {
-            bool inspectorMode = false;
-            MailItem CurrentMailItem = GetMailItem(control.Context, ref inspectorMode);
-            // The control context is passed only in inspector mode, so explorer and inspector
+            bool isExplorer = false;
+            MailItem CurrentMailItem = GetMailItem(control.Context, ref isExplorer);
+            // The control context is passed only from an explorer, so explorer and inspector
             // windows for the same item can resolve to different contexts.
-            BlueFilesContext CurrentContext = GetBlueFilesContext(CurrentMailItem, inspectorMode ? control.Context : null);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(CurrentMailItem, isExplorer ? control.Context : null);
 
             // An existing pane is reused, and nothing else is done here to bring it to the front.
             if (SpecialAttachmentPanes.ContainsKey(CurrentContext))
@@ -45,13 +45,13 @@ namespace OutlookAddinFromAPI
 
         public void openNextcloud(IRibbonControl control)
         {
-            bool inspectorMode = false;
-            MailItem Item = GetMailItem(control.Context, ref inspectorMode);
+            bool isExplorer = false;
+            MailItem Item = GetMailItem(control.Context, ref isExplorer);
             // The inspector is read before the context lookup, and the pane is only created when
             // it is non-null. A null inspector means the click does nothing at all.
             Inspector i = Item.GetInspector;            
 
-            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, inspectorMode ? control.Context: null);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, isExplorer ? control.Context: null);
 
             if (NextcloudBrowserPanes.ContainsKey(CurrentContext))
             {
@@ -187,8 +187,8 @@ namespace OutlookAddinFromAPI
             }
             else
             {
-                bool inspectorMode = false;
-                item = GetMailItem(control.Context, ref inspectorMode);
+                bool isExplorer = false;
+                item = GetMailItem(control.Context, ref isExplorer);
             }
             if (item != null && item.HTMLBody!=null && item.HTMLBody.Length > 0)
             {
@@ -312,9 +312,9 @@ namespace OutlookAddinFromAPI
         /// </summary>
         public void SecureSending(IRibbonControl control, bool isPressed)
         {
-            bool inspectorMode = false;
-            MailItem curMail = GetMailItem(control.Context, ref inspectorMode);
-            BlueFilesContext CurrentContext = GetBlueFilesContext(curMail, inspectorMode ? control.Context : null);
+            bool isExplorer = false;
+            MailItem curMail = GetMailItem(control.Context, ref isExplorer);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(curMail, isExplorer ? control.Context : null);
             if (CurrentContext == null)
                 return;
 

@@ -19,12 +19,12 @@ namespace OutlookAddinFromAPI
         /// </summary>
         public void OpenTransferLink(Office.IRibbonControl control)
         {
-            bool ControlHasContext = false;
+            bool isExplorer = false;
 
-            Outlook.MailItem Item = GetMailItem(control.Context, ref ControlHasContext);
+            Outlook.MailItem Item = GetMailItem(control.Context, ref isExplorer);
             var inspector = Item.GetInspector;
 
-            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, ControlHasContext ? control.Context : null);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, isExplorer ? control.Context : null);
 
             // The context is registered before the pane is shown, so repeated clicks while the
             // pane opens are ignored.
@@ -160,10 +160,10 @@ namespace OutlookAddinFromAPI
         /// </summary>
         private BlueFilesContext GetContextFromControl(Office.IRibbonControl control)
         {
-            bool ControlHasContext = false;
+            bool isExplorer = false;
 
-            Outlook.MailItem Item = GetMailItem(control.Context, ref ControlHasContext);
-            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, ControlHasContext ? control.Context : null);
+            Outlook.MailItem Item = GetMailItem(control.Context, ref isExplorer);
+            BlueFilesContext CurrentContext = GetBlueFilesContext(Item, isExplorer ? control.Context : null);
 
             if (CurrentContext == null)
             {

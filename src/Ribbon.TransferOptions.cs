@@ -56,11 +56,11 @@ namespace OutlookAddinFromAPI
 
         public void SetPassword(Microsoft.Office.Core.IRibbonControl control, bool isPressed)
         {
-            bool noItem = false;
-            MailItem Item = GetMailItem(control.Context,ref noItem);
-            // When no mail item is found, the ribbon control's own context is passed so the
+            bool isExplorer = false;
+            MailItem Item = GetMailItem(control.Context,ref isExplorer);
+            // When the control is in an explorer, the ribbon control's own context is passed so the
             // options still attach to a context.
-            BlueFilesContext AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+            BlueFilesContext AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             // Sets the flag only when it was off and the button is pressed, so any other
             // combination leaves the password requirement cleared.
             if (!AFContext.ForcePassword && isPressed)
@@ -76,18 +76,18 @@ namespace OutlookAddinFromAPI
             // dialog gets a null context.
             if(control.Id == "BlueFilesGroup__btnCT")
             {
-                bool noItem = false;
-                MailItem Item = GetMailItem(control.Context, ref noItem);
-                AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+                bool isExplorer = false;
+                MailItem Item = GetMailItem(control.Context, ref isExplorer);
+                AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             }
             AdvancedOptions ShowOptions = new AdvancedOptions(AFContext);
             ParentWndWrapper.CenterForm(ShowOptions, true);
         }
         public void SetPDFDownloadable(Microsoft.Office.Core.IRibbonControl control, bool pressed)
         {
-            bool noItem = false;
-            MailItem Item = GetMailItem(control.Context, ref noItem);
-            BlueFilesContext AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+            bool isExplorer = false;
+            MailItem Item = GetMailItem(control.Context, ref isExplorer);
+            BlueFilesContext AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             if (AFContext == null)
                 return;
             // Toggles the stored value and ignores the pressed argument, so the flag and the
@@ -97,26 +97,26 @@ namespace OutlookAddinFromAPI
         }
         public void SetPDFPrintable(Microsoft.Office.Core.IRibbonControl control, bool pressed)
         {
-            bool noItem = false;
-            MailItem Item = GetMailItem(control.Context, ref noItem);
-            BlueFilesContext AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+            bool isExplorer = false;
+            MailItem Item = GetMailItem(control.Context, ref isExplorer);
+            BlueFilesContext AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             AFContext.PDFPrintable = !AFContext.PDFPrintable;
             ribbon.Invalidate();
         }
         public void SetStorageDelay(Microsoft.Office.Core.IRibbonControl control)
         {
-            bool noItem = false;
-            MailItem Item = GetMailItem(control.Context, ref noItem);
-            BlueFilesContext AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+            bool isExplorer = false;
+            MailItem Item = GetMailItem(control.Context, ref isExplorer);
+            BlueFilesContext AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             ParentWndWrapper.CenterForm(new StorageDelay(AFContext), true);
             // Runs after the dialog call, so the ribbon reflects whatever delay was chosen.
             ribbon.Invalidate();
         }
         public void SetCompressFile(Microsoft.Office.Core.IRibbonControl control, bool pressed)
         {
-            bool noItem = false;
-            MailItem Item = GetMailItem(control.Context, ref noItem);
-            BlueFilesContext AFContext = GetBlueFilesContext(Item, (noItem) ? control.Context : null);
+            bool isExplorer = false;
+            MailItem Item = GetMailItem(control.Context, ref isExplorer);
+            BlueFilesContext AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             AFContext.ZipContent = pressed;
             ribbon.Invalidate();
         }

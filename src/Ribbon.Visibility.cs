@@ -12,11 +12,11 @@ namespace OutlookAddinFromAPI
         public bool IsPDFPrintable(Office.IRibbonControl control)
         {
             dynamic Context = control.Context;
-            bool unused = false;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
+            bool isExplorer = false;
+            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
             // The ribbon context is passed only when GetMailItem set the flag; otherwise the
             // lookup relies on the mail item alone.
-            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, unused ? control.Context : null);
+            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             // No context for the item means the button stays disabled.
             return bfContext != null && bfContext.PDFPrintable;
 
@@ -24,9 +24,9 @@ namespace OutlookAddinFromAPI
         public bool hasNextcloud(Office.IRibbonControl control)
         {
             dynamic Context = control.Context;
-            bool unused = false;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, unused ? control.Context : null);
+            bool isExplorer = false;
+            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             if (bfContext != null && bfContext.Authenticated && bfContext.HasNextcloudAccount)
                 return true;
             return false;
@@ -34,9 +34,9 @@ namespace OutlookAddinFromAPI
         public bool hasBFAttachments(Office.IRibbonControl control)
         {
             dynamic Context = control.Context;
-            bool unused = false;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, unused ? control.Context : null);
+            bool isExplorer = false;
+            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            BlueFilesContext bfContext = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             if (bfContext == null)
                 return false;
             // Only entries whose source is not SRC_MAIL count, so a message whose special
@@ -77,10 +77,10 @@ namespace OutlookAddinFromAPI
 
         public bool ConnectVisibility(Office.IRibbonControl control)
         {
-            bool unused = false;
+            bool isExplorer = false;
             dynamic Context = control.Context;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            BlueFilesContext context = GetBlueFilesContext(mailItem, unused ? control.Context : null);
+            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            BlueFilesContext context = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             // Without an item-specific context the main context decides.
             if (context == null)
                 context = BlueFilesContext.MainContext;
@@ -93,10 +93,10 @@ namespace OutlookAddinFromAPI
         }
         public bool CurrentUserVisibility(Office.IRibbonControl control)
         {
-            bool unused = false;
+            bool isExplorer = false;
             dynamic Context = control.Context;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref unused);
-            BlueFilesContext context = GetBlueFilesContext(mailItem, unused ? control.Context : null);
+            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            BlueFilesContext context = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             if (context == null)
                 context = BlueFilesContext.MainContext;
             if (context.ParentContentName != null || context.ForwardTransferHandle != IntPtr.Zero)
