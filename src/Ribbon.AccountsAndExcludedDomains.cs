@@ -79,8 +79,7 @@ namespace OutlookAddinFromAPI
                 return;
             }
 
-            string id = control.Id;
-            string[] list = id.Split('_');
+            string[] list = control.Id.Split('_');
             // Control ids are built as "UserAccount_<account_id>" in GetAssociatedAccounts, so the
             // second part is the account id: "UserAccount_42" gives 42.
             int accountId = int.Parse(list[1]);

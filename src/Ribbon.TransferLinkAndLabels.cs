@@ -73,9 +73,7 @@ namespace OutlookAddinFromAPI
                     Outlook.MailItem newMailItem = ThisAddIn.OutlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
                     newMailItem.HTMLBody = s;
                     var newWord = newMailItem.GetInspector.WordEditor as Microsoft.Office.Interop.Word.Document;
-                    string result = "";
-                    result = newWord.Range().WordOpenXML;
-                    selection.InsertXML(result);
+                    selection.InsertXML(newWord.Range().WordOpenXML);
                     // Collapses the selection to the saved position so the inserted content is not
                     // left selected.
                     Word.Range(currentPosition, currentPosition).Select();

@@ -80,8 +80,7 @@ namespace OutlookAddinFromAPI
                 MailItem Item = GetMailItem(control.Context, ref isExplorer);
                 AFContext = GetBlueFilesContext(Item, (isExplorer) ? control.Context : null);
             }
-            AdvancedOptions ShowOptions = new AdvancedOptions(AFContext);
-            ParentWndWrapper.CenterForm(ShowOptions, true);
+            ParentWndWrapper.CenterForm(new AdvancedOptions(AFContext), true);
         }
         public void SetPDFDownloadable(Microsoft.Office.Core.IRibbonControl control, bool pressed)
         {

@@ -11,9 +11,8 @@ namespace OutlookAddinFromAPI
     {
         public bool IsPDFPrintable(Office.IRibbonControl control)
         {
-            dynamic Context = control.Context;
             bool isExplorer = false;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            Outlook.MailItem mailItem = GetMailItem(control.Context, ref isExplorer);
             // The ribbon context is passed only when GetMailItem set the flag; otherwise the
             // lookup relies on the mail item alone.
             BlueFilesContext bfContext = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
@@ -23,9 +22,8 @@ namespace OutlookAddinFromAPI
         }
         public bool hasNextcloud(Office.IRibbonControl control)
         {
-            dynamic Context = control.Context;
             bool isExplorer = false;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            Outlook.MailItem mailItem = GetMailItem(control.Context, ref isExplorer);
             BlueFilesContext bfContext = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             if (bfContext != null && bfContext.Authenticated && bfContext.HasNextcloudAccount)
                 return true;
@@ -33,9 +31,8 @@ namespace OutlookAddinFromAPI
         }
         public bool hasBFAttachments(Office.IRibbonControl control)
         {
-            dynamic Context = control.Context;
             bool isExplorer = false;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            Outlook.MailItem mailItem = GetMailItem(control.Context, ref isExplorer);
             BlueFilesContext bfContext = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             if (bfContext == null)
                 return false;
@@ -78,8 +75,7 @@ namespace OutlookAddinFromAPI
         public bool ConnectVisibility(Office.IRibbonControl control)
         {
             bool isExplorer = false;
-            dynamic Context = control.Context;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            Outlook.MailItem mailItem = GetMailItem(control.Context, ref isExplorer);
             BlueFilesContext context = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             // Without an item-specific context the main context decides.
             if (context == null)
@@ -94,8 +90,7 @@ namespace OutlookAddinFromAPI
         public bool CurrentUserVisibility(Office.IRibbonControl control)
         {
             bool isExplorer = false;
-            dynamic Context = control.Context;
-            Outlook.MailItem mailItem = GetMailItem(Context, ref isExplorer);
+            Outlook.MailItem mailItem = GetMailItem(control.Context, ref isExplorer);
             BlueFilesContext context = GetBlueFilesContext(mailItem, isExplorer ? control.Context : null);
             if (context == null)
                 context = BlueFilesContext.MainContext;
