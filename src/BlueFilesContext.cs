@@ -2166,10 +2166,10 @@ namespace OutlookAddinFromAPI
                 if (setDefaultAccount == true)
                     MainContext.DefaultAccountID = account.account_id;
 
-                IntPtr[] a = { IntPtr.Zero };
-                LorvoNoAPI.BF_Init(a);
-                LorvoNoAPI.BF_CopySession(a[0], Session[0], 0);
-                Session[0] = a[0];
+                IntPtr[] copyHandle = { IntPtr.Zero };
+                LorvoNoAPI.BF_Init(copyHandle);
+                LorvoNoAPI.BF_CopySession(copyHandle[0], Session[0], 0);
+                Session[0] = copyHandle[0];
 
                 if (replaceCurrentSession)
                 {
