@@ -584,8 +584,8 @@ namespace OutlookAddinFromAPI
             // until LorvoNoWork closes it. The worker therefore has to close waitForm on every
             // path, or this call never returns. It starts once the form is shown, so that the
             // form's handle exists when the worker invokes on it.
-            Thread wf = new Thread(() => LorvoNoWork(Item, BFDllHandle));
-            waitForm.Shown += (s, e) => wf.Start();
+            Thread worker = new Thread(() => LorvoNoWork(Item, BFDllHandle));
+            waitForm.Shown += (s, e) => worker.Start();
 
             // Code after this line runs only once the wait form has closed. By then, success and
             // CancelledTransfer have been set by the worker thread or by the cancel handler.
