@@ -965,20 +965,20 @@ namespace OutlookAddinFromAPI
         List<string> getFromDistribList(AddressEntries entries)
         {
             List<string> ret = new List<string>();
-            foreach (AddressEntry opt in entries)
+            foreach (AddressEntry entry in entries)
             {
-                if(opt.DisplayType == OlDisplayType.olDistList || opt.DisplayType == OlDisplayType.olPrivateDistList)
+                if(entry.DisplayType == OlDisplayType.olDistList || entry.DisplayType == OlDisplayType.olPrivateDistList)
                 {
-                    ret.AddRange(getFromDistribList(opt.Members));
+                    ret.AddRange(getFromDistribList(entry.Members));
                 }
-                else if(opt.AddressEntryUserType == OlAddressEntryUserType.olExchangeUserAddressEntry)
+                else if(entry.AddressEntryUserType == OlAddressEntryUserType.olExchangeUserAddressEntry)
                 {
-                    ExchangeUser exch = opt.GetExchangeUser();
+                    ExchangeUser exch = entry.GetExchangeUser();
                     ret.Add(exch.PrimarySmtpAddress);
                 }
                 else
                 {
-                    ret.Add(opt.Address);
+                    ret.Add(entry.Address);
                 }
             }
             return ret;
