@@ -1142,14 +1142,14 @@ namespace OutlookAddinFromAPI
                 // A password can be set only on new content, on a detached reply, or on a reply
                 // whose root has no password. It is considered when forced, when protection is 2
                 // or 3, when the domain forces one, or when protection 0 needs confirmation.
-                if ((ParentContentName == null || ForceReplyDetach || !RootContentHasPassword) && (ForcePassword || ContentProtection == 2 || ContentProtection == 3 || domainForcePasswordMode == 1 || (ContentProtection == 0 && needConfirmation)))
+                if ((ParentContentName == null || ForceReplyDetach || !RootContentHasPassword) && (ForcePassword || ContentProtection == 2 || ContentProtection == ProtectionTypes.Public || domainForcePasswordMode == 1 || (ContentProtection == 0 && needConfirmation)))
                 {
                     if (errorCode == 0)
                     {
                         bool needToAskPassword = false;
                         // Precedence is (nonBluePassMode == 1 && ContentProtection != 1) ||
                         // ForcePassword || domainForcePasswordMode == 1 || ContentProtection == 3.
-                        if (nonBluePassMode == 1 && ContentProtection != 1 || ForcePassword || domainForcePasswordMode == 1 || ContentProtection == 3)
+                        if (nonBluePassMode == 1 && ContentProtection != 1 || ForcePassword || domainForcePasswordMode == 1 || ContentProtection == ProtectionTypes.Public)
                         {
                             needToAskPassword = true;
                         }
