@@ -1858,8 +1858,7 @@ namespace OutlookAddinFromAPI
             var errorCode = LorvoNoAPI.BF_SelectSharedAccountUser(BFDllHandleSession[0], login, spassword);
             if (errorCode != 0)
             {
-                IntPtr errorMsg = LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
-                string error = Marshal.PtrToStringUni(errorMsg);
+                string error = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
                 form.Invoke(new MethodInvoker(() =>
                 {
                     form.DisplayError(OutlookAddinFromAPI.Properties.Resources.FollowingError + "\n\n" + error);
@@ -2108,8 +2107,7 @@ namespace OutlookAddinFromAPI
                         {
                             strUsers[i] = Marshal.PtrToStringAnsi(pStrUsers[i]);
                         }
-                        var siteURL = LorvoNoAPI.BF_GetSiteURL(BFDllHandleSession[0]);
-                        string webSiteURL = Marshal.PtrToStringAnsi(siteURL);
+                        string webSiteURL = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetSiteURL(BFDllHandleSession[0]));
                         if (!pkiMode)
                             ThisAddIn.Login = login;
                         else
@@ -2124,8 +2122,7 @@ namespace OutlookAddinFromAPI
                     }
                     else
                     {
-                        IntPtr error_msg = LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
-                        string error = Marshal.PtrToStringUni(error_msg);
+                        string error = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
                         form.Invoke(new MethodInvoker(() =>
                         {
                             form.DisplayError(OutlookAddinFromAPI.Properties.Resources.FollowingError + "\n\n" + error);
@@ -2136,8 +2133,7 @@ namespace OutlookAddinFromAPI
             }
             else
             {
-                IntPtr error_msg = LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
-                string error = Marshal.PtrToStringUni(error_msg);
+                string error = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
                 form?.Invoke(new MethodInvoker(() =>
                 {
                     form.DisplayError(OutlookAddinFromAPI.Properties.Resources.FollowingError + "\n\n" + error);
