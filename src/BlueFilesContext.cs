@@ -658,8 +658,7 @@ namespace OutlookAddinFromAPI
                     copyMail.Subject = OutlookAddinFromAPI.Properties.Resources.SentWithBlueFiles + MItem.Subject;
                     copyMail.MessageClass = "IPM.Note";
                     copyMail.Save();
-                    String entryId = copyMail.EntryID;
-                    MailItem copiedItem = mapi.GetItemFromID(entryId);
+                    MailItem copiedItem = mapi.GetItemFromID(copyMail.EntryID);
                     copiedItem.PropertyAccessor.SetProperty("http://schemas.microsoft.com/mapi/proptag/0x10800003", 262);
                     // Recipients on the copy leave out excluded domains, because those recipients
                     // receive the ordinary mail instead of the transfer.
@@ -719,8 +718,7 @@ namespace OutlookAddinFromAPI
                 {
                     try
                     {
-                        DirectoryInfo fi = new DirectoryInfo(AttachmentPath);
-                        fi.Delete(true);
+                        new DirectoryInfo(AttachmentPath).Delete(true);
                     }
                     catch (System.Exception)
                     {
@@ -1001,8 +999,7 @@ namespace OutlookAddinFromAPI
                 if (recip.DisplayType == OlDisplayType.olDistList ||
                     recip.DisplayType == OlDisplayType.olPrivateDistList)
                 {
-                    AddressEntries distrib_entries = recip.AddressEntry.Members;
-                    aMail.AddRange(this.getFromDistribList(distrib_entries));
+                    aMail.AddRange(this.getFromDistribList(recip.AddressEntry.Members));
                     skip = true;
                 }
             }
@@ -1013,8 +1010,7 @@ namespace OutlookAddinFromAPI
 
             try
             {
-                PropertyAccessor pa = recip.PropertyAccessor;
-                string SMTPAddress = pa.GetProperty(@"http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString();
+                string SMTPAddress = recip.PropertyAccessor.GetProperty(@"http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString();
                 aMail.Add(SMTPAddress);
             }
             catch (System.Exception)
@@ -1985,8 +1981,7 @@ namespace OutlookAddinFromAPI
                         // closes.
                         if (AutoSetLorvoNoFromServer == 0 && LorvoNoSettings.GetIntSetting("VersionSetup") != 1)
                         {
-                            var SetupForm = new FirstLaunchSettings();
-                            ParentWndWrapper.CenterForm(SetupForm, true);
+                            ParentWndWrapper.CenterForm(new FirstLaunchSettings(), true);
                             form.DialogResult = DialogResult.OK;
                             form.Close();
                         }
@@ -2202,8 +2197,7 @@ namespace OutlookAddinFromAPI
                 }
                 else
                 {
-                    string strMsg = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(MainContext.BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
-                    form.InvokeOtherErrors(strMsg);
+                    form.InvokeOtherErrors(Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(MainContext.BFDllHandleSession[0], CultureInfo.CurrentCulture.TwoLetterISOLanguageName)));
                 }
 
             }
