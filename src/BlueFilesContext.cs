@@ -499,7 +499,7 @@ namespace OutlookAddinFromAPI
                 SetLogFile(MainContext.BFDllHandleSession[0]);
 
 
-                errorCode = LorvoNoAPI.BF_SetConnectionServer(MainContext.BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), Convert.ToInt32(LorvoNoSettings.GetIntSetting("port")));
+                errorCode = LorvoNoAPI.BF_SetConnectionServer(MainContext.BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), LorvoNoSettings.GetIntSetting("port"));
                 if (errorCode != 0)
                 {
                     ShowError(MainContext.BFDllHandleSession[0]);
@@ -1804,7 +1804,7 @@ namespace OutlookAddinFromAPI
             IntPtr[] tempHandle = { IntPtr.Zero };
             LorvoNoAPI.BF_Init(tempHandle);
             SetLogFile(tempHandle[0]);
-            LorvoNoAPI.BF_SetConnectionServer(tempHandle[0], LorvoNoSettings.GetStringSetting("server"), Convert.ToInt32(LorvoNoSettings.GetIntSetting("port")));
+            LorvoNoAPI.BF_SetConnectionServer(tempHandle[0], LorvoNoSettings.GetStringSetting("server"), LorvoNoSettings.GetIntSetting("port"));
 
             Int32 count = 0;
             LorvoNoAPI.BF_EligiblesCertificates(tempHandle[0], null, null, ref count);
@@ -1907,7 +1907,7 @@ namespace OutlookAddinFromAPI
         /// </summary>
         private void LoginToLorvoNo(LoginForm form, bool pkiMode, string login, string password, string totp)
         {
-            int errorCode = LorvoNoAPI.BF_SetConnectionServer(BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), Convert.ToInt32(LorvoNoSettings.GetIntSetting("port")));
+            int errorCode = LorvoNoAPI.BF_SetConnectionServer(BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), LorvoNoSettings.GetIntSetting("port"));
 
             if (errorCode == 0)
             {
@@ -2401,7 +2401,7 @@ namespace OutlookAddinFromAPI
 
                 SetLogFile(this.BFDllHandleSession[0]);
 
-                errorCode = LorvoNoAPI.BF_SetConnectionServer(this.BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), Convert.ToInt32(LorvoNoSettings.GetIntSetting("port")));
+                errorCode = LorvoNoAPI.BF_SetConnectionServer(this.BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), LorvoNoSettings.GetIntSetting("port"));
 
                 if (errorCode != 0)
                 {
@@ -2479,7 +2479,7 @@ namespace OutlookAddinFromAPI
 
             if (!ssoCallingIsSwitchAccount)
             {
-                errorCode = LorvoNoAPI.BF_SetConnectionServer(MainContext.BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), Convert.ToInt32(LorvoNoSettings.GetIntSetting("port")));
+                errorCode = LorvoNoAPI.BF_SetConnectionServer(MainContext.BFDllHandleSession[0], LorvoNoSettings.GetStringSetting("server"), LorvoNoSettings.GetIntSetting("port"));
             }
             else
             {
