@@ -1228,11 +1228,11 @@ namespace OutlookAddinFromAPI
             if (errorCode == 0)
             {
                 var format = Item.BodyFormat;
-                var b1 = Item.HTMLBody;
-                var b2 = Item.Body;
-                var b3 = Item.RTFBody;
+                var htmlBody = Item.HTMLBody;
+                var plainBody = Item.Body;
+                var rtfBody = Item.RTFBody;
                 // A rich-text body is sent as HTML by switching the format temporarily and then
-                // restoring it. The b1, b2 and b3 values read above are not used.
+                // restoring it. The htmlBody, plainBody and rtfBody values read above are not used.
                 if (format == OlBodyFormat.olFormatRichText)
                 {
                     Item.BodyFormat = OlBodyFormat.olFormatHTML;
