@@ -307,7 +307,7 @@ namespace OutlookAddinFromAPI
                         bfe.FingerprintPanel.Location = new Point((int)(IMAGE_OFFSET * factX), ShaBottom);
                         bfe.FingerprintPanel.Size = new Size(bfe.EntryPanel.Width - bfe.FingerprintPanel.Location.X, (int)(FINGERPRINT_HEIGHT * factY));
                         bfe.copyFingerprint.Location = new Point(bfe.FingerprintPanel.Width - bfe.copyFingerprint.Width - (int)(COPYFINGERPRINT_X_POS * factX), 0);
-                        bfe.Fingerprint.Location = new Point((int)(bfe.SHALabel.Width), 0);
+                        bfe.Fingerprint.Location = new Point(bfe.SHALabel.Width, 0);
                         bfe.Fingerprint.Size = new Size(bfe.FingerprintPanel.Width - bfe.copyFingerprint.Width - (int)(COPYFINGERPRINT_X_POS * factX) - bfe.SHALabel.Width, bfe.FingerprintPanel.Height);
                     }
 
