@@ -106,8 +106,7 @@ namespace OutlookAddinFromAPI
             // The underline is only ever added here, once; nothing shown removes it.
             if (OpenImage.Visible && !NameLabel.Font.Underline)
             {
-                Font fontDlExists = new Font(NameLabel.Font, FontStyle.Underline);
-                NameLabel.Font = fontDlExists;
+                NameLabel.Font = new Font(NameLabel.Font, FontStyle.Underline);
             }
 
         }
