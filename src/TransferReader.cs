@@ -292,8 +292,7 @@ namespace OutlookAddinFromAPI
                     {
                         this.Invoke((MethodInvoker)delegate ()
                         {
-                            var dlg = new AskPassword(this);
-                            ParentWndWrapper.CenterForm(dlg);
+                            ParentWndWrapper.CenterForm(new AskPassword(this));
                         });
                         return;
                     }
@@ -1043,8 +1042,7 @@ namespace OutlookAddinFromAPI
 
         private void Fingerprint_Click(object sender, EventArgs e)
         {
-            ShowFingerprint fgp = new ShowFingerprint(fingerprint);
-            ParentWndWrapper.CenterForm(fgp);
+            ParentWndWrapper.CenterForm(new ShowFingerprint(fingerprint));
         }
 
         private void DisplayNextcloudBrowser()
