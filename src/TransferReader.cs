@@ -452,8 +452,7 @@ namespace OutlookAddinFromAPI
             }
 
 
-            IntPtr mailPtr = LorvoNoAPI.BF_GetContentSpecificInfo(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDER_MAIL, 1);
-            SenderMail = Marshal.PtrToStringAnsi(mailPtr);
+            SenderMail = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDER_MAIL, 1));
 
             string firstname = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDER_FIRSTNAME, 1));
             string lastname = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDER_LASTNAME, 1));
@@ -469,8 +468,7 @@ namespace OutlookAddinFromAPI
             Marshal.Copy(titlePtr, rawString2, 0, rawString2.Length);
             title = Encoding.UTF8.GetString(rawString2);
 
-            IntPtr fingerprintPtr = LorvoNoAPI.BF_GetContentSpecificInfo(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDER_FINGERPRINT, 1);
-            fingerprint = Marshal.PtrToStringAnsi(fingerprintPtr);
+            fingerprint = Marshal.PtrToStringAnsi(LorvoNoAPI.BF_GetContentSpecificInfo(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDER_FINGERPRINT, 1));
 
             DateTime creation = TransferReader.UnixTimeStampToDateTime(LorvoNoAPI.BF_GetContentSpecificInfoI(ReaderContext.BFDllHandleSession[0], token, CONTENT_INFO_SENDDATE, 1)).ToLocalTime();
             string sCreationDate = creation.ToLongDateString() + " " + creation.ToShortTimeString();
