@@ -1182,13 +1182,12 @@ namespace OutlookAddinFromAPI
                 attr.Remove();
             }
 
-            string out_msg =
+            return
                 "<br><br><hr><div style=\"width: 100%; background: #EEEEFF\"><div>" +
                 OutlookAddinFromAPI.Properties.Resources.Sender + ": " + System.Net.WebUtility.HtmlEncode(SenderAddress.Text) + "</div><div>" +
                 OutlookAddinFromAPI.Properties.Resources.SendDate + ": " + SentDateLabel.Text + "</div><div>" +
                 OutlookAddinFromAPI.Properties.Resources.Object + ": " + System.Net.WebUtility.HtmlEncode(TransferObject.Text) + "</div></div><br><br>" +
                 doc.DocumentNode.OuterHtml;
-            return out_msg;
         }
 
         /// <summary>
