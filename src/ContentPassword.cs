@@ -24,7 +24,7 @@ namespace OutlookAddinFromAPI
             this.context = context;
             // Only recipients without BluePass may go without a password, and only when neither
             // the user, the domain nor the protection level asks for one.
-            mandatory = !nonBluePass || domainForcesPwd || context.ForcePassword || context.ContentProtection == 2 || context.ContentProtection == 3;
+            mandatory = !nonBluePass || domainForcesPwd || context.ForcePassword || context.ContentProtection == 2 || context.ContentProtection == ProtectionTypes.Public;
             NonBluePassLabel.Visible = nonBluePass;
             DomainLabel.Visible = domainForcesPwd;
             ChoicePanel.Visible = false;
