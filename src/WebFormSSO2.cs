@@ -100,10 +100,9 @@ namespace OutlookAddinFromAPI
                         if (type != "saml")
                         {
                             // in case of SAML 2.0 protocol it seems no SAML Response is returned if state value is not supplied
-                            string stateScript = await webView.CoreWebView2.ExecuteScriptAsync("message.state");
                             // A missing state deserializes to null and fails the comparison unless
                             // State is null too.
-                            string state = JsonConvert.DeserializeObject<string>(stateScript);
+                            string state = JsonConvert.DeserializeObject<string>(await webView.CoreWebView2.ExecuteScriptAsync("message.state"));
                             if (State != state)
                             {
                                 ErrorWebSSO?.Invoke(this, Properties.Resources.SSOBadState);
