@@ -16,11 +16,9 @@ namespace OutlookAddinFromAPI
             this.InitializeComponent();
             this.context = context;
 
-            int value = Screen.PrimaryScreen.Bounds.Height;
-
             // Caps the tab area at 75% of the primary screen height. For example, a height of 1080
             // gives 810.
-            this.SettingTabs.MaximumSize = new System.Drawing.Size(SettingTabs.Size.Width, value * 75 / 100);
+            this.SettingTabs.MaximumSize = new System.Drawing.Size(SettingTabs.Size.Width, Screen.PrimaryScreen.Bounds.Height * 75 / 100);
 
             // A server value of 0 means the server does not force this option, so the user's
             // stored index is used.
