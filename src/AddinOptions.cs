@@ -54,7 +54,7 @@ namespace OutlookAddinFromAPI
             // outside Minimum..Maximum; a positive server limit replaces the local cap of 365.
             if (BlueFilesContext.MainContext.MaxStorageDelay > 0)
             {
-                ContentStoreDelay.Maximum = (decimal)BlueFilesContext.MainContext.MaxStorageDelay;
+                ContentStoreDelay.Maximum = BlueFilesContext.MainContext.MaxStorageDelay;
             } else
             {
                 ContentStoreDelay.Maximum = 365;
