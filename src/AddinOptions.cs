@@ -290,8 +290,7 @@ namespace OutlookAddinFromAPI
             // Cleared before notifying the site so Outlook reads Dirty as false and updates its
             // Apply state.
             this.isDirty = false;
-            Microsoft.Office.Interop.Outlook.PropertyPageSite site = this.GetPropertyPageSite();
-            site?.OnStatusChange();
+            this.GetPropertyPageSite()?.OnStatusChange();
 
             // Called only after the timeout settings have been saved.
             BlueFilesContext.SetSessionTimer();
@@ -323,8 +322,7 @@ namespace OutlookAddinFromAPI
         private void SetDirty(object sender, EventArgs e)
         {
             this.isDirty = true;
-            Microsoft.Office.Interop.Outlook.PropertyPageSite site = this.GetPropertyPageSite();
-            site?.OnStatusChange();
+            this.GetPropertyPageSite()?.OnStatusChange();
         }
 
         private void EnableLog_CheckedChanged(object sender, EventArgs e)
