@@ -116,7 +116,7 @@ namespace OutlookAddinFromAPI
             // 
             // ProgressLoader
             // 
-            this.ProgressLoader.AnimationFunction = WinFormAnimation.KnownAnimationFunctions.Linear;
+            this.ProgressLoader.AnimationFunction = WinFormAnimation.KnownAnimationFunctions.Liner;
             this.ProgressLoader.AnimationSpeed = 500;
             this.ProgressLoader.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.ProgressLoader, "ProgressLoader");

@@ -8,12 +8,11 @@ using System.Windows.Forms;
 namespace WinFormAnimation
 {
     /// <summary>
-    /// Easing of an animation. Liner is the older spelling of Linear.
+    /// Easing of an animation (the library spells its linear easing Liner).
     /// </summary>
     public enum KnownAnimationFunctions
     {
-        Linear = 0,
-        Liner = Linear
+        Liner = 0
     }
 
     public static class AnimationFunctions
@@ -26,7 +25,7 @@ namespace WinFormAnimation
             t = Math.Max(0, Math.Min(1, t));
             switch (function)
             {
-                case KnownAnimationFunctions.Linear:
+                case KnownAnimationFunctions.Liner:
                 default:
                     return t;
             }
