@@ -51,8 +51,7 @@ namespace OutlookAddinFromAPI
             }
             else
             {
-                System.Drawing.Icon folIcon = FileIconHelper.GetFolderIcon(path, true);
-                this.FileIcon.Image = folIcon.ToBitmap();
+                this.FileIcon.Image = FileIconHelper.GetFolderIcon(path, true).ToBitmap();
                 // Path.GetFileName returns an empty string for a path ending in a separator, so
                 // the slash is trimmed first: "C:\Docs\" gives "Docs".
                 this.Filename.Text = Path.GetFileName(TrimEndingSlash(path));
@@ -94,8 +93,7 @@ namespace OutlookAddinFromAPI
 
         private long GetFileSize(string filePath)
         {
-            FileInfo fi = new FileInfo(filePath);
-            return fi.Length;
+            return new FileInfo(filePath).Length;
         }
 
         /// <summary>
@@ -113,8 +111,7 @@ namespace OutlookAddinFromAPI
                 {
                     try
                     {
-                        FileInfo fi = new FileInfo(file);
-                        size += fi.Length;
+                        size += new FileInfo(file).Length;
                     }
                     catch
                     {
