@@ -617,8 +617,7 @@ namespace OutlookAddinFromAPI
                     {
                         // The error text is requested in the current UI culture's two-letter
                         // language code, for example "fr".
-                        string s = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandle[0], System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
-                        ErrorLabel.Text = s;
+                        ErrorLabel.Text = Marshal.PtrToStringUni(LorvoNoAPI.BF_GetLastErrorUNI(BFDllHandle[0], System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName));
                         ErrorLabel.Visible = true;
                         Loader.Visible = false;
                         CancelBtn.Visible = false;
