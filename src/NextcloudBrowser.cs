@@ -655,7 +655,7 @@ namespace OutlookAddinFromAPI
             }
 
             SetLoader(true);
-            Thread loadStructThread = new Thread(() =>
+            Thread createDirThread = new Thread(() =>
             {
                 // CurrentPath is "" or ends in '/', so "a/b/" plus "new" gives "a/b/new". Zero
                 // means success.
@@ -691,7 +691,7 @@ namespace OutlookAddinFromAPI
                     ));
                 }
             });
-            loadStructThread.Start();
+            createDirThread.Start();
         }
     }
 }
