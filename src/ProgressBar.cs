@@ -58,7 +58,6 @@ namespace OutlookAddinFromAPI
                 if (!updateTimer.Enabled) updateTimer.Start();
 
                 rec.Width = rec.Width / 2;
-                rec.Height = rec.Height;
 
                 // Position comes from the milliseconds within the current second: at width 200 and
                 // 250 ms the block starts at 50.
@@ -88,8 +87,6 @@ namespace OutlookAddinFromAPI
 
             // Fill is Value / Maximum of the width: 30 of 120 on 200 pixels fills 50.
             rec.Width = (int)(rec.Width * ((double)Value / Maximum));
-
-            rec.Height = rec.Height;
 
             //this creates the filled in bar
             e.Graphics.FillRectangle(front, 0, 0, rec.Width / 2, rec.Height);
